@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
+using Microsoft.FSharp.Core;
+using Peltemex.LightHouse.Extractors.XlsxStrategies;
+using unit = Microsoft.FSharp.Core.Unit;
+
+namespace App.Comparison
+{
+  /// <summary>
+  /// Orders SignatureResult values by wx (false before true), then wy and wz ascending, then xa by
+  /// ordinal comparison. The result does not depend on the current culture.
+  /// </summary>
+  internal static class SignatureComparer
+  {
+    internal static int Compare(SignatureResult _this, SignatureResult obj, unit unitVar)
+    {
+      if (obj != null)
+      {
+        int num;
+        int component1 = _this.wx ? 1 : 0;
+        bool wx = obj.wx;
+        int num1 = wx ? 1 : 0;
+        num = component1 - num1;
+        if (num < 0)
+          return num;
+        if (num > 0)
+          return num;
+        int wy = _this.wy;
+        int component2 = obj.wy;
+        int num2 = wy > component2 ? 1 : 0;
+        num1 = wy < component2 ? 1 : 0;
+        int num3 = num2 - num1;
+        if (num3 < 0)
+          return num3;
+        if (num3 > 0)
+          return num3;
+        int num4 = _this.wz;
+        int component3 = obj.wz;
+        int num5 = num4 > component3 ? 1 : 0;
+        int num6 = num4 < component3 ? 1 : 0;
+        int num7 = num5 - num6;
+        if (num7 < 0)
+          return num7;
+        if (num7 > 0)
+          return num7;
+        return string.CompareOrdinal(_this.xa, obj.xa);
+      }
+      // A null obj sorts before any instance.
+      return 1;
+    }
+  }
+}
