@@ -9,7 +9,7 @@ namespace Peltemex.Core;
 /// <summary>
 /// Represents system configuration submodels.
 /// </summary>
-public partial class System
+public partial class DsSystem
 {
     /// <summary>
     /// Returns the first simulation setting in SubmodelDescriptors order, or null when none is
@@ -115,7 +115,7 @@ public partial class System
 /// <summary>
 /// Represents flow configuration submodels.
 /// </summary>
-public partial class System
+public partial class Flow
 {
     /// <summary>
     /// Flow settings are read from FlowsDescriptors on this System, not from SubmodelDescriptors.
@@ -215,7 +215,7 @@ public partial class System
 /// <summary>
 /// Represents work configuration submodels.
 /// </summary>
-public partial class System
+public partial class Work
 {
     /// <summary>
     /// Work settings come from WorksDescriptors, and the first simulation work entry wins. A list
@@ -225,7 +225,7 @@ public partial class System
     public FSharpOption<SimulationWorkProperties> SimulationWork => WorksDescriptors
         .Select((p, i) => new Tuple<int, WorkSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsSimulationWork)
-        .Select(t => new Tuple<int, SimulationWorkProperties>(t.Item1, ((WorkSubmodelProperty.SimulationWork)t.Item2).item))
+        .Select(t => new Tuple<int, SimulationWorkProperties>(t.Item1, ((WorkSubmodelProperty.SimulationWork)t.Item2).Item))
         .Select(t => FSharpOption<SimulationWorkProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -236,7 +236,7 @@ public partial class System
     public FSharpOption<ControlWorkProperties> ControlWork => WorksDescriptors
         .Select((p, i) => new Tuple<int, WorkSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsControlWork)
-        .Select(t => new Tuple<int, ControlWorkProperties>(t.Item1, ((WorkSubmodelProperty.ControlWork)t.Item2).item))
+        .Select(t => new Tuple<int, ControlWorkProperties>(t.Item1, ((WorkSubmodelProperty.ControlWork)t.Item2).Item))
         .Select(t => FSharpOption<ControlWorkProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -247,7 +247,7 @@ public partial class System
     public FSharpOption<MonitoringWorkProperties> MonitoringWork => WorksDescriptors
         .Select((p, i) => new Tuple<int, WorkSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsMonitoringWork)
-        .Select(t => new Tuple<int, MonitoringWorkProperties>(t.Item1, ((WorkSubmodelProperty.MonitoringWork)t.Item2).item))
+        .Select(t => new Tuple<int, MonitoringWorkProperties>(t.Item1, ((WorkSubmodelProperty.MonitoringWork)t.Item2).Item))
         .Select(t => FSharpOption<MonitoringWorkProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -258,7 +258,7 @@ public partial class System
     public FSharpOption<LoggingWorkProperties> LoggingWork => WorksDescriptors
         .Select((p, i) => new Tuple<int, WorkSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsLoggingWork)
-        .Select(t => new Tuple<int, LoggingWorkProperties>(t.Item1, ((WorkSubmodelProperty.LoggingWork)t.Item2).item))
+        .Select(t => new Tuple<int, LoggingWorkProperties>(t.Item1, ((WorkSubmodelProperty.LoggingWork)t.Item2).Item))
         .Select(t => FSharpOption<LoggingWorkProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -270,7 +270,7 @@ public partial class System
     public FSharpOption<MaintenanceWorkProperties> MaintenanceWork => WorksDescriptors
         .Select((p, i) => new Tuple<int, WorkSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsMaintenanceWork)
-        .Select(t => new Tuple<int, MaintenanceWorkProperties>(t.Item1, ((WorkSubmodelProperty.MaintenanceWork)t.Item2).item))
+        .Select(t => new Tuple<int, MaintenanceWorkProperties>(t.Item1, ((WorkSubmodelProperty.MaintenanceWork)t.Item2).Item))
         .Select(t => FSharpOption<MaintenanceWorkProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -281,7 +281,7 @@ public partial class System
     public FSharpOption<CostAnalysisWorkProperties> CostAnalysisWork => WorksDescriptors
         .Select((p, i) => new Tuple<int, WorkSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsCostAnalysisWork)
-        .Select(t => new Tuple<int, CostAnalysisWorkProperties>(t.Item1, ((WorkSubmodelProperty.CostAnalysisWork)t.Item2).item))
+        .Select(t => new Tuple<int, CostAnalysisWorkProperties>(t.Item1, ((WorkSubmodelProperty.CostAnalysisWork)t.Item2).Item))
         .Select(t => FSharpOption<CostAnalysisWorkProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -292,7 +292,7 @@ public partial class System
     public FSharpOption<QualityWorkProperties> QualityWork => WorksDescriptors
         .Select((p, i) => new Tuple<int, WorkSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsQualityWork)
-        .Select(t => new Tuple<int, QualityWorkProperties>(t.Item1, ((WorkSubmodelProperty.QualityWork)t.Item2).item))
+        .Select(t => new Tuple<int, QualityWorkProperties>(t.Item1, ((WorkSubmodelProperty.QualityWork)t.Item2).Item))
         .Select(t => FSharpOption<QualityWorkProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -304,7 +304,7 @@ public partial class System
     public FSharpOption<HMIWorkProperties> HMIWork => WorksDescriptors
         .Select((p, i) => new Tuple<int, WorkSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsHmiWork)
-        .Select(t => new Tuple<int, HMIWorkProperties>(t.Item1, ((WorkSubmodelProperty.HmiWork)t.Item2).item))
+        .Select(t => new Tuple<int, HMIWorkProperties>(t.Item1, ((WorkSubmodelProperty.HmiWork)t.Item2).Item))
         .Select(t => FSharpOption<HMIWorkProperties>.Some(t.Item2))
         .FirstOrDefault();
 }
@@ -312,7 +312,7 @@ public partial class System
 /// <summary>
 /// Represents call configuration submodels.
 /// </summary>
-public partial class System
+public partial class Call
 {
     /// <summary>
     /// Call settings are read from CallsDescriptors, and the earliest simulation call entry is
@@ -322,7 +322,7 @@ public partial class System
     public FSharpOption<SimulationCallProperties> SimulationCall => CallsDescriptors
         .Select((p, i) => new Tuple<int, CallSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsSimulationCall)
-        .Select(t => new Tuple<int, SimulationCallProperties>(t.Item1, ((CallSubmodelProperty.SimulationCall)t.Item2).item))
+        .Select(t => new Tuple<int, SimulationCallProperties>(t.Item1, ((CallSubmodelProperty.SimulationCall)t.Item2).Item))
         .Select(t => FSharpOption<SimulationCallProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -333,7 +333,7 @@ public partial class System
     public FSharpOption<ControlCallProperties> ControlCall => CallsDescriptors
         .Select((p, i) => new Tuple<int, CallSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsControlCall)
-        .Select(t => new Tuple<int, ControlCallProperties>(t.Item1, ((CallSubmodelProperty.ControlCall)t.Item2).item))
+        .Select(t => new Tuple<int, ControlCallProperties>(t.Item1, ((CallSubmodelProperty.ControlCall)t.Item2).Item))
         .Select(t => FSharpOption<ControlCallProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -345,7 +345,7 @@ public partial class System
     public FSharpOption<MonitoringCallProperties> MonitoringCall => CallsDescriptors
         .Select((p, i) => new Tuple<int, CallSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsMonitoringCall)
-        .Select(t => new Tuple<int, MonitoringCallProperties>(t.Item1, ((CallSubmodelProperty.MonitoringCall)t.Item2).item))
+        .Select(t => new Tuple<int, MonitoringCallProperties>(t.Item1, ((CallSubmodelProperty.MonitoringCall)t.Item2).Item))
         .Select(t => FSharpOption<MonitoringCallProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -356,7 +356,7 @@ public partial class System
     public FSharpOption<LoggingCallProperties> LoggingCall => CallsDescriptors
         .Select((p, i) => new Tuple<int, CallSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsLoggingCall)
-        .Select(t => new Tuple<int, LoggingCallProperties>(t.Item1, ((CallSubmodelProperty.LoggingCall)t.Item2).item))
+        .Select(t => new Tuple<int, LoggingCallProperties>(t.Item1, ((CallSubmodelProperty.LoggingCall)t.Item2).Item))
         .Select(t => FSharpOption<LoggingCallProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -367,7 +367,7 @@ public partial class System
     public FSharpOption<MaintenanceCallProperties> MaintenanceCall => CallsDescriptors
         .Select((p, i) => new Tuple<int, CallSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsMaintenanceCall)
-        .Select(t => new Tuple<int, MaintenanceCallProperties>(t.Item1, ((CallSubmodelProperty.MaintenanceCall)t.Item2).item))
+        .Select(t => new Tuple<int, MaintenanceCallProperties>(t.Item1, ((CallSubmodelProperty.MaintenanceCall)t.Item2).Item))
         .Select(t => FSharpOption<MaintenanceCallProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -378,7 +378,7 @@ public partial class System
     public FSharpOption<CostAnalysisCallProperties> CostAnalysisCall => CallsDescriptors
         .Select((p, i) => new Tuple<int, CallSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsCostAnalysisCall)
-        .Select(t => new Tuple<int, CostAnalysisCallProperties>(t.Item1, ((CallSubmodelProperty.CostAnalysisCall)t.Item2).item))
+        .Select(t => new Tuple<int, CostAnalysisCallProperties>(t.Item1, ((CallSubmodelProperty.CostAnalysisCall)t.Item2).Item))
         .Select(t => FSharpOption<CostAnalysisCallProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -390,7 +390,7 @@ public partial class System
     public FSharpOption<QualityCallProperties> QualityCall => CallsDescriptors
         .Select((p, i) => new Tuple<int, CallSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsQualityCall)
-        .Select(t => new Tuple<int, QualityCallProperties>(t.Item1, ((CallSubmodelProperty.QualityCall)t.Item2).item))
+        .Select(t => new Tuple<int, QualityCallProperties>(t.Item1, ((CallSubmodelProperty.QualityCall)t.Item2).Item))
         .Select(t => FSharpOption<QualityCallProperties>.Some(t.Item2))
         .FirstOrDefault();
 
@@ -402,7 +402,7 @@ public partial class System
     public FSharpOption<HMICallProperties> HMICall => CallsDescriptors
         .Select((p, i) => new Tuple<int, CallSubmodelProperty>(i, p))
         .Where(t => t.Item2.IsHmiCall)
-        .Select(t => new Tuple<int, HMICallProperties>(t.Item1, ((CallSubmodelProperty.HmiCall)t.Item2).item))
+        .Select(t => new Tuple<int, HMICallProperties>(t.Item1, ((CallSubmodelProperty.HmiCall)t.Item2).Item))
         .Select(t => FSharpOption<HMICallProperties>.Some(t.Item2))
         .FirstOrDefault();
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using Peltemex.LightHouse;
+using Peltemex.LightHouse.Extractors;
 using Peltemex.LightHouse.Extractors.XlsxStrategies;
 
 namespace App.Comparison;
@@ -72,7 +73,7 @@ internal static class GanttSheetParser {
         if (seg.text.StartsWith(WorkOrderStrategy.ganttPreamblePrefix)) return true;
         // An outline index that is null, negative or out of range makes the segment fall through
         // to false.
-        if (seg.outlineIndex is int index && index >= 0 && index < extracted.OutlineNodes.Length)
+        if (seg.outlineIndex != null && seg.outlineIndex.Value is int index && index >= 0 && index < extracted.OutlineNodes.Length)
             return WorkOrderStrategy.hashSheetPattern.IsMatch(extracted.OutlineNodes[index].label);
         return false;
     }

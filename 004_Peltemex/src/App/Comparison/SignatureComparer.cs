@@ -8,7 +8,7 @@ using unit = Microsoft.FSharp.Core.Unit;
 namespace App.Comparison
 {
   /// <summary>
-  /// Orders SignatureResult values by wx (false before true), then wy and wz ascending, then xa by
+  /// Orders SignatureResult values by matched (false before true), then score and threshold ascending, then detail by
   /// ordinal comparison. The result does not depend on the current culture.
   /// </summary>
   internal static class SignatureComparer
@@ -18,16 +18,16 @@ namespace App.Comparison
       if (obj != null)
       {
         int num;
-        int component1 = _this.wx ? 1 : 0;
-        bool wx = obj.wx;
+        int component1 = _this.matched ? 1 : 0;
+        bool wx = obj.matched;
         int num1 = wx ? 1 : 0;
         num = component1 - num1;
         if (num < 0)
           return num;
         if (num > 0)
           return num;
-        int wy = _this.wy;
-        int component2 = obj.wy;
+        int wy = _this.score;
+        int component2 = obj.score;
         int num2 = wy > component2 ? 1 : 0;
         num1 = wy < component2 ? 1 : 0;
         int num3 = num2 - num1;
@@ -35,8 +35,8 @@ namespace App.Comparison
           return num3;
         if (num3 > 0)
           return num3;
-        int num4 = _this.wz;
-        int component3 = obj.wz;
+        int num4 = _this.threshold;
+        int component3 = obj.threshold;
         int num5 = num4 > component3 ? 1 : 0;
         int num6 = num4 < component3 ? 1 : 0;
         int num7 = num5 - num6;
@@ -44,7 +44,7 @@ namespace App.Comparison
           return num7;
         if (num7 > 0)
           return num7;
-        return string.CompareOrdinal(_this.xa, obj.xa);
+        return string.CompareOrdinal(_this.detail, obj.detail);
       }
       // A null obj sorts before any instance.
       return 1;

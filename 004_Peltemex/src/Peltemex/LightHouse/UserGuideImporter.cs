@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
+using Peltemex.LightHouse.Extractors;
 
 namespace Peltemex.LightHouse;
 

@@ -1,5 +1,6 @@
 using System;
 using OllamaSharp;
+using Peltemex.LightHouse;
 
 namespace Peltemex.LightHouse.Ollama
 {
@@ -10,6 +11,15 @@ namespace Peltemex.LightHouse.Ollama
         internal string model;
         internal int dimension;
         internal IOllamaApiClient client;
+
+        /// <summary>Embedder on the default local server and model; it owns its client. No request is made here.</summary>
+        public OllamaEmbedder()
+        {
+            ownsClient = true;
+            model = OllamaDefaults.Model;
+            dimension = OllamaDefaults.Dimension;
+            client = new OllamaApiClient(new Uri(OllamaDefaults.BaseUrl), OllamaDefaults.Model);
+        }
 
         int IEmbeddingProvider.Dimension => dimension;
 

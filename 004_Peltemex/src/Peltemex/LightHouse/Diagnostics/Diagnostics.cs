@@ -46,13 +46,13 @@ namespace App.Comparison
         internal static DefaultContractResolver ContractResolver;
 
         /// <summary>
-        /// Orders rejected entries by text, sheet, reason and strategy, then time. Two entries that
+        /// Orders rejected entries by file, sheet, reason and strategy, then time. Two entries that
         /// differ only in rejection time sort oldest first.
         /// </summary>
         internal static int CompareRejectedEntry(RejectedEntry @this, RejectedEntry obj, Unit unitVar)
         {
             int c;
-            if ((c = string.CompareOrdinal(@this.text, obj.text)) != 0)
+            if ((c = string.CompareOrdinal(@this.file, obj.file)) != 0)
             {
                 return c;
             }
@@ -74,7 +74,7 @@ namespace App.Comparison
         internal static int CompareRejectedEntryDirect(RejectedEntry @this, RejectedEntry objTemp, Unit unitVar)
         {
             int c;
-            if ((c = string.CompareOrdinal(@this.text, objTemp.text)) != 0)
+            if ((c = string.CompareOrdinal(@this.file, objTemp.file)) != 0)
             {
                 return c;
             }
@@ -163,13 +163,13 @@ namespace App.Comparison
             h = -1640531527 + (@this.threshold + ((h << 6) + (h >> 2)));
             h = -1640531527 + (@this.score + ((h << 6) + (h >> 2)));
             h = -1640531527 + ((@this.candidateStrategy == null ? 0 : @this.candidateStrategy.GetHashCode()) + ((h << 6) + (h >> 2)));
-            h = -1640531527 + ((@this.text == null ? 0 : @this.text.GetHashCode()) + ((h << 6) + (h >> 2)));
+            h = -1640531527 + ((@this.file == null ? 0 : @this.file.GetHashCode()) + ((h << 6) + (h >> 2)));
             return h;
         }
 
         /// <summary>
         /// Stale entries sort by scope, kind, reason and detail, then time. Strategy, sheet and
-        /// text do not affect the order, but they do feed the hash.
+        /// file do not affect the order, but they do feed the hash.
         /// </summary>
         internal static int CompareStaleEntry(StaleEntry @this, StaleEntry obj, Unit unitVar)
         {
@@ -227,7 +227,7 @@ namespace App.Comparison
             h = -1640531527 + ((@this.scope == null ? 0 : @this.scope.GetHashCode()) + ((h << 6) + (h >> 2)));
             h = -1640531527 + ((@this.strategy == null ? 0 : @this.strategy.GetHashCode()) + ((h << 6) + (h >> 2)));
             h = -1640531527 + ((@this.sheet == null ? 0 : @this.sheet.GetHashCode()) + ((h << 6) + (h >> 2)));
-            h = -1640531527 + ((@this.text == null ? 0 : @this.text.GetHashCode()) + ((h << 6) + (h >> 2)));
+            h = -1640531527 + ((@this.file == null ? 0 : @this.file.GetHashCode()) + ((h << 6) + (h >> 2)));
             return h;
         }
 

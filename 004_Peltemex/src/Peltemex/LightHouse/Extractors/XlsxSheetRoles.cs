@@ -638,7 +638,7 @@ namespace Peltemex.LightHouse.Extractors
             {
                 // Each candidate list of rows is turned into a role map. These maps are then
                 // tested in the order the candidates come.
-                return buildRoleMap(rows);
+                return buildRoleMap(rows, null);
             }
 
             internal static readonly RoleMapBuilder Instance = new RoleMapBuilder();

@@ -1,6 +1,7 @@
 using System.Text;
 using App.Comparison;
 using Peltemex.LightHouse;
+using Peltemex.LightHouse.Extractors;
 using Peltemex.LightHouse.Extractors.XlsxStrategies;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -16,19 +17,31 @@ namespace Peltemex.LightHouse.PdfStrategies;
 [Serializable]
 public class PdfControlSpecStrategy : IPdfStrategy
 {
-    internal static string strategyName;
+    internal static string strategyName = "PdfControlSpecStrategy";
 
-    internal static string strategyVersion;
+    internal static string strategyVersion = "1.0.0";
 
-    internal static int signatureThreshold;
+    // The signature threshold of 6 sits below the maximum score of 9. A change to either value
+    // should keep the threshold no greater than the maximum, or no input could reach it.
+    internal static int signatureThreshold = 6;
 
-    internal static int signatureMaxScore;
+    internal static int signatureMaxScore = 9;
 
-    internal static Regex namingRulePattern;
+    // The first branch accepts a circled-one marker, up to 30 characters, an underscore, up to
+    // 30 more, then a circled-two marker, so the pattern is bounded and a marker pair far
+    // apart on one line does not match. The second branch accepts circled-one, optional
+    // whitespace, then one of three fixed words.
+    internal static Regex namingRulePattern = new Regex("①.{0,30}_.{0,30}②|①\\s*(설비|라인|제어반)", RegexOptions.Compiled);
 
-    internal static Regex zoneCodePattern = new Regex("S\\d{3}");
+    // The word boundaries keep a code embedded in a longer token from matching. For example,
+    // "S012" matches in "zone S012 left" but not in "XS012" or "S0123".
+    internal static Regex zoneCodePattern = new Regex("\\bS\\d{3}\\b", RegexOptions.Compiled);
 
-    internal static Regex pagePattern;
+    // The pattern is anchored at both ends with no Multiline option, so it matches only when
+    // the whole string is a page marker such as "p=12". Group 1 holds the digits only, and
+    // nothing here bounds their length, so a caller parsing it as an int can overflow on a
+    // long run.
+    internal static Regex pagePattern = new Regex("^p=(\\d+)$", RegexOptions.Compiled);
 
     string IPdfStrategy.Name
     {
@@ -311,7 +324,7 @@ public class PdfControlSpecStrategy : IPdfStrategy
         // Tokens are estimated from the body alone, because the header that reports them is built
         // afterwards.
         int text11 = StrategyMarkdown.estimateTokens(text10);
-        StringBuilder stringBuilder2 = StrategyMarkdown.buildHeader(new StrategyMarkdown.HeaderInput(strategyName, strategyVersion, text4, fileName, text, sigResult.wy, signatureMaxScore, text11));
+        StringBuilder stringBuilder2 = StrategyMarkdown.buildHeader(new StrategyMarkdown.HeaderInput(strategyName, strategyVersion, text4, fileName, text, sigResult.score, signatureMaxScore, text11));
         StringBuilder stringBuilder3 = StrategyMarkdown.buildFooter(new StrategyMarkdown.FooterInput(text2, text4));
         // Header, body and footer are joined in that order; the body comes first in the code
         // because the header needs its token estimate.

@@ -19,13 +19,13 @@ namespace Peltemex.LightHouse.Extractors.XlsxStrategies
     public class IoListStrategy : IXlsxStrategy
     {
         // ----- 식별 값 -----
-        internal static string strategyName;
-        internal static string strategyVersion;
+        internal static string strategyName = "io-list-v1";
+        internal static string strategyVersion = "2026-05-12";
         // ----- 점수 임계값 -----
         /// <summary>본 전략 매치로 인정할 최소 점수.</summary>
-        internal static int signatureThreshold;
+        internal static int signatureThreshold = 5;
         /// <summary>원점수의 최댓값.</summary>
-        internal static int signatureMaxScore;
+        internal static int signatureMaxScore = 9;
 
         string IXlsxStrategy.Name => strategyName;
 
@@ -365,7 +365,7 @@ namespace Peltemex.LightHouse.Extractors.XlsxStrategies
                 dateUtc,
                 sourceName,
                 docId,
-                sigResult.wy,
+                sigResult.score,
                 signatureMaxScore,
                 tokens));
             StringBuilder footerSb = buildFooter(new FooterInput(fullHash, dateUtc));

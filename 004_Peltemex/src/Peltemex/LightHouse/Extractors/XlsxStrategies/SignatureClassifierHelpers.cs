@@ -1,6 +1,6 @@
 using System;
 using Peltemex.LightHouse.Diagnostics;
-using Peltemex.LightHouse.Extractors.Extraction.Shared;
+using Peltemex.LightHouse;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
@@ -119,7 +119,7 @@ public static class SignatureClassifierHelpers
         public override bool Invoke(Tuple<StrategyDispatch, SignatureResult> tupledArg)
         {
             var signature = tupledArg.Item2;
-            return signature.Strong;
+            return signature.matched;
         }
     }
 
@@ -144,9 +144,9 @@ public static class SignatureClassifierHelpers
             return new NearMissEntry(
                 sourcePath,
                 strategy.strategyName,
-                signature.ConfidenceNum,
-                signature.HintCount,
-                signature.DraftMatch,
+                signature.score,
+                signature.threshold,
+                signature.detail,
                 DateTime.UtcNow);
         }
     }
@@ -165,7 +165,7 @@ public static class SignatureClassifierHelpers
             var signature = tupledArg.Item2;
             // This threshold applies only after no strategy was strong, so a near miss always
             // means weak but nonzero confidence.
-            return signature.ConfidenceNum > 0;
+            return signature.score > 0;
         }
     }
 }

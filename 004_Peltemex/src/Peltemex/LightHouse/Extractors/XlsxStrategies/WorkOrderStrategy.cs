@@ -22,12 +22,12 @@ public class WorkOrderStrategy : IXlsxStrategy
     internal static string strategyVersion = "2026-05-12";
     internal static int signatureThreshold = 10;
     internal static int signatureMaxScore = 13;
-    /// Gantt 시트 preamble 첫 segment prefix.
-    internal static string ganttPreamblePrefix = "해시";
+    /// Gantt 시트 preamble 첫 segment prefix (XlsxSheetRoles.buildPreamble 의 첫 문장).
+    internal static string ganttPreamblePrefix = "이 시트는 작업 일정표(Gantt)입니다.";
     /// Gantt 시트 outline label suffix.
     internal static string ganttOutlineSuffix = "SET 조립작업서";
-    /// Gantt 시트 sheetName 형태.
-    internal static Regex hashSheetPattern = new Regex(@"^\d+_PKG_CLASSIFY");
+    /// Gantt 시트 sheetName 형태 — label 안의 `#` + 숫자 3자리.
+    internal static Regex hashSheetPattern = new Regex(@"#\d{3}");
     /// symbol 라벨 형태 — Unicode circled digit + ASCII alphanumeric.
     internal static Regex symLabelPattern = new Regex(@"^[①-㉿0-9A-Z가-힣\-]+$");
     /// 공백 normalization — "작업 내역" → "작업내역".
@@ -255,7 +255,8 @@ public class WorkOrderStrategy : IXlsxStrategy
     {
         // Blank text is skipped without calling the parser; the caller then leaves the sheet out.
         if (string.IsNullOrWhiteSpace(segText)) return null;
-        return GanttSheetParser.BuildGanttMarkdown(segText, null);
+        string table = GanttSheetParser.BuildGanttMarkdown(segText);
+        return table == null ? null : FSharpOption<string>.Some(table);
     }
 
     internal static string buildMarkdown(string sourcePath, ExtractedDocument extracted, SignatureResult sigResult)

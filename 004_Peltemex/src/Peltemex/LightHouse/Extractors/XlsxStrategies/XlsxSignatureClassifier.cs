@@ -19,7 +19,7 @@ public static class XlsxSignatureClassifier
     /// The first strategy in list order whose signature is strong decides the result, even if a
     /// later one would also match.
     /// </summary>
-    public static Peltemex.LightHouse.Extractors.XlsxStrategies.ClassificationResult classify(string sourcePath, Peltemex.LightHouse.Extractors.Extraction.Shared.ExtractedDocument extracted) =>
+    public static Peltemex.LightHouse.Extractors.ClassificationResult classify(string sourcePath, Peltemex.LightHouse.ExtractedDocument extracted) =>
         Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureClassifierHelpers.classify(
             global::Microsoft.FSharp.Collections.ListModule.Map<Peltemex.LightHouse.Extractors.XlsxStrategies.IXlsxStrategy, Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureClassifierHelpers.StrategyDispatch>(
                 StrategyDispatchFactory.Instance,
@@ -32,7 +32,7 @@ public static class XlsxSignatureClassifier
     /// knowing the strategy type.
     /// </summary>
     [global::System.Serializable]
-    internal sealed class SignatureEvaluator : global::Microsoft.FSharp.Core.FSharpFunc<Peltemex.LightHouse.Extractors.Extraction.Shared.ExtractedDocument, Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureResult>
+    internal sealed class SignatureEvaluator : global::Microsoft.FSharp.Core.FSharpFunc<Peltemex.LightHouse.ExtractedDocument, Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureResult>
     {
         public global::Peltemex.LightHouse.Extractors.XlsxStrategies.IXlsxStrategy Strategy;
 
@@ -42,7 +42,7 @@ public static class XlsxSignatureClassifier
             this.Strategy = strategy;
         }
 
-        public override Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureResult Invoke(Peltemex.LightHouse.Extractors.Extraction.Shared.ExtractedDocument arg00) => Strategy.Signature(arg00);
+        public override Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureResult Invoke(Peltemex.LightHouse.ExtractedDocument arg00) => Strategy.Signature(arg00);
     }
 
     /// <summary>
@@ -50,7 +50,7 @@ public static class XlsxSignatureClassifier
     /// value.
     /// </summary>
     [global::System.Serializable]
-    internal sealed class OutcomeBuilder : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<string, Peltemex.LightHouse.Extractors.Extraction.Shared.ExtractedDocument, Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureResult>, Peltemex.LightHouse.Extractors.XlsxStrategies.StrategyOutcome>
+    internal sealed class OutcomeBuilder : global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<string, Peltemex.LightHouse.ExtractedDocument, Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureResult>, Peltemex.LightHouse.Extractors.XlsxStrategies.StrategyOutcome>
     {
         public global::Peltemex.LightHouse.Extractors.XlsxStrategies.IXlsxStrategy Strategy;
 
@@ -60,7 +60,7 @@ public static class XlsxSignatureClassifier
             this.Strategy = strategy;
         }
 
-        public override Peltemex.LightHouse.Extractors.XlsxStrategies.StrategyOutcome Invoke(global::System.Tuple<string, Peltemex.LightHouse.Extractors.Extraction.Shared.ExtractedDocument, Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureResult> tupledArg)
+        public override Peltemex.LightHouse.Extractors.XlsxStrategies.StrategyOutcome Invoke(global::System.Tuple<string, Peltemex.LightHouse.ExtractedDocument, Peltemex.LightHouse.Extractors.XlsxStrategies.SignatureResult> tupledArg)
         {
             var path = tupledArg.Item1;
             var document = tupledArg.Item2;
