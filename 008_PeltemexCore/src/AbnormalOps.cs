@@ -33,6 +33,7 @@ internal static class RecordSupport
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class AbnormalTarget : IEquatable<AbnormalTarget>, IStructuralEquatable, IComparable<AbnormalTarget>, IComparable, IStructuralComparable
 {
     public AbnormalTarget(FSharpOption<Guid> callId, FSharpOption<Guid> apiCallId, FSharpOption<Guid> workId)
@@ -42,8 +43,12 @@ public sealed class AbnormalTarget : IEquatable<AbnormalTarget>, IStructuralEqua
         WorkId = workId;
     }
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
+
     public FSharpOption<Guid> CallId { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public FSharpOption<Guid> ApiCallId { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public FSharpOption<Guid> WorkId { get; }
 
     public override string ToString() => RecordSupport.Format(this);
@@ -132,6 +137,7 @@ public sealed class AbnormalTarget : IEquatable<AbnormalTarget>, IStructuralEqua
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RxTimingRange : IEquatable<RxTimingRange>, IStructuralEquatable, IComparable<RxTimingRange>, IComparable, IStructuralComparable
 {
     /// <summary>
@@ -144,7 +150,10 @@ public sealed class RxTimingRange : IEquatable<RxTimingRange>, IStructuralEquata
         MaxMs = maxMs;
     }
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
+
     public int MinMs { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public int MaxMs { get; }
 
     public override string ToString() => RecordSupport.Format(this);
@@ -196,6 +205,7 @@ public sealed class RxTimingRange : IEquatable<RxTimingRange>, IStructuralEquata
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class AbnormalRecord : IEquatable<AbnormalRecord>, IStructuralEquatable, IComparable<AbnormalRecord>, IComparable, IStructuralComparable
 {
     public AbnormalRecord(AbnormalKind kind, AbnormalTarget target, DateTime timestampUtc, FSharpOption<int> elapsedMs, FSharpOption<bool> observed)
@@ -207,10 +217,16 @@ public sealed class AbnormalRecord : IEquatable<AbnormalRecord>, IStructuralEqua
         Observed = observed;
     }
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
+
     public AbnormalKind Kind { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public AbnormalTarget Target { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public DateTime TimestampUtc { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public FSharpOption<int> ElapsedMs { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public FSharpOption<bool> Observed { get; }
 
     public override string ToString() => RecordSupport.Format(this);

@@ -9,9 +9,22 @@ using Microsoft.FSharp.Core;
 /// Virtual hold nothing. Equality, ordering and hashing all use the tag first and the time second.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public class ActionType : IEquatable<ActionType>, IStructuralEquatable, IComparable<ActionType>, IComparable, IStructuralComparable
 {
     internal readonly int _tag;
+
+    /// <summary>
+    /// The case tags by name. F# reflection reads the case names from here, so ToString's "%+A"
+    /// can print the case and its time.
+    /// </summary>
+    public static class Tags
+    {
+        public const int Normal = 0;
+        public const int Pulse = 1;
+        public const int Latch = 2;
+        public const int Virtual = 3;
+    }
 
     /// <summary>
     /// The time-less cases use one shared instance each; their tags must stay in step with IsLatch
@@ -148,6 +161,7 @@ public class ActionType : IEquatable<ActionType>, IStructuralEquatable, ICompara
             _timeMs = timeMs;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
         public FSharpOption<int> timeMs => _timeMs;
     }
 
@@ -161,6 +175,7 @@ public class ActionType : IEquatable<ActionType>, IStructuralEquatable, ICompara
             _timeMs = timeMs;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
         public FSharpOption<int> timeMs => _timeMs;
     }
 }

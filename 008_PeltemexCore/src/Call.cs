@@ -25,11 +25,11 @@ namespace Peltemex.Core
         /// <summary>
         /// List of API call conditions.
         /// </summary>
-        public List<ApiCall> Conditions { get; set; }
+        public List<ApiCall> Conditions { get; set; } = new List<ApiCall>();
         /// <summary>
         /// List of child call conditions.
         /// </summary>
-        public List<CallCondition> Children { get; set; }
+        public List<CallCondition> Children { get; set; } = new List<CallCondition>();
         /// <summary>
         /// Indicates whether it is an OR condition.
         /// </summary>
@@ -53,9 +53,8 @@ namespace Peltemex.Core
         internal static IEnumerable<CallCondition> allConditions(IEnumerable<CallCondition> conditions)
         {
             // Walks the tree depth-first, yielding each condition before its descendants. Work
-            // happens only as the result is enumerated. Children must not be null, or the inner
-            // foreach throws; an empty list ends the branch. A condition that can reach itself
-            // recurses without end.
+            // happens only as the result is enumerated. Children starts as an empty list, and an
+            // empty list ends the branch. A condition that can reach itself recurses without end.
             foreach (var condition in conditions)
             {
                 yield return condition;

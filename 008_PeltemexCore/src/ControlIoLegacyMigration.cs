@@ -24,20 +24,20 @@ public static class ControlIoLegacyMigration
             {
                 // Invariant culture keeps the digits free of locale grouping or symbols, so
                 // "@IW_BASE 3" always yields "%IW3.0.0".
-                target.iwBase = "%IW" + n.ToString(CultureInfo.InvariantCulture) + ".0.0";
+                target.InputBase = "%IW" + n.ToString(CultureInfo.InvariantCulture) + ".0.0";
             }
             else
             {
                 if (string.Equals(directive, "@QW_BASE"))
                 {
-                    target.qwBase = "%QW" + n.ToString(CultureInfo.InvariantCulture) + ".0.0";
+                    target.OutputBase = "%QW" + n.ToString(CultureInfo.InvariantCulture) + ".0.0";
                 }
                 else
                 {
                     if (string.Equals(directive, "@MW_BASE"))
                     {
                         // The memory base has no ".0.0" suffix, so "@MW_BASE 100" yields "%MW100".
-                        target.mwBase = "%MW" + n.ToString(CultureInfo.InvariantCulture);
+                        target.MemoryBase = "%MW" + n.ToString(CultureInfo.InvariantCulture);
                     }
                 }
             }

@@ -109,6 +109,8 @@ namespace Peltemex.Core{
                 this.description = value;
             }
         }
+
+        public ApiDefActionType ApiDefActionType { get; set; } = ApiDefActionType.Normal;
     }
 
     /// <summary>

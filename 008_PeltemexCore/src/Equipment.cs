@@ -35,7 +35,7 @@ namespace Peltemex.Core
         public string                  Location            { get; set; } = "";
         public FSharpOption<DateTime>  InstalledAt         { get; set; } = FSharpOption<DateTime>.None;
         public int                     Criticality         { get; set; } = 3;
-        public LifecycleStage          CurrentStage        { get; set; } = LifecycleStage.Running;
+        public LifecycleStage          CurrentStage        { get; set; } = LifecycleStage.Operation;
         /// <summary>
         /// Starts as an empty array rather than null, so code reading a new record can loop over it
         /// directly.

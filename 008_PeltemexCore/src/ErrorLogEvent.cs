@@ -210,7 +210,7 @@ public sealed class ErrorLogEvent :
     public int GetHashCode(
         global::System.Collections.IEqualityComparer comp)
     {
-        return this == null ? 0 : d.mm.bui(comp, this, null);
+        return this == null ? 0 : RecordHelpers.HashErrorLogEvent(comp, this, null);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -227,7 +227,7 @@ public sealed class ErrorLogEvent :
     {
         return this == null ? obj == null
         : !(obj == null)
-        && d.mm.buj(this, obj, comp, null);
+        && RecordHelpers.EqualsErrorLogEventWithComparer(this, obj, comp, null);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -243,7 +243,7 @@ public sealed class ErrorLogEvent :
     public bool Equals(ErrorLogEvent obj)
     {
         return this == null ? obj == null
-        : d.mm.buk(this, obj, null);
+        : RecordHelpers.EqualsErrorLogEvent(this, obj, null);
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -248,7 +248,7 @@ public abstract class FlowSubmodelProperty : IEquatable<FlowSubmodelProperty>, g
         {
             // Hashing goes through the same comparer as Equals(obj, comp), so values equal under
             // that comparer also hash alike.
-            return j.ss.clj(comp, this, null);
+            return RecordHelpers.HashFlowSubmodelProperty(comp, this, null);
         }
         // Null hashes to 0, the same value used for any other absent reference, so hashing never
         // throws on null.
@@ -276,7 +276,7 @@ public abstract class FlowSubmodelProperty : IEquatable<FlowSubmodelProperty>, g
                 {
                     // Tags already match here, so the case types match and only the wrapped
                     // records are left to compare, with comp passed on to each item.
-                    return j.ss.clk(this, obj, comp, null);
+                    return RecordHelpers.EqualsFlowSubmodelPropertyWithComparer(this, obj, comp, null);
                 }
                 return false;
             }
@@ -311,7 +311,7 @@ public abstract class FlowSubmodelProperty : IEquatable<FlowSubmodelProperty>, g
                 {
                     // Same tag check as the comparer overload, but the item comparison takes no
                     // comparer, so it follows each record's own default equality.
-                    return j.ss.cll(this, obj, null);
+                    return RecordHelpers.EqualsFlowSubmodelProperty(this, obj, null);
                 }
                 return false;
             }

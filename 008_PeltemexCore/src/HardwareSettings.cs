@@ -217,6 +217,11 @@ public class HwAction : HwComponent
 [Serializable]
 public class FBBaseAddressSet
 {
+    /// <summary>
+    /// A fresh set with every base empty, so presets never share one mutable instance.
+    /// </summary>
+    public static FBBaseAddressSet Default => new FBBaseAddressSet();
+
     public string InputBase { get; set; } = "";
     public string OutputBase { get; set; } = "";
     public string MemoryBase { get; set; } = "";

@@ -11,7 +11,7 @@ namespace Peltemex.Core
     public class LifecycleSpec : SpecBase<LifecycleSpec>
     {
         public string                EquipmentId       { get; set; } = "";
-        public LifecycleIndicator    PrimaryIndicator  { get; set; } = LifecycleIndicator.RuntimeHours;
+        public LifecycleIndicator    PrimaryIndicator  { get; set; } = LifecycleIndicator.OperatingHours;
         public FSharpOption<string>  IndicatorSensorId { get; set; } = FSharpOption<string>.None;
         public double                MaxValue          { get; set; } = 100_000.0;
         /// <summary>

@@ -155,9 +155,9 @@ namespace Peltemex.Core
         public ButtonActionType ActionType { get; set; }
         public FSharpOption<Guid> TargetId { get; set; }
         /// <summary>
-        /// Buttons that don't set a level target the Cell level.
+        /// Buttons that don't set a level target the system level.
         /// </summary>
-        public OperationLevel TargetLevel { get; set; } = OperationLevel.Cell; // Default
+        public OperationLevel TargetLevel { get; set; } = OperationLevel.HMISystemLevel; // Default
         public bool RequireConfirmation { get; set; }
         /// <summary>
         /// A confirmation can be required while this is still None.

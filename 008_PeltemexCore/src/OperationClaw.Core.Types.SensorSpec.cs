@@ -10,8 +10,8 @@ namespace Peltemex.Core
     public class SensorSpec : SpecBase<SensorSpec>
     {
         public string DisplayName { get; set; } = "";
-        public SensorKind Kind { get; set; } = SensorKind.Analog;
-        public SensorDataType DataType { get; set; } = SensorDataType.Float64;
+        public SensorKind Kind { get; set; } = SensorKind.UserDefined;
+        public SensorDataType DataType { get; set; } = SensorDataType.FloatType;
         public string Unit { get; set; } = "";
         /// <summary>
         /// Optional values use FSharpOption; None means unset, and reading .Value on None throws.

@@ -511,26 +511,26 @@ namespace Peltemex.Core
             double emitDiffMs;
             // The threshold is chosen by the current record's kind alone. The previous record's
             // kind plays no part.
-            switch (current.bsh)
+            switch (current.Kind)
             {
                 case AbnormalKind.SensorOpen:
                 case AbnormalKind.SensorShort:
-                    // A zero threshold reports open and shorted sensors on every record whose bsj
+                    // A zero threshold reports open and shorted sensors on every record whose TimestampUtc
                     // is not earlier than the previous one.
                     emitDiffMs = 0.0;
                     break;
                 default:
                     // Every other fault kind is reported at most once per 5000 ms, measured from
-                    // the previous record's bsj.
+                    // the previous record's TimestampUtc.
                     emitDiffMs = 5000.0;
                     break;
             }
-            // The gap is the current record's bsj minus the previous record's bsj. For example,
+            // The gap is the current record's TimestampUtc minus the previous record's TimestampUtc. For example,
             // records at 10.000 s and 13.500 s give 3500 ms. That is below 5000, so it is
             // suppressed for a general fault but reported for an open or shorted sensor. A
             // negative gap never passes the 5000 ms threshold. With a zero threshold, it fails
             // only when the gap is negative.
-            return (current.bsj - previous.Value.bsj).TotalMilliseconds >= emitDiffMs;
+            return (current.TimestampUtc - previous.Value.TimestampUtc).TotalMilliseconds >= emitDiffMs;
         }
     }
 }

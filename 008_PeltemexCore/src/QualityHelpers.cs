@@ -101,11 +101,11 @@ public static class QualityHelpers
         while (!loop && (i < subgroups.Length)) {
             SubgroupData sg = subgroups[i];
             bool flag4;
-            if (sg.Mean > limits.Ucl) {
+            if (sg.Mean > limits.UCL) {
                 flag4 = true;
             }
             else {
-                flag4 = sg.Mean < limits.Lcl;
+                flag4 = sg.Mean < limits.LCL;
             }
             loop = flag4;
             i++;
@@ -128,7 +128,7 @@ public static class QualityHelpers
             while (!loop && (i < windows.Length)) {
                 SubgroupData[] window = windows[i];
                 // A mean exactly on the center line breaks the run on either side.
-                loop = window.All((sg) => sg.Mean > limits.Cl) || window.All((sg) => sg.Mean < limits.Cl);
+                loop = window.All((sg) => sg.Mean > limits.CL) || window.All((sg) => sg.Mean < limits.CL);
                 i++;
             }
             return loop;
@@ -191,7 +191,7 @@ public static class QualityHelpers
         else {
             // Average proportion across all records (p-bar).
             double pBar =
-                subgroups.Average(record => record.Proportion);
+                subgroups.Average(record => record.DefectRate);
             // Average sample size across all records (n).
             double averageSampleSize =
                 subgroups.Average(record => (double)record.SampleSize);

@@ -154,7 +154,7 @@ namespace Peltemex.Core
                         return result2;
                     }
 
-                    return j.xy.cwa(this, obj, null);
+                    return RecordHelpers.CompareRunningCallInfoRest(this, obj, null);
                 }
 
                 return 1;
@@ -210,7 +210,7 @@ namespace Peltemex.Core
                         return result2;
                     }
 
-                    return j.xy.cwb(comp, this, other, null);
+                    return RecordHelpers.CompareRunningCallInfoRestWithComparer(comp, this, other, null);
                 }
 
                 return 1;

@@ -118,7 +118,7 @@ public partial class DsSystem
 public partial class Flow
 {
     /// <summary>
-    /// Flow settings are read from FlowsDescriptors on this System, not from SubmodelDescriptors.
+    /// Flow settings are read from this Flow's FlowsDescriptors, not from SubmodelDescriptors.
     /// The first simulation flow entry wins, and None is returned when the list has none.
     /// </summary>
     [JsonIgnore]

@@ -214,12 +214,12 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
 
       /// <summary>
       /// The null branch returns 0 so a null reference hashes the same way wherever this overload
-      /// is reached; otherwise the hash comes from j.ss.clg using the given comparer.
+      /// is reached; otherwise the hash comes from RecordHelpers.HashSystemSubmodelProperty using the given comparer.
       /// </summary>
       public int GetHashCode(IEqualityComparer comp)
       {
             if (this != null)
-                  return j.ss.clg(comp, this, null);
+                  return RecordHelpers.HashSystemSubmodelProperty(comp, this, null);
             return 0;
       }
 
@@ -233,7 +233,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       }
 
       /// <summary>
-      /// Same shape as the typed Equals, but the comparer is passed on to j.ss.clh, so structural
+      /// Same shape as the typed Equals, but the comparer is passed on to RecordHelpers.EqualsSystemSubmodelPropertyWithComparer, so structural
       /// comparison of the wrapped record follows the caller's comparer instead of the default one.
       /// </summary>
       public bool Equals(SystemSubmodelProperty obj, IEqualityComparer comp)
@@ -242,10 +242,10 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
                   return obj == null;
             if (obj == null)
                   return false;
-            // Comparing tags before calling into j.ss.clh keeps that call limited to pairs of the
+            // Comparing tags before calling into RecordHelpers.EqualsSystemSubmodelPropertyWithComparer keeps that call limited to pairs of the
             // same case, where both sides are the same nested type.
             if (_tag == obj._tag)
-                  return j.ss.clh(this, obj, comp, null);
+                  return RecordHelpers.EqualsSystemSubmodelPropertyWithComparer(this, obj, comp, null);
             return false;
       }
 
@@ -262,7 +262,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
 
       /// <summary>
       /// Typed equality first checks the tag, so two different kinds are never equal even if their
-      /// settings records match; only same-tag pairs reach the field comparison in j.ss.cli.
+      /// settings records match; only same-tag pairs reach the field comparison in RecordHelpers.EqualsSystemSubmodelProperty.
       /// </summary>
       public bool Equals(SystemSubmodelProperty obj)
       {
@@ -271,7 +271,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             if (obj == null)
                   return false;
             if (_tag == obj._tag)
-                  return j.ss.cli(this, obj, null);
+                  return RecordHelpers.EqualsSystemSubmodelProperty(this, obj, null);
             return false;
       }
 

@@ -144,7 +144,7 @@ namespace Peltemex.Core
             {
                 if (obj != null)
                 {
-                    return j.xy.cvy(this, obj, null);
+                    return RecordHelpers.CompareTagEdgeState(this, obj, null);
                 }
                 return 1;
             }
@@ -175,7 +175,7 @@ namespace Peltemex.Core
             {
                 if (tagEdgeState != null)
                 {
-                    return j.xy.cvz(this, tagEdgeState, null);
+                    return RecordHelpers.CompareTagEdgeState(this, tagEdgeState, null);
                 }
                 return 1;
             }

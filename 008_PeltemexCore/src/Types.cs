@@ -112,6 +112,7 @@ public readonly struct SemanticId : System.IComparable
 
 /// <summary>IEC 61131-3 data types.</summary>
 [Serializable]
+[global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
 [global::System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
 public sealed class IOTagDataType :
     global::System.IEquatable<IOTagDataType>,
@@ -136,6 +137,26 @@ public sealed class IOTagDataType :
     }
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     internal readonly int _tag;
+
+    /// <summary>
+    /// The case tags by name. F# reflection reads the case names from here, which is what lets
+    /// ToString's "%+A" print the case name.
+    /// </summary>
+    public static class Tags
+    {
+        public const int BOOL = 0;
+        public const int SINT = 1;
+        public const int INT = 2;
+        public const int DINT = 3;
+        public const int LINT = 4;
+        public const int USINT = 5;
+        public const int UINT = 6;
+        public const int UDINT = 7;
+        public const int ULINT = 8;
+        public const int REAL = 9;
+        public const int LREAL = 10;
+        public const int STRING = 11;
+    }
 
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     internal static readonly IOTagDataType _unique_BOOL = new IOTagDataType(0);

@@ -125,6 +125,19 @@ namespace Peltemex.Core
             public override bool Equals(object obj) => obj is ValidationIssue other && Equals(other);
         }
 
+        /// V1 — ActionType≠Virtual 이면 OutTag 필수.
+        /// `ApiCall.OutTag` 가 실제 결합 증거 → ApiCall 단위 검증.
+        public static FSharpOption<ValidationIssue> validateApiCallV1(ApiDef apiDef, ApiCall apiCall)
+        {
+            if (apiDef.ActionType.IsVirtual)
+                return FSharpOption<ValidationIssue>.None;
+            if (apiCall.OutTag == null)
+                return FSharpOption<ValidationIssue>.Some(
+                    new ValidationIssue("V1", Severity.Error,
+                        $"ApiCall '{apiCall.Name}' — ActionType≠Virtual ⇒ OutTag 필수"));
+            return FSharpOption<ValidationIssue>.None;
+        }
+
         /// V2 — SensingType≠Virtual 이면 InTag 필수.
         /// `ApiCall.InTag` 가 실제 결합 증거 → ApiCall 단위 검증.
         public static FSharpOption<ValidationIssue> validateApiCallV2(ApiDef apiDef, ApiCall apiCall)
@@ -186,7 +199,7 @@ namespace Peltemex.Core
         internal static bool valueSpecMatchesDataType(ValueSpec spec, IOTagDataType dataType)
         {
             // VNone 은 InputSpec.Expr 처럼 V5 스킵
-            if (spec.IsVNone) return true;
+            if (spec.IsUndefinedValue) return true;
             // VNone 다음의 값 케이스들은 IOTagDataType 케이스와 같은 순서로 대응한다.
             return spec.Tag - 1 == dataType.Tag;
         }
@@ -215,7 +228,7 @@ namespace Peltemex.Core
             // Only ApiDefs belonging to this device are counted, so the caller may pass the
             // model's full list.
             var latched = apiDefs
-                .Where(ad => ad.DeviceId == deviceId && ad.ActionType.IsLatched)
+                .Where(ad => ad.ParentId == deviceId && ad.ActionType.IsLatch)
                 .ToList();
             // A single latched action is normal. The warning starts only at two or more.
             if (latched.Count < 2)
@@ -240,6 +253,11 @@ namespace Peltemex.Core
         {
             // Prefixes the Work name so every ABN message names its source in the same format.
             return new ValidationIssue(rule, severity, $"Work '{work.Name}' — {message}");
+        }
+
+        internal static void addAbnormalRangeIssue(Work work, List<ValidationIssue> issues, string rule, Severity severity, string message)
+        {
+            issues.Add(abnormalRangeIssue(rule, severity, work, message));
         }
 
         /// Work AbnormalDuration 범위 정합성.

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
@@ -13,9 +14,30 @@ namespace Peltemex.Core;
 /// between kinds, so renumbering changes how values sort.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparable<ValueSpec>, IComparable, IStructuralComparable {
 
     internal readonly int _tag;
+
+    /// <summary>
+    /// The case tags by name. F# reflection reads the case names from here, and each case's Item
+    /// carries its field mark, so ToString's "%+A" can print the case and its item.
+    /// </summary>
+    public static class Tags {
+        public const int UndefinedValue = 0;
+        public const int BoolValue = 1;
+        public const int Int8Value = 2;
+        public const int Int16Value = 3;
+        public const int Int32Value = 4;
+        public const int Int64Value = 5;
+        public const int UInt8Value = 6;
+        public const int UInt16Value = 7;
+        public const int UInt32Value = 8;
+        public const int UInt64Value = 9;
+        public const int Float32Value = 10;
+        public const int Float64Value = 11;
+        public const int StringValue = 12;
+    }
 
     /// <summary>
     /// The tag must match the subclass being built; equality, hashing and ordering look at the tag
@@ -202,6 +224,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class BoolValue : ValueSpec {
         internal readonly ValueSpec<bool> item;
         internal BoolValue(ValueSpec<bool> item) : base(1) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
         public ValueSpec<bool> Item => item;
     }
 
@@ -209,6 +232,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class Int8Value : ValueSpec {
         internal readonly ValueSpec<sbyte> item;
         internal Int8Value(ValueSpec<sbyte> item) : base(2) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
         public ValueSpec<sbyte> Item => item;
     }
 
@@ -216,6 +240,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class Int16Value : ValueSpec {
         internal readonly ValueSpec<short> item;
         internal Int16Value(ValueSpec<short> item) : base(3) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
         public ValueSpec<short> Item => item;
     }
 
@@ -223,6 +248,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class Int32Value : ValueSpec {
         internal readonly ValueSpec<int> item;
         internal Int32Value(ValueSpec<int> item) : base(4) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
         public ValueSpec<int> Item => item;
     }
 
@@ -230,6 +256,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class Int64Value : ValueSpec {
         internal readonly ValueSpec<long> item;
         internal Int64Value(ValueSpec<long> item) : base(5) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
         public ValueSpec<long> Item => item;
     }
 
@@ -237,6 +264,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class UInt8Value : ValueSpec {
         internal readonly ValueSpec<byte> item;
         internal UInt8Value(ValueSpec<byte> item) : base(6) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
         public ValueSpec<byte> Item => item;
     }
 
@@ -244,6 +272,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class UInt16Value : ValueSpec {
         internal readonly ValueSpec<UInt16> item;
         internal UInt16Value(ValueSpec<UInt16> item) : base(7) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
         public ValueSpec<UInt16> Item => item;
     }
 
@@ -251,6 +280,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class UInt32Value : ValueSpec {
         internal readonly ValueSpec<UInt32> item;
         internal UInt32Value(ValueSpec<UInt32> item) : base(8) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 8, 0)]
         public ValueSpec<UInt32> Item => item;
     }
 
@@ -258,6 +288,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class UInt64Value : ValueSpec {
         internal readonly ValueSpec<UInt64> item;
         internal UInt64Value(ValueSpec<UInt64> item) : base(9) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 9, 0)]
         public ValueSpec<UInt64> Item => item;
     }
 
@@ -265,6 +296,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class Float32Value : ValueSpec {
         internal readonly ValueSpec<float> item;
         internal Float32Value(ValueSpec<float> item) : base(10) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 10, 0)]
         public ValueSpec<float> Item => item;
     }
 
@@ -272,6 +304,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class Float64Value : ValueSpec {
         internal readonly ValueSpec<double> item;
         internal Float64Value(ValueSpec<double> item) : base(11) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
         public ValueSpec<double> Item => item;
     }
 
@@ -279,6 +312,7 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
     public class StringValue : ValueSpec {
         internal readonly ValueSpec<string> item;
         internal StringValue(ValueSpec<string> item) : base(12) { this.item = item; }
+        [CompilationMapping(SourceConstructFlags.Field, 12, 0)]
         public ValueSpec<string> Item => item;
     }
 }

@@ -8,7 +8,7 @@ using Microsoft.FSharp.Core;
 
 [Serializable]
 [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
-[CompilationMapping(SourceConstructFlags.UnionType)]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, IComparable<ValueSpec<T>>, IComparable, IStructuralComparable
 {
     [Serializable]

@@ -105,7 +105,7 @@ public static class ValueSpecModule
     }
 
     internal static bool satisfies<T>(T value, ValueSpec<T> spec) =>
-        spec.IsNoBounds ? true :
+        spec.IsUndefined ? true :
         spec.IsSingle && spec is ValueSpec<T>.Single single ? LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<T>(single.item, value) :
         spec.IsMultiple && spec is ValueSpec<T>.Multiple multiple ? contains<T, T>(value: value, e: value, xs1: multiple.item) :
         spec.IsRanges && spec is ValueSpec<T>.Ranges rangeBounds ? ListModule.Exists<RangeSegment<T>>(inRange<T>(value), rangeBounds.item) :

@@ -9,9 +9,22 @@ namespace Peltemex.Core.Kpi;
 /// sorted.
 /// </summary>
 [Serializable]
+[CompilationMapping (SourceConstructFlags.SumType)]
 public sealed class EnsureState : IEquatable<EnsureState>, IStructuralEquatable, IComparable<EnsureState>, IComparable, IStructuralComparable
 {
     internal readonly int tag;
+
+    /// <summary>
+    /// The case tags by name. F# reflection reads the case names from here, so ToString's "%+A"
+    /// prints the case name.
+    /// </summary>
+    public static class Tags
+    {
+        public const int Added = 0;
+        public const int Existed = 1;
+        public const int Conflict = 2;
+        public const int Suppressed = 3;
+    }
 
     /// <summary>
     /// A case's tag also sets its sort order: Added, then Existed, Conflict and Suppressed.

@@ -9,6 +9,7 @@ namespace Peltemex.Core.Kpi;
 /// decides.
 /// </summary>
 [Serializable]
+[CompilationMapping (SourceConstructFlags.RecordType)]
 public sealed class KpiTarget : IEquatable<KpiTarget>, IStructuralEquatable, IComparable<KpiTarget>, IComparable, IStructuralComparable
 {
     internal readonly KpiKitTypes.KpiEntityKind kind;
@@ -17,10 +18,15 @@ public sealed class KpiTarget : IEquatable<KpiTarget>, IStructuralEquatable, ICo
     internal readonly SignalId signalId;
     internal readonly string idShort;
 
+    [CompilationMapping (SourceConstructFlags.Field, 0)]
     public KpiKitTypes.KpiEntityKind Kind { get { return kind; } }
+    [CompilationMapping (SourceConstructFlags.Field, 1)]
     public string EntityFqdn { get { return entityFqdn; } }
+    [CompilationMapping (SourceConstructFlags.Field, 2)]
     public KpiKitTypes.KpiMetric Metric { get { return metric; } }
+    [CompilationMapping (SourceConstructFlags.Field, 3)]
     public SignalId SignalId { get { return signalId; } }
+    [CompilationMapping (SourceConstructFlags.Field, 4)]
     public string IdShort { get { return idShort; } }
 
     public KpiTarget (KpiKitTypes.KpiEntityKind kind, string entityFqdn, KpiKitTypes.KpiMetric metric, SignalId signalId, string idShort)

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using Peltemex.Store;
 
 namespace Peltemex.Core.Store;
 
@@ -29,7 +30,7 @@ public abstract class ImportPlanOperation : IEquatable<ImportPlanOperation>, ISt
     /// Equals(ImportPlanOperation, IEqualityComparer) for that comparer. Steps that compare equal
     /// there must hash alike.
     /// </summary>
-    public int GetHashCode(IEqualityComparer comp) => this == null ? 0 : Ds2CoreModule_Store.hash_384(comp, this);
+    public int GetHashCode(IEqualityComparer comp) => this == null ? 0 : hashFields(comp);
 
     /// <summary>
     /// The default hash and Equals(ImportPlanOperation) both use GenericEqualityComparer. Keep them
@@ -38,11 +39,11 @@ public abstract class ImportPlanOperation : IEquatable<ImportPlanOperation>, ISt
     public sealed override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
 
     /// <summary>
-    /// Two steps are equal only when both are non-null, carry the same tag, and Equals_384 accepts
+    /// Two steps are equal only when both are non-null, carry the same tag, and equalFields accepts
     /// their fields under the given comparer. The tag check runs first, so steps of different kinds
     /// are never compared field by field.
     /// </summary>
-    public bool Equals(ImportPlanOperation obj, IEqualityComparer comp) => this != null ? (obj != null && (_tag == obj._tag) && Ds2CoreModule_Store.Equals_384(this, obj, comp, null)) : obj is null;
+    public bool Equals(ImportPlanOperation obj, IEqualityComparer comp) => this != null ? (obj != null && (_tag == obj._tag) && equalFields(obj, comp)) : obj is null;
 
     /// <summary>
     /// Any object that is not an ImportPlanOperation, null included, is unequal rather than
@@ -55,13 +56,50 @@ public abstract class ImportPlanOperation : IEquatable<ImportPlanOperation>, ISt
     /// steps are therefore compared through whatever equality their item types define, not by
     /// reference.
     /// </summary>
-    public bool Equals(ImportPlanOperation obj) => this != null ? (obj != null && (_tag == obj._tag) && Ds2CoreModule_Store.Equals_384(this, obj, LanguagePrimitives.GenericEqualityComparer, null)) : obj is null;
+    public bool Equals(ImportPlanOperation obj) => this != null ? (obj != null && (_tag == obj._tag) && equalFields(obj, LanguagePrimitives.GenericEqualityComparer)) : obj is null;
 
     /// <summary>
     /// Sealed so that no step type can replace value equality. A subclass that compared differently
     /// would break the pairing with GetHashCode.
     /// </summary>
     public sealed override bool Equals(object obj) => (!(obj is null)) && obj is ImportPlanOperation && Equals((ImportPlanOperation)obj);
+
+    /// <summary>The fields of this step's case, in declaration order.</summary>
+    internal object[] caseFields() => this switch
+    {
+        LinkSystemToProject c => new object[] { c._projectId, c._systemId, c._isActive },
+        AddProject c => new object[] { c.item },
+        AddSystem c => new object[] { c.item },
+        AddFlow c => new object[] { c.item },
+        AddWork c => new object[] { c.item },
+        AddCall c => new object[] { c.item },
+        AddApiDef c => new object[] { c.item },
+        AddApiCall c => new object[] { c.item },
+        AddArrowWork c => new object[] { c.item },
+        AddArrowCall c => new object[] { c.item },
+        RemoveEntity c => new object[] { c._entityKind, c._entityId },
+        RenameEntity c => new object[] { c._entityKind, c._entityId, c._newName },
+        _ => new object[0]
+    };
+
+    internal int hashFields(IEqualityComparer comp)
+    {
+        int num = 0;
+        var fields = caseFields();
+        for (int i = fields.Length - 1; i >= 0; i--)
+            num = -1640531527 + ((fields[i] == null ? 0 : comp.GetHashCode(fields[i])) + ((num << 6) + (num >> 2)));
+        return -1640531527 + (_tag + ((num << 6) + (num >> 2)));
+    }
+
+    internal bool equalFields(ImportPlanOperation obj, IEqualityComparer comp)
+    {
+        var a = caseFields();
+        var b = obj.caseFields();
+        for (int i = 0; i < a.Length; i++)
+            if (!(a[i] == null ? b[i] == null : b[i] != null && comp.Equals(a[i], b[i])))
+                return false;
+        return true;
+    }
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicNestedTypes | DynamicallyAccessedMemberTypes.NonPublicNestedTypes | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(ImportPlanOperation))]
     [DebuggerNonUserCode]

@@ -2,8 +2,37 @@ using System;
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Control; // LazyExtensions.Create
+using Peltemex.Store;
 
 namespace Peltemex.Core.Store;
+
+/// <summary>
+/// Children of each parent, built on first use: flows by system, works by flow, calls by work,
+/// ApiDefs by system, work arrows by system and call arrows by work.
+/// </summary>
+[Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
+public sealed class StoreHierarchyIndex
+{
+    public StoreHierarchyIndex(Lazy<Dictionary<Guid, List<Flow>>> flowsBySystem, Lazy<Dictionary<Guid, List<Work>>> worksByFlow,
+        Lazy<Dictionary<Guid, List<Call>>> callsByWork, Lazy<Dictionary<Guid, List<ApiDef>>> apiDefsBySystem,
+        Lazy<Dictionary<Guid, List<ArrowBetweenWorks>>> arrowWorksBySystem, Lazy<Dictionary<Guid, List<ArrowBetweenCalls>>> arrowCallsByWork)
+    {
+        FlowsBySystem = flowsBySystem;
+        WorksByFlow = worksByFlow;
+        CallsByWork = callsByWork;
+        ApiDefsBySystem = apiDefsBySystem;
+        ArrowWorksBySystem = arrowWorksBySystem;
+        ArrowCallsByWork = arrowCallsByWork;
+    }
+
+    public Lazy<Dictionary<Guid, List<Flow>>> FlowsBySystem { get; }
+    public Lazy<Dictionary<Guid, List<Work>>> WorksByFlow { get; }
+    public Lazy<Dictionary<Guid, List<Call>>> CallsByWork { get; }
+    public Lazy<Dictionary<Guid, List<ApiDef>>> ApiDefsBySystem { get; }
+    public Lazy<Dictionary<Guid, List<ArrowBetweenWorks>>> ArrowWorksBySystem { get; }
+    public Lazy<Dictionary<Guid, List<ArrowBetweenCalls>>> ArrowCallsByWork { get; }
+}
 
 [AutoOpen]
 public static class StoreHierarchyIndexBuilder

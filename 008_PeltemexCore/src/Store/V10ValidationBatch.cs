@@ -7,6 +7,8 @@ using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Reflection;
 using Peltemex.Core;
 using Peltemex.Core.Store;
+using Peltemex.Store;
+using Queries = Peltemex.Store.DsQuery;
 
 namespace Peltemex.Core.Store
 {
@@ -21,14 +23,14 @@ namespace Peltemex.Core.Store
     public static FSharpList<V10Validation.ValidationIssue> validateStore(DsStore store)
     {
       List<V10Validation.ValidationIssue> issues = new List<V10Validation.ValidationIssue>();
-      foreach (var kv in store.bsu)
+      foreach (var kv in store.ApiCalls)
       {
         ApiCall apiCall = kv.Value;
         // A call with no definition reference skips the two checks against a definition but still
         // gets its own settings check.
-        if (apiCall.bqr != null)
+        if (apiCall.ApiDefId != null)
         {
-          FSharpOption<ApiDef> apiDefOpt = Queries.getApiDef(apiCall.bqr.Value, store);
+          FSharpOption<ApiDef> apiDefOpt = Queries.getApiDef(apiCall.ApiDefId.Value, store);
           
           // A None FSharpOption is null at runtime, so a reference that resolves to no definition
           // is skipped without an error.
@@ -51,7 +53,7 @@ namespace Peltemex.Core.Store
         }
       }
       
-      foreach (var kv in store.bst)
+      foreach (var kv in store.ApiDefs)
       {
         ApiDef apiDef = kv.Value;
         FSharpList<V10Validation.ValidationIssue> v3 = V10Validation.validateApiDefV3(apiDef);
@@ -62,11 +64,11 @@ namespace Peltemex.Core.Store
         }
       }
       
-      // Definitions are grouped by their zy Guid so each device's definitions are checked
+      // Definitions are grouped by their device (ParentId) so each device's definitions are checked
       // together. A device with no definitions forms no group and is never checked.
       var groupedByDevId = SeqModule.GroupBy(
-        FSharpFunc<ApiDef, Guid>.FromConverter(ad => ad.zy),
-        (IEnumerable<ApiDef>)store.bst.Values);
+        FSharpFunc<ApiDef, Guid>.FromConverter(ad => ad.ParentId),
+        (IEnumerable<ApiDef>)store.ApiDefs.Values);
       SeqModule.Iterate(FSharpFunc<Tuple<Guid, IEnumerable<ApiDef>>, Unit>.FromConverter(
         tuple =>
         {
@@ -84,7 +86,7 @@ namespace Peltemex.Core.Store
         }),
         groupedByDevId);
       
-      foreach (var kv in store.bsr)
+      foreach (var kv in store.Works)
       {
         Work work = kv.Value;
         FSharpList<V10Validation.ValidationIssue> v12 = V10Validation.validateWorkAbnormalDurationRange(work);
@@ -108,9 +110,9 @@ namespace Peltemex.Core.Store
     {
       List<V10Validation.ValidationIssue> issues = new List<V10Validation.ValidationIssue>();
       
-      if (apiCall.bqr != null)
+      if (apiCall.ApiDefId != null)
       {
-        FSharpOption<ApiDef> apiDefOpt = Queries.getApiDef(apiCall.bqr.Value, store);
+        FSharpOption<ApiDef> apiDefOpt = Queries.getApiDef(apiCall.ApiDefId.Value, store);
         
         if (apiDefOpt != null)
         {

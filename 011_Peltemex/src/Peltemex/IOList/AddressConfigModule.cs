@@ -24,8 +24,8 @@ public static class AddressConfigModule
         {
             // Any area that is neither output nor memory gets the input base. A matched entry can
             // still return None if that base is unset.
-            return memoryArea.IsOutput ? sysConfig.qwBaseAddressValue :
-                   memoryArea.IsMemory ? sysConfig.mwBaseAddressValue :
+            return memoryArea.IsOutputWord ? sysConfig.qwBaseAddressValue :
+                   memoryArea.IsMemoryWord ? sysConfig.mwBaseAddressValue :
                    sysConfig.iwBaseAddressValue;
         }
         // null is how F# None appears in C#.
@@ -40,8 +40,8 @@ public static class AddressConfigModule
         // Flow names are matched exactly, with case kept, unlike system types.
         if (config.localFlowsMap.TryGetValue(flowName, out var flowConfig))
         {
-            return memoryArea.IsOutput ? flowConfig.qwBaseAddressValue :
-                   memoryArea.IsMemory ? flowConfig.mwBaseAddressValue :
+            return memoryArea.IsOutputWord ? flowConfig.qwBaseAddressValue :
+                   memoryArea.IsMemoryWord ? flowConfig.mwBaseAddressValue :
                    flowConfig.iwBaseAddressValue;
         }
         return null;

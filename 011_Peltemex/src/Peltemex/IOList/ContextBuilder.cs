@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Peltemex.Core;
-using Peltemex.Core.Store;
+using Peltemex.Store;
+using Queries = Peltemex.Store.DsQuery;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
@@ -19,8 +20,8 @@ public static class ContextBuilder
       Unit unitVar)
     {
       FSharpOption<Flow> fsharpOption1 = matchValue;
-      // matchValue must be Some: an F# None is null at runtime, so .Value would throw here.
-      Flow flow = fsharpOption1.Value;
+      // A call without a flow does not fail, and the flow name becomes empty.
+      string flowName = fsharpOption1 != null ? fsharpOption1.Value.Name : "";
       // Takes the first Call in store order whose ApiCalls hold an entry with this ApiCall's Id,
       // so if several calls share it, only the first is used.
       FSharpOption<Call> fsharpOption2 = SeqModule.TryFind<Call>(new CallContainsApiCall(apiCall), (IEnumerable<Call>) store.Calls.Values);
@@ -41,7 +42,7 @@ public static class ContextBuilder
       IOTagDataType outOptical = IecDataTypeModule.fromValueSpec(apiCall.OutputSpec);
       // The two flags only record whether InTag and OutTag are set, apart from the data types
       // derived from the specs.
-      return FSharpResult<GenerationContext, GenerationError>.NewOk(new GenerationContext(apiCall.Id, apiDef.Name, systemType, flow.Name, str1, call1.Name, call1.DevicesAlias, apiCall.InTag != null, apiCall.OutTag != null, inOptical, outOptical));
+      return FSharpResult<GenerationContext, GenerationError>.NewOk(new GenerationContext(apiCall.Id, apiDef.Name, systemType, flowName, str1, call1.Name, call1.DevicesAlias, apiCall.InTag != null, apiCall.OutTag != null, inOptical, outOptical));
     }
 
     [Serializable]

@@ -10,7 +10,7 @@ using Microsoft.FSharp.Core;
 /// Holds the facts about one device call used for signal generation. Ordering and equality start
 /// with ApiCallId, then ApiDefName, and the remaining fields go through IOListComparers.
 /// </summary>
-[Serializable]
+[Serializable, CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class GenerationContext : IEquatable<GenerationContext>, IStructuralEquatable, IComparable<GenerationContext>, IComparable, IStructuralComparable {
   internal Guid apiCallId;
   internal string apiDefName;
@@ -24,17 +24,17 @@ public sealed class GenerationContext : IEquatable<GenerationContext>, IStructur
   internal Peltemex.Core.IOTagDataType inputDataType;
   internal Peltemex.Core.IOTagDataType outputDataType;
 
-  public Guid ApiCallId => apiCallId;
-  public string ApiDefName => apiDefName;
-  public string SystemType => systemType;
-  public string FlowName => flowName;
-  public string WorkName => workName;
-  public string CallName => callName;
-  public string DeviceAlias => deviceAlias;
-  public bool HasInputTag => hasInputTag;
-  public bool HasOutputTag => hasOutputTag;
-  public Peltemex.Core.IOTagDataType InputDataType => inputDataType;
-  public Peltemex.Core.IOTagDataType OutputDataType => outputDataType;
+  [CompilationMapping(SourceConstructFlags.Field, 0)] public Guid ApiCallId => apiCallId;
+  [CompilationMapping(SourceConstructFlags.Field, 1)] public string ApiDefName => apiDefName;
+  [CompilationMapping(SourceConstructFlags.Field, 2)] public string SystemType => systemType;
+  [CompilationMapping(SourceConstructFlags.Field, 3)] public string FlowName => flowName;
+  [CompilationMapping(SourceConstructFlags.Field, 4)] public string WorkName => workName;
+  [CompilationMapping(SourceConstructFlags.Field, 5)] public string CallName => callName;
+  [CompilationMapping(SourceConstructFlags.Field, 6)] public string DeviceAlias => deviceAlias;
+  [CompilationMapping(SourceConstructFlags.Field, 7)] public bool HasInputTag => hasInputTag;
+  [CompilationMapping(SourceConstructFlags.Field, 8)] public bool HasOutputTag => hasOutputTag;
+  [CompilationMapping(SourceConstructFlags.Field, 9)] public Peltemex.Core.IOTagDataType InputDataType => inputDataType;
+  [CompilationMapping(SourceConstructFlags.Field, 10)] public Peltemex.Core.IOTagDataType OutputDataType => outputDataType;
 
   public GenerationContext(Guid apiCallId, string apiDefName, string systemType, string flowName, string workName, string callName, string deviceAlias, bool hasInputTag, bool hasOutputTag, Peltemex.Core.IOTagDataType inputDataType, Peltemex.Core.IOTagDataType outputDataType) {
     this.apiCallId = apiCallId;
@@ -138,17 +138,17 @@ public sealed class GenerationContext : IEquatable<GenerationContext>, IStructur
 /// Holds the output of one generation run: real and placeholder signals, errors and warnings.
 /// Equality, hashing and ordering cover all four lists.
 /// </summary>
-[Serializable]
+[Serializable, CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class GenerationResult : IEquatable<GenerationResult>, IStructuralEquatable, IComparable<GenerationResult>, IComparable, IStructuralComparable {
   internal FSharpList<SignalRecord> ioSignals;
   internal FSharpList<SignalRecord> dummySignals;
   internal FSharpList<GenerationError> errors;
   internal FSharpList<string> warnings;
 
-  public FSharpList<SignalRecord> IoSignals => ioSignals;
-  public FSharpList<SignalRecord> DummySignals => dummySignals;
-  public FSharpList<GenerationError> Errors => errors;
-  public FSharpList<string> Warnings => warnings;
+  [CompilationMapping(SourceConstructFlags.Field, 0)] public FSharpList<SignalRecord> IoSignals => ioSignals;
+  [CompilationMapping(SourceConstructFlags.Field, 1)] public FSharpList<SignalRecord> DummySignals => dummySignals;
+  [CompilationMapping(SourceConstructFlags.Field, 2)] public FSharpList<GenerationError> Errors => errors;
+  [CompilationMapping(SourceConstructFlags.Field, 3)] public FSharpList<string> Warnings => warnings;
 
   public GenerationResult(FSharpList<SignalRecord> ioSignals, FSharpList<SignalRecord> dummySignals, FSharpList<GenerationError> errors, FSharpList<string> warnings) {
     this.ioSignals = ioSignals;
@@ -232,15 +232,15 @@ public sealed class GenerationResult : IEquatable<GenerationResult>, IStructural
 /// Holds a single generation error. ApiCallId is optional. Errors are ordered by call id, then
 /// message, then error type.
 /// </summary>
-[Serializable]
+[Serializable, CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class GenerationError : IEquatable<GenerationError>, IStructuralEquatable, IComparable<GenerationError>, IComparable, IStructuralComparable {
   internal FSharpOption<Guid> apiCallId;
   internal string message;
   internal ErrorType errorType;
 
-  public FSharpOption<Guid> ApiCallId => apiCallId;
-  public string Message => message;
-  public ErrorType ErrorType => errorType;
+  [CompilationMapping(SourceConstructFlags.Field, 0)] public FSharpOption<Guid> ApiCallId => apiCallId;
+  [CompilationMapping(SourceConstructFlags.Field, 1)] public string Message => message;
+  [CompilationMapping(SourceConstructFlags.Field, 2)] public ErrorType ErrorType => errorType;
 
   public GenerationError(FSharpOption<Guid> apiCallId, string message, ErrorType errorType) {
     this.apiCallId = apiCallId;

@@ -14,20 +14,20 @@ public static class IecDataTypeModule
     {
         // Any tag not listed falls back to BOOL instead of failing. A new ValueSpec case added
         // without a line here is typed as BOOL with no error.
-        return spec.Tag switch
+        return spec switch
         {
-            ValueSpec.Tags.BOOL => IOTagDataType.BOOL,
-            ValueSpec.Tags.SINT => IOTagDataType.SINT,
-            ValueSpec.Tags.INT => IOTagDataType.INT,
-            ValueSpec.Tags.DINT => IOTagDataType.DINT,
-            ValueSpec.Tags.LINT => IOTagDataType.LINT,
-            ValueSpec.Tags.USINT => IOTagDataType.USINT,
-            ValueSpec.Tags.UINT => IOTagDataType.UINT,
-            ValueSpec.Tags.UDINT => IOTagDataType.UDINT,
-            ValueSpec.Tags.ULINT => IOTagDataType.ULINT,
-            ValueSpec.Tags.REAL => IOTagDataType.REAL,
-            ValueSpec.Tags.LREAL => IOTagDataType.LREAL,
-            ValueSpec.Tags.STRING => IOTagDataType.STRING,
+            ValueSpec.BoolValue => IOTagDataType.BOOL,
+            ValueSpec.Int8Value => IOTagDataType.SINT,
+            ValueSpec.Int16Value => IOTagDataType.INT,
+            ValueSpec.Int32Value => IOTagDataType.DINT,
+            ValueSpec.Int64Value => IOTagDataType.LINT,
+            ValueSpec.UInt8Value => IOTagDataType.USINT,
+            ValueSpec.UInt16Value => IOTagDataType.UINT,
+            ValueSpec.UInt32Value => IOTagDataType.UDINT,
+            ValueSpec.UInt64Value => IOTagDataType.ULINT,
+            ValueSpec.Float32Value => IOTagDataType.REAL,
+            ValueSpec.Float64Value => IOTagDataType.LREAL,
+            ValueSpec.StringValue => IOTagDataType.STRING,
             _ => IOTagDataType.BOOL  // 默认BOOL
         };
     }
@@ -40,20 +40,20 @@ public static class IecDataTypeModule
         // Each name is the tag spelled as its keyword, so a UDINT spec goes through fromValueSpec
         // and then toString to "UDINT". Unlisted tags give "BOOL", the same fallback fromValueSpec
         // uses.
-        return dataType.Tag switch
+        return dataType switch
         {
-            IOTagDataType.Tags.BOOL => "BOOL",
-            IOTagDataType.Tags.SINT => "SINT",
-            IOTagDataType.Tags.INT => "INT",
-            IOTagDataType.Tags.DINT => "DINT",
-            IOTagDataType.Tags.LINT => "LINT",
-            IOTagDataType.Tags.USINT => "USINT",
-            IOTagDataType.Tags.UINT => "UINT",
-            IOTagDataType.Tags.UDINT => "UDINT",
-            IOTagDataType.Tags.ULINT => "ULINT",
-            IOTagDataType.Tags.REAL => "REAL",
-            IOTagDataType.Tags.LREAL => "LREAL",
-            IOTagDataType.Tags.STRING => "STRING",
+            { IsBOOL: true } => "BOOL",
+            { IsSINT: true } => "SINT",
+            { IsINT: true } => "INT",
+            { IsDINT: true } => "DINT",
+            { IsLINT: true } => "LINT",
+            { IsUSINT: true } => "USINT",
+            { IsUINT: true } => "UINT",
+            { IsUDINT: true } => "UDINT",
+            { IsULINT: true } => "ULINT",
+            { IsREAL: true } => "REAL",
+            { IsLREAL: true } => "LREAL",
+            { IsSTRING: true } => "STRING",
             _ => "BOOL"
         };
     }

@@ -11,7 +11,7 @@ namespace Peltemex.IOList;
 /// set, and values are stored without range or sign checks. Equality, ordering and hashing all use
 /// the name plus the three options.
 /// </summary>
-[Serializable]
+[Serializable, CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class SystemAddressConfig : IEquatable<SystemAddressConfig>, IStructuralEquatable, IComparable<SystemAddressConfig>, IComparable, IStructuralComparable
 {
     internal readonly string systemTypeName;
@@ -19,10 +19,10 @@ public sealed class SystemAddressConfig : IEquatable<SystemAddressConfig>, IStru
     internal readonly FSharpOption<int> qwBaseAddressValue;
     internal readonly FSharpOption<int> mwBaseAddressValue;
 
-    public string SystemType => this.systemTypeName;
-    public FSharpOption<int> IW_BaseAddress => this.iwBaseAddressValue;
-    public FSharpOption<int> QW_BaseAddress => this.qwBaseAddressValue;
-    public FSharpOption<int> MW_BaseAddress => this.mwBaseAddressValue;
+    [CompilationMapping(SourceConstructFlags.Field, 0)] public string SystemType => this.systemTypeName;
+    [CompilationMapping(SourceConstructFlags.Field, 1)] public FSharpOption<int> IW_BaseAddress => this.iwBaseAddressValue;
+    [CompilationMapping(SourceConstructFlags.Field, 2)] public FSharpOption<int> QW_BaseAddress => this.qwBaseAddressValue;
+    [CompilationMapping(SourceConstructFlags.Field, 3)] public FSharpOption<int> MW_BaseAddress => this.mwBaseAddressValue;
 
     /// <summary>
     /// Keeps the fields and properties when the app is trimmed, because the %+A printer in ToString
@@ -268,7 +268,7 @@ public sealed class SystemAddressConfig : IEquatable<SystemAddressConfig>, IStru
 /// <summary>
 /// Same shape and rules as SystemAddressConfig, keyed by flow name instead of system type.
 /// </summary>
-[Serializable]
+[Serializable, CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class FlowAddressConfig : IEquatable<FlowAddressConfig>, IStructuralEquatable, IComparable<FlowAddressConfig>, IComparable, IStructuralComparable
 {
     internal readonly string flowNameValue;
@@ -276,10 +276,10 @@ public sealed class FlowAddressConfig : IEquatable<FlowAddressConfig>, IStructur
     internal readonly FSharpOption<int> qwBaseAddressValue;
     internal readonly FSharpOption<int> mwBaseAddressValue;
 
-    public string FlowName => this.flowNameValue;
-    public FSharpOption<int> IW_BaseAddress => this.iwBaseAddressValue;
-    public FSharpOption<int> QW_BaseAddress => this.qwBaseAddressValue;
-    public FSharpOption<int> MW_BaseAddress => this.mwBaseAddressValue;
+    [CompilationMapping(SourceConstructFlags.Field, 0)] public string FlowName => this.flowNameValue;
+    [CompilationMapping(SourceConstructFlags.Field, 1)] public FSharpOption<int> IW_BaseAddress => this.iwBaseAddressValue;
+    [CompilationMapping(SourceConstructFlags.Field, 2)] public FSharpOption<int> QW_BaseAddress => this.qwBaseAddressValue;
+    [CompilationMapping(SourceConstructFlags.Field, 3)] public FSharpOption<int> MW_BaseAddress => this.mwBaseAddressValue;
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(FlowAddressConfig))]
     public FlowAddressConfig(string flowName, FSharpOption<int> iW_BaseAddress, FSharpOption<int> qW_BaseAddress, FSharpOption<int> mW_BaseAddress)
@@ -505,7 +505,7 @@ public sealed class FlowAddressConfig : IEquatable<FlowAddressConfig>, IStructur
 /// Holds both maps. Nothing here checks that a map key equals the SystemType or FlowName inside its
 /// value, so a key and its record can disagree.
 /// </summary>
-[Serializable]
+[Serializable, CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class AddressConfig : IEquatable<AddressConfig>, IStructuralEquatable, IComparable<AddressConfig>, IComparable, IStructuralComparable
 {
     /// <summary>
@@ -515,8 +515,8 @@ public sealed class AddressConfig : IEquatable<AddressConfig>, IStructuralEquata
     internal readonly FSharpMap<string, SystemAddressConfig> globalSystemsMap;
     internal readonly FSharpMap<string, FlowAddressConfig> localFlowsMap;
 
-    public FSharpMap<string, SystemAddressConfig> GlobalSystems => this.globalSystemsMap;
-    public FSharpMap<string, FlowAddressConfig> LocalFlows => this.localFlowsMap;
+    [CompilationMapping(SourceConstructFlags.Field, 0)] public FSharpMap<string, SystemAddressConfig> GlobalSystems => this.globalSystemsMap;
+    [CompilationMapping(SourceConstructFlags.Field, 1)] public FSharpMap<string, FlowAddressConfig> LocalFlows => this.localFlowsMap;
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(AddressConfig))]
     public AddressConfig(FSharpMap<string, SystemAddressConfig> globalSystems, FSharpMap<string, FlowAddressConfig> localFlows)
