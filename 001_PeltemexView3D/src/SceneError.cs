@@ -142,29 +142,29 @@ namespace Peltemex.View3D
             switch (this.Tag)
             {
                 case 0:
-                    return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(
+                    return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp,
                         ((global::Peltemex.View3D.SceneError.ProjectNotFound)this).item,
-                        ((global::Peltemex.View3D.SceneError.ProjectNotFound)obj).item, comp);
+                        ((global::Peltemex.View3D.SceneError.ProjectNotFound)obj).item);
                 case 1:
-                    return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(
+                    return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp,
                         ((global::Peltemex.View3D.SceneError.SystemNotFound)this).item,
-                        ((global::Peltemex.View3D.SceneError.SystemNotFound)obj).item, comp);
+                        ((global::Peltemex.View3D.SceneError.SystemNotFound)obj).item);
                 case 2:
                 {
                     var left = (global::Peltemex.View3D.SceneError.InvalidSystemType)this;
                     var right = (global::Peltemex.View3D.SceneError.InvalidSystemType)obj;
                     return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(
-                               left._systemId, right._systemId, comp)
+                               comp, left._systemId, right._systemId)
                            && string.Equals(left._systemType, right._systemType);
                 }
                 case 3:
-                    return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(
+                    return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp,
                         ((global::Peltemex.View3D.SceneError.ApiDefNotFound)this).item,
-                        ((global::Peltemex.View3D.SceneError.ApiDefNotFound)obj).item, comp);
+                        ((global::Peltemex.View3D.SceneError.ApiDefNotFound)obj).item);
                 default:
-                    return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(
+                    return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp,
                         ((global::Peltemex.View3D.SceneError.LayoutStoreError)this).item,
-                        ((global::Peltemex.View3D.SceneError.LayoutStoreError)obj).item, comp);
+                        ((global::Peltemex.View3D.SceneError.LayoutStoreError)obj).item);
             }
         }
 

@@ -256,13 +256,13 @@ public sealed class DeviceInfo : IEquatable<DeviceInfo>, IStructuralEquatable, I
         other is DeviceInfo i
         && this.Id == i.Id
         && string.Equals(this.Name, i.Name)
-        && Microsoft.FSharp.Core.FSharpOption<string>.Equals(this.SystemType, i.SystemType)
+        && object.Equals(this.SystemType, i.SystemType)
         && string.Equals(this.ModelType, i.ModelType)
         && string.Equals(this.FlowName, i.FlowName)
         && Microsoft.FSharp.Collections.FSharpList<string>.Equals(this.ParticipatingFlows, i.ParticipatingFlows)
         && this.IsUsedInSimulation == i.IsUsedInSimulation
         && Microsoft.FSharp.Collections.FSharpList<ApiDefInfo>.Equals(this.ApiDefs, i.ApiDefs)
-        && Microsoft.FSharp.Core.FSharpOption<Position>.Equals(this.Position, i.Position)
+        && object.Equals(this.Position, i.Position)
         ;
 
     public bool Equals(DeviceInfo? other) => Equals((object?)other);

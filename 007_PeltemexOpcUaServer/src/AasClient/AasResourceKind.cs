@@ -1,11 +1,12 @@
 using System;
+using System.Collections;
 
 namespace Peltemex.OpcUa.Server.AasClient;
 
 /// <summary>
 /// Kind of AAS resource: Shells, Submodels, Concept Descriptions, or Packages.
 /// </summary>
-public sealed record AasResourceKind : IComparable<AasResourceKind>, IComparable
+public sealed record AasResourceKind : IComparable<AasResourceKind>, IComparable, IStructuralEquatable, IStructuralComparable
 {
     /// <summary>
     /// Only these four instances are handed out, one per tag 0 to 3; IsShell and the other checks
@@ -54,6 +55,15 @@ public sealed record AasResourceKind : IComparable<AasResourceKind>, IComparable
     /// A non-matching type throws InvalidCastException.
     /// </summary>
     public int CompareTo(object obj) => CompareTo((AasResourceKind)obj);
+
+    /// <summary>
+    /// The structural overloads AasResourceChange calls; the comparer is not needed for a tag.
+    /// </summary>
+    public int CompareTo(object obj, IComparer comp) => CompareTo((AasResourceKind)obj);
+
+    public bool Equals(object obj, IEqualityComparer comp) => Equals(obj as AasResourceKind);
+
+    public int GetHashCode(IEqualityComparer comp) => GetHashCode();
 
     /// <summary>
     /// Any tag outside 0 to 2 prints as Package.

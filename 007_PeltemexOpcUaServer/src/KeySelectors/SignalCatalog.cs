@@ -15,7 +15,7 @@ namespace KeySelectors
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal static int Counter;
 
-    internal static void AddUserTagSignal(Peltemex.OpcUa.Server.Server.EmbeddedUaServer server, DsSystem system, List<Tuple<FSharpList<string>, SignalId, string, BuiltInType, string>> signals, HashSet<string> seen, Dictionary<string, KpiTarget> userTagKpis, Flow flow, Work work, Call call, FSharpList<string> ioFolder, string label)
+    internal static void AddUserTagSignal(Peltemex.OpcUa.Server.Server.EmbeddedUaServer server, DsSystem system, List<Tuple<FSharpList<string>, SignalId, string, BuiltInType, string, FSharpOption<SignalPolicy>>> signals, HashSet<string> seen, Dictionary<string, KpiTarget> userTagKpis, Flow flow, Work work, Call call, FSharpList<string> ioFolder, string label)
     {
       FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>>> format = PrintfModule.PrintFormatToStringThen<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>>>>(new PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, string>>>>>, Unit, string, string, Tuple<string, string, string, string, string>>(@"%s.%s.%s.%s.%s"));
       string key = FSharpFunc<string, string>.InvokeFast<string, string, string, string>(new PartialStringFunc5(format), system.Name, flow.Name, work.Name, call.Name, label);
@@ -41,10 +41,11 @@ namespace KeySelectors
       return;
     }
 
-    static SignalCatalog()
+    // EmbeddedUaServer's static setup (log, dj) is done by EmbeddedUaServer's own field initialisers.
+
+    internal static FSharpOption<string> dq(FSharpOption<Guid> guid)
     {
-      Peltemex.OpcUa.Server.Server.EmbeddedUaServer.log = LogManager.GetLogger("EmbeddedUaServer");
-      Peltemex.OpcUa.Server.Server.EmbeddedUaServer.dj = 12;
+      return guid != null ? FSharpOption<string>.Some(guid.Value.ToString()) : null;
     }
 
     [Serializable]

@@ -111,5 +111,27 @@ namespace Peltemex.OpcUa.Server.Server
       }
       return result;
     }
+
+    /// <summary>
+    /// Converts a non-null value to the CLR type of the built-in type (the type of its defaultValue),
+    /// reading strings with the given culture. Conversion failures throw; tryCoerce turns them into Error.
+    /// </summary>
+    internal static FSharpResult<object, string> ed(BuiltInType target, object value, CultureInfo culture, Unit _arg)
+    {
+      switch (target)
+      {
+        case BuiltInType.Guid:
+          return FSharpResult<object, string>.NewOk(value is Guid ? value : Guid.Parse(Convert.ToString(value, culture)));
+        case BuiltInType.ByteString:
+          return value is byte[] ? FSharpResult<object, string>.NewOk(value) : FSharpResult<object, string>.NewError("only a byte array is valid for ByteString");
+        default:
+          object zero = defaultValue(target);
+          if (zero == null)
+          {
+            return FSharpResult<object, string>.NewError("unsupported built-in type " + target);
+          }
+          return FSharpResult<object, string>.NewOk(Convert.ChangeType(value, zero.GetType(), culture));
+      }
+    }
   }
 }

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
@@ -22,6 +25,35 @@ namespace Peltemex.OpcUa.Server.Server
         /// Typed to this service so that log entries carry its category name.
         /// </summary>
         internal ILogger<DsUaServerService> logger;
+
+        public DsUaServerService(IEnumerable<IUaAssetSeeder> seeders, ILogger<DsUaServerService> logger)
+        {
+            this.seeders = seeders;
+            this.logger = logger;
+        }
+
+        /// <summary>
+        /// Starts the server, hands it to each seeder in registration order, logs what each seeded,
+        /// then runs until the host stops.
+        /// </summary>
+        protected override async Task ExecuteAsync(CancellationToken stoppingToken)
+        {
+            DsUaServer server = new DsUaServer();
+            logger.LogInformation("OPC UA server started");
+            foreach (IUaAssetSeeder seeder in seeders)
+            {
+                IReadOnlyList<int> seeded = seeder.Seed(server);
+                logger.LogInformation("{Seeder} seeded namespaces [{Indexes}]", seeder.GetType().Name, string.Join(", ", seeded));
+            }
+            try
+            {
+                await Task.Delay(Timeout.Infinite, stoppingToken);
+            }
+            catch (OperationCanceledException)
+            {
+            }
+            logger.LogInformation("OPC UA server stopped");
+        }
     }
 
     /// <summary>

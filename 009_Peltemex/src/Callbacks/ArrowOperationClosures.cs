@@ -399,6 +399,14 @@ namespace Callbacks
       {
       }
 
+      /// <summary>
+      /// A (systemId, [(systemId, workId)]) group becomes (systemId, [workId]), in group order.
+      /// </summary>
+      public override global::System.Tuple<global::System.Guid, global::Microsoft.FSharp.Collections.FSharpList<global::System.Guid>> Invoke(global::System.Tuple<global::System.Guid, global::System.Collections.Generic.IEnumerable<global::System.Tuple<global::System.Guid, global::System.Guid>>> group)
+      {
+        return new global::System.Tuple<global::System.Guid, global::Microsoft.FSharp.Collections.FSharpList<global::System.Guid>>(group.Item1, global::Microsoft.FSharp.Collections.ListModule.OfSeq(global::System.Linq.Enumerable.Select(group.Item2, pair => pair.Item2)));
+      }
+
       internal static readonly global::Callbacks.ArrowOperationClosures.GroupLinkTargets Instance = new global::Callbacks.ArrowOperationClosures.GroupLinkTargets();
     }
 
@@ -493,6 +501,18 @@ namespace Callbacks
       internal DeduplicateLinks(global::System.Collections.Generic.HashSet<global::System.ValueTuple<global::System.Guid, global::System.Guid, global::Peltemex.Core.ArrowType>> existing)
       {
         this.existing = existing;
+      }
+
+      /// <summary>
+      /// Links each work to the next one of the group as (systemId, source, target), leaving out
+      /// pairs already joined by a ResetReset arrow in either direction.
+      /// </summary>
+      public override global::Microsoft.FSharp.Collections.FSharpList<global::System.Tuple<global::System.Guid, global::System.Guid, global::System.Guid>> Invoke(global::System.Tuple<global::System.Guid, global::Microsoft.FSharp.Collections.FSharpList<global::System.Guid>> group)
+      {
+        return global::Microsoft.FSharp.Collections.ListModule.OfSeq(global::System.Linq.Enumerable.Select(
+          global::System.Linq.Enumerable.Where(global::System.Linq.Enumerable.Zip(group.Item2, global::System.Linq.Enumerable.Skip(group.Item2, 1)),
+            pair => !existing.Contains(new global::System.ValueTuple<global::System.Guid, global::System.Guid, global::Peltemex.Core.ArrowType>(pair.First, pair.Second, global::Peltemex.Core.ArrowType.ResetReset))),
+          pair => new global::System.Tuple<global::System.Guid, global::System.Guid, global::System.Guid>(group.Item1, pair.First, pair.Second)));
       }
     }
 

@@ -132,6 +132,21 @@ namespace Callbacks
                 this.flow = flow;
                 this.work = work;
             }
+
+            /// <summary>
+            /// One row per ApiCall of the call. The device name is its ApiDef's name ("" when none),
+            /// the name FindCallApiCallByDevice matches; a missing tag reads as "".
+            /// </summary>
+            public override FSharpList<ApiCallIOBatchRow> Invoke(Call call)
+            {
+                return ListModule.OfSeq(System.Linq.Enumerable.Select(call.ApiCalls, ac =>
+                {
+                    FSharpOption<ApiDef> apiDef = ac.ApiDefId == null ? null : DsQuery.getApiDef(ac.ApiDefId.Value, store);
+                    return new ApiCallIOBatchRow(call.Id, ac.Id, flow.Name, work.Name, call.Name, apiDef == null ? "" : apiDef.Value.Name,
+                        ac.InTag == null ? "" : ac.InTag.Value.Address, ac.InTag == null ? "" : ac.InTag.Value.Name,
+                        ac.OutTag == null ? "" : ac.OutTag.Value.Address, ac.OutTag == null ? "" : ac.OutTag.Value.Name);
+                }));
+            }
         }
 
         internal sealed class WorkToApiIoRows : FSharpFunc<Work, FSharpList<ApiCallIOBatchRow>>

@@ -1,7 +1,8 @@
 namespace Closures
 {
     using Peltemex.Core;
-    using Peltemex.Core.Store;
+    using Peltemex.Store;
+    using Queries = Peltemex.Store.DsQuery;
     using Peltemex.Editor;
     using Microsoft.FSharp.Collections;
     using Microsoft.FSharp.Core;
@@ -258,6 +259,21 @@ namespace Closures
             internal CallToApiCallItems(DsStore store)
             {
                 this.store = store;
+            }
+
+            /// <summary>
+            /// One item per ApiCall of the call, in list order; the label is "device.apiDef" from the
+            /// store at Invoke time, "" when the ApiCall names no ApiDef found there.
+            /// </summary>
+            public override FSharpList<CallApiCallPanelItem> Invoke(Call call)
+            {
+                return ListModule.OfSeq(System.Linq.Enumerable.Select(call.ApiCalls, ac =>
+                {
+                    FSharpOption<ApiDef> apiDef = ac.ApiDefId == null ? null : Queries.getApiDef(ac.ApiDefId.Value, store);
+                    string device = apiDef == null || !store.Systems.TryGetValue(apiDef.Value.ParentId, out var sys) ? "" : sys.Name;
+                    string label = apiDef == null ? "" : device + "." + apiDef.Value.Name;
+                    return new CallApiCallPanelItem(ac.Id, ac.Name, ac.ApiDefId, label, ac.InTag, ac.OutTag);
+                }));
             }
         }
 

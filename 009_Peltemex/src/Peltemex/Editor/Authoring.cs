@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Peltemex.Core;
 using Peltemex.Store;
 using Microsoft.FSharp.Collections;
@@ -11,6 +12,27 @@ namespace Peltemex.Editor;
 /// </summary>
 public static class Authoring
 {
+    /// <summary>Raised after a setter changed an entity.</summary>
+    public static event Action<EditorEvent> EventRaised;
+
+    // An unknown id or an unchanged value records nothing and raises no event.
+    static void setProperty<E, T>(Guid id, DsStore store, Dictionary<Guid, E> entities, T value, Func<Guid, DsStore, FSharpOption<E>> tryGet,
+                                  Func<E, T> getProp, Action<E, T> setProp, Func<Guid, EditorEvent> toEvent)
+    {
+        var entity = tryGet(id, store);
+        if (entity == null || Equals(getProp(entity.Value), value)) return;
+        StoreAuthoring.trackMutate(store, entities, id, FuncConvert.FromAction<E>(e => setProp(e, value)));
+        EventRaised?.Invoke(toEvent(id));
+    }
+
+    static void setWorkProperty<T>(Guid id, DsStore store, T value, Func<Guid, DsStore, FSharpOption<Work>> tryGet,
+                                   Func<Work, T> getProp, Action<Work, T> setProp, Func<Guid, EditorEvent> toEvent) =>
+        setProperty(id, store, store.Works, value, tryGet, getProp, setProp, toEvent);
+
+    static void setCallProperty<T>(Guid id, DsStore store, T value, Func<Guid, DsStore, FSharpOption<Call>> tryGet,
+                                   Func<Call, T> getProp, Action<Call, T> setProp, Func<Guid, EditorEvent> toEvent) =>
+        setProperty(id, store, store.Calls, value, tryGet, getProp, setProp, toEvent);
+
     // ================================================================
     // Work property setters
     // ================================================================

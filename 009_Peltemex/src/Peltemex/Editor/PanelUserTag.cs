@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Peltemex.Core;
-using Peltemex.Core.LoggingHelpers;
-using Peltemex.Core.Store;
+using static Peltemex.Core.LoggingHelpers;
+using Peltemex.Store;
+using Queries = Peltemex.Store.DsQuery;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static Peltemex.Editor.StoreAuthoring;
@@ -56,8 +57,7 @@ public static class PanelUserTagOps
     {
         // Only addUserTag calls this. Edit, remove and the wizard path leave a system without
         // LoggingProperties unchanged.
-        if (s.LoggingProperties == null) s.LoggingProperties = new LoggingSystemProperties();
-        return s.LoggingProperties;
+        return UserTagStore.ensureLoggingProps(s);
     }
 
     /// <summary>Append a UserTag. Returns the 0-based index of the appended row.</summary>
@@ -69,7 +69,7 @@ public static class PanelUserTagOps
         {
             var props = ensureLoggingProps(sys);
             var tag = new UserTag(
-                name, UserTagHelpers.parseLogLevel(logLevel), tagAddress, UserTagHelpers.parseValueType(valueType));
+                name, UserTagHelpers.parseLogLevel(logLevel), tagAddress, UserTagHelpers.parseValueType(valueType), UserTagMatchOp.Changed, "");
             props.UserTags.Add(UserTagHelpers.format(tag));
             // Read right after Add, so this is the new entry's position, e.g. 3 existing tags give
             // index 3.
@@ -92,7 +92,7 @@ public static class PanelUserTagOps
             if (props != null && index >= 0 && index < props.Value.UserTags.Count)
             {
                 var tag = new UserTag(
-                    name, UserTagHelpers.parseLogLevel(logLevel), tagAddress, UserTagHelpers.parseValueType(valueType));
+                    name, UserTagHelpers.parseLogLevel(logLevel), tagAddress, UserTagHelpers.parseValueType(valueType), UserTagMatchOp.Changed, "");
                 props.Value.UserTags[index] = UserTagHelpers.format(tag);
                 ok = true;
             }
@@ -133,7 +133,7 @@ public static class PanelUserTagOps
             foreach (var (name, logLevel, tagAddress, valueType) in entries)
             {
                 var tag = new UserTag(name, UserTagHelpers.parseLogLevel(logLevel), tagAddress,
-                                      UserTagHelpers.parseValueType(valueType));
+                                      UserTagHelpers.parseValueType(valueType), UserTagMatchOp.Changed, "");
                 props.Value.UserTags.Add(UserTagHelpers.format(tag));
                 added++;
             }

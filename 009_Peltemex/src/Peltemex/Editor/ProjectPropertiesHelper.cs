@@ -64,6 +64,14 @@ namespace Peltemex.Editor
         }
 
         /// <summary>
+        /// Store the mappings back as "\n"-joined lines; an empty array stores None.
+        /// </summary>
+        public static void setPresetSystemTypes(Peltemex.Core.ProjectProperties props, string[] mappings)
+        {
+            props.PresetSystemTypesStorage = mappings == null || mappings.Length == 0 ? null : FSharpOption<string>.Some(string.Join("\n", mappings));
+        }
+
+        /// <summary>
         /// The ':' added to the prefix keeps "arm" from matching "arm2:X".
         /// </summary>
         [Serializable]

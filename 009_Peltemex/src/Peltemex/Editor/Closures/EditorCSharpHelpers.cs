@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
 using Peltemex.Core;
-using Peltemex.Core.Store;
+using Peltemex.Store;
+using Queries = Peltemex.Store.DsQuery;
 
 namespace Peltemex.Editor.Closures;
 
@@ -43,7 +44,7 @@ internal static class SelectionKeyFunctions
         {
             // This is true only for WorkKind keys. It has no state, so the shared Instance is
             // reused.
-            return k.entityKind == EntityKind.WorkKind;
+            return k.entityKind == EntityKind.Work;
         }
     }
 
@@ -74,7 +75,7 @@ internal static class SelectionKeyFunctions
         {
             // This is true only for CallKind keys. It has no state, so the shared Instance is
             // reused.
-            return k.entityKind == EntityKind.CallKind;
+            return k.entityKind == EntityKind.Call;
         }
     }
 }
