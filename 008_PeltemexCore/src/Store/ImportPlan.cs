@@ -10,10 +10,12 @@ namespace Peltemex.Core.Store;
 /// same operations in a different order make a different plan.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class ImportPlan : IEquatable<ImportPlan>, IStructuralEquatable
 {
     internal readonly FSharpList<ImportPlanOperation> operations;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public FSharpList<ImportPlanOperation> Operations { get { return operations; } }
 
     public ImportPlan (FSharpList<ImportPlanOperation> operations) { this.operations = operations; }
