@@ -190,15 +190,15 @@ public enum ArrowType
     ResetReset = 3
 }
 
-/// <summary>An arrow between two works of one system (ParentId = system).</summary>
+/// <summary>The ends and type shared by both kinds of arrow.</summary>
 [Serializable]
-public class ArrowBetweenWorks : DsChild
+public abstract class ArrowBase : DsChild
 {
-    public ArrowBetweenWorks()
+    protected ArrowBase()
     {
     }
 
-    public ArrowBetweenWorks(Guid parentId, Guid sourceId, Guid targetId, ArrowType arrowType)
+    protected ArrowBase(Guid parentId, Guid sourceId, Guid targetId, ArrowType arrowType)
     {
         ParentId = parentId;
         SourceId = sourceId;
@@ -211,25 +211,32 @@ public class ArrowBetweenWorks : DsChild
     public ArrowType ArrowType { get; set; }
 }
 
+/// <summary>An arrow between two works of one system (ParentId = system).</summary>
+[Serializable]
+public class ArrowBetweenWorks : ArrowBase
+{
+    public ArrowBetweenWorks()
+    {
+    }
+
+    public ArrowBetweenWorks(Guid parentId, Guid sourceId, Guid targetId, ArrowType arrowType)
+        : base(parentId, sourceId, targetId, arrowType)
+    {
+    }
+}
+
 /// <summary>An arrow between two calls of one work (ParentId = work).</summary>
 [Serializable]
-public class ArrowBetweenCalls : DsChild
+public class ArrowBetweenCalls : ArrowBase
 {
     public ArrowBetweenCalls()
     {
     }
 
     public ArrowBetweenCalls(Guid parentId, Guid sourceId, Guid targetId, ArrowType arrowType)
+        : base(parentId, sourceId, targetId, arrowType)
     {
-        ParentId = parentId;
-        SourceId = sourceId;
-        TargetId = targetId;
-        ArrowType = arrowType;
     }
-
-    public Guid SourceId { get; set; }
-    public Guid TargetId { get; set; }
-    public ArrowType ArrowType { get; set; }
 }
 
 /// <summary>Call type for inter-node communication (Function, API, AsyncAPI).</summary>
