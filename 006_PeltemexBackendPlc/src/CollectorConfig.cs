@@ -75,8 +75,8 @@ public static class CollectorConfig
         new(cfg.Connections.Select(c => new CollectorConnectionConfig(
             c.Name, vendorStr(c.Vendor), (c.Transport switch
             { var x when x.IsUdp => "udp", var x when x.IsUsb => "usb", _ => "tcp" }),
-            c.Host, c.Port, c.DevicePath, c.Stopped, c.TimeoutMs, c.ScanInterval is null ? 100 : (int)c.ScanInterval.Value.TotalMilliseconds,
+            c.IpAddress, c.Port, c.UsbDeviceSelector, c.LocalEthernet, c.TimeoutMs, c.ScanInterval is null ? 100 : (int)c.ScanInterval.Value.TotalMilliseconds,
             TagWriteSystem.ofGuid(c.SystemId),
-            c.Tags.Select(t => new CollectorTagConfig(t.Address, t.Key, dtypeStr(t.DataType))).ToArray()))
+            c.Tags.Select(t => new CollectorTagConfig(t.HubAddress, t.PlcAddress, dtypeStr(t.DataType))).ToArray()))
             .ToArray());
 }

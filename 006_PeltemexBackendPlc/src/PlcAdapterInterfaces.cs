@@ -170,6 +170,9 @@ namespace Peltemex.Backend.Plc
     }
 }
 
+// A third version of the connection record (Timeout, Host, HimAddresses, ExtraTags) that the built
+// PlcConnectionConfig does not have: kept here, out of the build.
+#if PLC_CONNECTION_CONFIG_V3
 namespace PlcComparison
 {
     /// <summary>
@@ -287,3 +290,4 @@ namespace PlcComparison
         }
     }
 }
+#endif

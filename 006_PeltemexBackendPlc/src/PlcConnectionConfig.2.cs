@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Peltemex.Core.StandardSubmodels;
 using Ev2.PLC.Common;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -25,7 +24,7 @@ public static class PlcGatewayConfigModule
             for (; !tl.IsEmpty; tl = tl.Tail)
             {
                 var td = tl.Head;
-                var key = TagKeyModule.normalize(td.Address);
+                var key = TagKeyModule.normalize(td.HubAddress);
                 if (!acc.TryGetValue(key, out var lst))
                 {
                     lst = new List<TagAddressOwner>();
@@ -69,8 +68,18 @@ public static class PlcConnectionConfigModule
         { var x when x.IsUdp => "udp", var x when x.IsUsb => "usb", _ => "tcp" };
         // Uses the same transport labels as PlcTransportModule.label, with anything other than UDP
         // or USB shown as tcp.
-        return PlcEndpointLabel.format(transport, c.Host, c.Port, c.DevicePath);
+        return PlcEndpointLabel.format(transport, c.IpAddress, c.Port, c.UsbDeviceSelector);
     }
+}
+
+/// <summary>
+/// Endpoint text for logs and status: "usb://selector" for USB, "transport://host:port" otherwise.
+/// </summary>
+[RequireQualifiedAccess]
+public static class PlcEndpointLabel
+{
+    public static string format(string transport, string host, int port, string devicePath) =>
+        transport == "usb" ? $"usb://{devicePath}" : $"{transport}://{host}:{port}";
 }
 
 [RequireQualifiedAccess]

@@ -14,21 +14,21 @@ namespace Peltemex.Backend.Plc
         /// </summary>
         public static IPlcConnectorAdapter create(PlcConnectionConfig cfg)
         {
-            PlcVendor vendor = cfg.vendor;
-            PlcTransport transport = cfg.transport;
+            PlcVendor vendor = cfg.Vendor;
+            PlcTransport transport = cfg.Transport;
             switch (vendor.Tag)
             {
             case PlcVendor.Tags.Mitsubishi:
                 if (transport.Tag == PlcTransport.Tags.Usb)
                 {
-                    string message = "[" + cfg.name + "] Mitsubishi USB 수집은 지원하지 않습니다 — Ethernet(TCP/UDP) 을 사용하세요.";
+                    string message = "[" + cfg.Name + "] Mitsubishi USB 수집은 지원하지 않습니다 — Ethernet(TCP/UDP) 을 사용하세요.";
                     throw new InvalidOperationException(message);
                 }
                 return global::Peltemex.Backend.Plc.MxAdapter.create(cfg);
-            case PlcVendor.Tags.Fuji:
+            case PlcVendor.Tags.MicrexSx:
                 if (transport.Tag == PlcTransport.Tags.Usb)
                 {
-                    string message2 = "[" + cfg.name + "] MICREX-SX 는 USB 수집을 지원하지 않습니다 — 로더 포트(TCP) 를 사용하세요.";
+                    string message2 = "[" + cfg.Name + "] MICREX-SX 는 USB 수집을 지원하지 않습니다 — 로더 포트(TCP) 를 사용하세요.";
                     throw new InvalidOperationException(message2);
                 }
                 return global::Peltemex.Backend.Plc.SxAdapter.create(cfg);

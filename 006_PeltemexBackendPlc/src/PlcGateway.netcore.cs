@@ -13,6 +13,9 @@ namespace Peltemex.Backend.Plc
 
         internal static readonly ILog rawLog = LogManager.GetLogger("PlcGateway.Raw");
 
+        /// <summary>Last hub text seen per tag, read by the change detection.</summary>
+        internal readonly ConcurrentDictionary<TagKey, string> lastValues = new ConcurrentDictionary<TagKey, string>();
+
         /// <summary>
         /// Records one scan value per call. A resync request always counts and emits a "resync"
         /// change, even when the value equals the cached one. Otherwise only a differing or
@@ -23,14 +26,14 @@ namespace Peltemex.Backend.Plc
             string text = PlcValueIo.toHubString(value);
             // Cache key pairs the system id with the normalized hub key, so identical hub keys on
             // different systems stay apart.
-            TagKey k = new TagKey(cfg.systemId, TagKeyModule.normalize(tag.hubKey));
+            TagKey k = new TagKey(cfg.SystemId, TagKeyModule.normalize(tag.HubAddress));
             if (resyncRequested)
             {
                 // PLC 재연결 복구 스캔은 허브 캐시 갱신·최근 값 확인용이다.
                 // 예전 '변경 이력'에는 실제 변화처럼 남기지 않는다.
                 gateway.lastValues[k] = text;
                 changesDetected.Value = changesDetected.Value + 1;
-                changes.Add(new PlcTagChange(tag.hubKey, text, "resync", Environment.TickCount64, cfg.systemId, cfg.name));
+                changes.Add(new PlcTagChange(tag.HubAddress, text, "resync", Environment.TickCount64, cfg.SystemId, cfg.Name));
                 return;
             }
             string text2 = default(string);
@@ -44,16 +47,16 @@ namespace Peltemex.Backend.Plc
                 // keeps the string formatting off the hot path.
                 if (PlcGateway.rawLog != null && PlcGateway.rawLog.IsInfoEnabled)
                 {
-                    PlcGateway.rawLog.Info($"scan-change plc={cfg.name} hub={tag.hubKey} plc={tag.plcAddress} value={text}");
+                    PlcGateway.rawLog.Info($"scan-change plc={cfg.Name} hub={tag.HubAddress} plc={tag.PlcAddress} value={text}");
                 }
-                changes.Add(new PlcTagChange(tag.hubKey, text, "plc", Environment.TickCount64, cfg.systemId, cfg.name));
+                changes.Add(new PlcTagChange(tag.HubAddress, text, "plc", Environment.TickCount64, cfg.SystemId, cfg.Name));
             }
             else if (isResync)
             {
                 // 변화량이 없는 주기 재검사는 로그에 남기지 않는다.
                 // 연결 복구 직후에만 조용히 최근값 확인용 계수에 포함한다.
                 changesDetected.Value = changesDetected.Value + 1;
-                changes.Add(new PlcTagChange(tag.hubKey, text, "resync", Environment.TickCount64, cfg.systemId, cfg.name));
+                changes.Add(new PlcTagChange(tag.HubAddress, text, "resync", Environment.TickCount64, cfg.SystemId, cfg.Name));
             }
         }
 
@@ -64,13 +67,13 @@ namespace Peltemex.Backend.Plc
 
         internal static string LogAddressOwnerContext(TagAddressOwner o)
         {
-            if (o.systemId == null)
+            if (o.SystemId == null)
             {
-                return $"{o.hubKey}(system 미상)";
+                return $"{o.ConnectionName}(system 미상)";
             }
-            FSharpOption<Guid> systemId = o.systemId;
+            FSharpOption<Guid> systemId = o.SystemId;
             Guid value = systemId.Value;
-            return $"{o.hubKey}(system {value})";
+            return $"{o.ConnectionName}(system {value})";
         }
 
         internal static int IncrementWriteCount(string key, int old)
@@ -81,7 +84,7 @@ namespace Peltemex.Backend.Plc
         internal static FSharpOption<TimeSpan> MinScanIntervalOf(Tuple<PlcConnectionConfig, IPlcConnectorAdapter> entry)
         {
             PlcConnectionConfig item = entry.Item1;
-            return item.minScanInterval;
+            return item.ScanInterval;
         }
 
         /// <summary>

@@ -40,6 +40,16 @@ public sealed class PlcVendor : IEquatable<PlcVendor>, IStructuralEquatable, ICo
     public bool IsMitsubishi => Tag == 3;
     public bool IsMicrexSx => Tag == 4;
 
+    /// <summary>The case tags, as F# gives a union.</summary>
+    public static class Tags
+    {
+        public const int LsXgi = 0;
+        public const int LsXgk = 1;
+        public const int LsXgb = 2;
+        public const int Mitsubishi = 3;
+        public const int MicrexSx = 4;
+    }
+
     public override string ToString() => Names[_tag];
 
     /// <summary>
@@ -184,6 +194,13 @@ public sealed class PlcTransport : IEquatable<PlcTransport>, IStructuralEquatabl
     public bool IsTcp => Tag == 0;
     public bool IsUdp => Tag == 1;
     public bool IsUsb => Tag == 2;
+
+    public static class Tags
+    {
+        public const int Tcp = 0;
+        public const int Udp = 1;
+        public const int Usb = 2;
+    }
 
     public override string ToString() => Names[_tag];
 

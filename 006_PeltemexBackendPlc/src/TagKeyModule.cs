@@ -11,6 +11,11 @@ namespace Peltemex.Backend.Plc;
 public static partial class TagKeyModule
 {
     /// <summary>
+    /// The form addresses are grouped and cached under: surrounding spaces dropped, upper case.
+    /// </summary>
+    public static string normalize(string address) => (address ?? "").Trim().ToUpperInvariant();
+
+    /// <summary>
     /// A key without a system id is shown with a fixed placeholder after the @.
     /// </summary>
     public static string describe(TagKey key) =>

@@ -12,9 +12,11 @@ namespace Peltemex.Backend.Common;
 /// </summary>
 [Serializable]
 [CLIMutable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class AbnormalPayload : IEquatable<AbnormalPayload>, IStructuralEquatable, IComparable<AbnormalPayload>, IComparable, IStructuralComparable
 {
     [JsonPropertyName("kind")]
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string Kind { get; set; } = null!;
 
     /// <summary>
@@ -22,30 +24,39 @@ public sealed class AbnormalPayload : IEquatable<AbnormalPayload>, IStructuralEq
     /// different KindValue are distinct.
     /// </summary>
     [JsonPropertyName("kindValue")]
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public int KindValue { get; set; }
 
     [JsonPropertyName("callId")]
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string CallId { get; set; } = null!;
 
     [JsonPropertyName("apiCallId")]
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public string ApiCallId { get; set; } = null!;
 
     [JsonPropertyName("workId")]
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public string WorkId { get; set; } = null!;
 
     [JsonPropertyName("elapsedMs")]
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public int ElapsedMs { get; set; }
 
     [JsonPropertyName("observed")]
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public bool Observed { get; set; }
 
     [JsonPropertyName("mode")]
+    [CompilationMapping(SourceConstructFlags.Field, 7)]
     public string Mode { get; set; } = null!;
 
     [JsonPropertyName("source")]
+    [CompilationMapping(SourceConstructFlags.Field, 8)]
     public string Source { get; set; } = null!;
 
     [JsonPropertyName("timestampUtc")]
+    [CompilationMapping(SourceConstructFlags.Field, 9)]
     public DateTime TimestampUtc { get; set; }
 
     /// <summary>

@@ -12,6 +12,7 @@ namespace Peltemex.Backend.Common;
 /// </summary>
 [Serializable]
 [CLIMutable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class CollectorTagConfig : IEquatable<CollectorTagConfig>, IStructuralEquatable, IComparable<CollectorTagConfig>, IComparable, IStructuralComparable
 {
     /// <summary>
@@ -19,12 +20,15 @@ public sealed class CollectorTagConfig : IEquatable<CollectorTagConfig>, IStruct
     /// them.
     /// </summary>
     [JsonPropertyName("hub")]
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string Hub { get; set; } = null!;
 
     [JsonPropertyName("plc")]
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string Plc { get; set; } = null!;
 
     [JsonPropertyName("dtype")]
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string Dtype { get; set; } = null!;
 
     /// <summary>

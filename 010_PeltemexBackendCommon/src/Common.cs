@@ -12,40 +12,52 @@ namespace Peltemex.Backend.Common;
 /// collection inconsistent.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class CollectorConnectionConfig : IEquatable<CollectorConnectionConfig>, IStructuralEquatable,
     IComparable<CollectorConnectionConfig>, IComparable, IStructuralComparable
 {
     [JsonPropertyName("name")]
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string Name { get; set; }
 
     [JsonPropertyName("vendor")]
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string Vendor { get; set; }
 
     [JsonPropertyName("transport")]
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string Transport { get; set; }
 
     [JsonPropertyName("ip")]
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public string Ip { get; set; }
 
     [JsonPropertyName("port")]
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public int Port { get; set; }
 
     [JsonPropertyName("usbDeviceSelector")]
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public string UsbDeviceSelector { get; set; }
 
     [JsonPropertyName("localEthernet")]
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public bool LocalEthernet { get; set; }
 
     [JsonPropertyName("timeoutMs")]
+    [CompilationMapping(SourceConstructFlags.Field, 7)]
     public int TimeoutMs { get; set; }
 
     [JsonPropertyName("scanMs")]
+    [CompilationMapping(SourceConstructFlags.Field, 8)]
     public int ScanMs { get; set; }
 
     [JsonPropertyName("systemId")]
+    [CompilationMapping(SourceConstructFlags.Field, 9)]
     public string SystemId { get; set; }
 
     [JsonPropertyName("tags")]
+    [CompilationMapping(SourceConstructFlags.Field, 10)]
     public CollectorTagConfig[] Tags { get; set; }
 
     /// <summary>
@@ -289,10 +301,12 @@ public sealed class CollectorConnectionConfig : IEquatable<CollectorConnectionCo
 /// array alone.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class CollectorConfigPayload : IEquatable<CollectorConfigPayload>, IStructuralEquatable,
     IComparable<CollectorConfigPayload>, IComparable, IStructuralComparable
 {
     [JsonPropertyName("connections")]
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public CollectorConnectionConfig[] Connections { get; set; }
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields |
@@ -386,15 +400,20 @@ public sealed class CollectorConfigPayload : IEquatable<CollectorConfigPayload>,
 /// property names as they stand unless serializer options change them.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeSessionIdentity : IEquatable<RuntimeSessionIdentity>, IStructuralEquatable,
     IComparable<RuntimeSessionIdentity>, IComparable, IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string SessionId { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string ModelHash { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public int Generation { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public string Mode { get; set; }
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields |

@@ -6,6 +6,7 @@ using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeCommandRejectedPayload :
     IEquatable<RuntimeCommandRejectedPayload>,
     IStructuralEquatable,
@@ -13,12 +14,19 @@ public sealed class RuntimeCommandRejectedPayload :
     IComparable,
     IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string SessionId { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string ModelHash { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public int Generation { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public string Mode { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public string CommandId { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public string Reason { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public DateTime TimestampUtc { get; set; }
 
     [DynamicDependency(
@@ -137,6 +145,7 @@ public sealed class RuntimeCommandRejectedPayload :
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeGuidStatus :
     IEquatable<RuntimeGuidStatus>,
     IStructuralEquatable,
@@ -144,8 +153,11 @@ public sealed class RuntimeGuidStatus :
     IComparable,
     IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string Id { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string StatusName { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public int StatusValue { get; set; }
 
     [DynamicDependency(
@@ -224,6 +236,7 @@ public sealed class RuntimeGuidStatus :
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeGuidFlowTag :
     IEquatable<RuntimeGuidFlowTag>,
     IStructuralEquatable,
@@ -231,8 +244,11 @@ public sealed class RuntimeGuidFlowTag :
     IComparable,
     IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string Id { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string FlowTagName { get; set; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public int FlowTagValue { get; set; }
 
     [DynamicDependency(

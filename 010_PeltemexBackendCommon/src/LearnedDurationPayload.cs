@@ -12,21 +12,27 @@ namespace Peltemex.Backend.Common;
 /// </summary>
 [Serializable]
 [CLIMutable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>, IStructuralEquatable, IComparable<LearnedDurationPayload>, IComparable, IStructuralComparable
 {
     [JsonPropertyName("workId")]
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string WorkId { get; set; } = null!;
 
     [JsonPropertyName("workName")]
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string WorkName { get; set; } = null!;
 
     [JsonPropertyName("avgMs")]
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public int AvgMs { get; set; }
 
     [JsonPropertyName("minMs")]
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public int MinMs { get; set; }
 
     [JsonPropertyName("maxMs")]
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public int MaxMs { get; set; }
 
     /// <summary>

@@ -237,10 +237,10 @@ public sealed class RuntimeWorkStateChangedPayload : global::System.IEquatable<g
 						if (num2 >= 0) {
 							if (num2 <= 0) {
 								// SessionId and ModelHash are compared here with ordinal string
-								// rules; the remaining fields are ordered by PayloadStructuralOps,
+								// rules; the remaining fields are ordered by RecordComparison,
 								// so the full ordering depends on that helper as well as these two
 								// steps.
-								return PayloadStructuralOps.CompareWorkStateTail(this, obj, null);
+								return RecordComparison.CompareRuntimeWorkStateChangedPayload(this, obj, null);
 							}
 							return num2;
 						}
@@ -286,7 +286,7 @@ public sealed class RuntimeWorkStateChangedPayload : global::System.IEquatable<g
 								// Uses the structural tail helper rather than the one in
 								// CompareTo(T); both overloads must agree on ordering or sorted
 								// collections built through different interfaces will disagree.
-								return PayloadStructuralOps.CompareWorkStateTailStructural(this, runtimeWorkStateChangedPayload, null);
+								return RecordComparison.CompareRuntimeWorkStateChangedPayloadDirect(this, runtimeWorkStateChangedPayload, null);
 							}
 							return num2;
 						}
@@ -309,7 +309,7 @@ public sealed class RuntimeWorkStateChangedPayload : global::System.IEquatable<g
 		if (obj != null) {
 			// Hashing is delegated in full to the helper, so it must cover only fields that Equals
 			// compares, or equal records could hash apart.
-			return PayloadStructuralOps.HashWorkState(this, null);
+			return RecordComparison.HashRuntimeWorkStateChangedPayload(this, null);
 		}
 		return 0;
 	}
@@ -329,7 +329,7 @@ public sealed class RuntimeWorkStateChangedPayload : global::System.IEquatable<g
 			if (obj != null) {
 				if (global::System.String.Equals(_sessionId, obj._sessionId)) {
 					if (global::System.String.Equals(_modelHash, obj._modelHash)) {
-						return PayloadStructuralOps.EqualsWorkStateTailStructural(this, obj, null);
+						return RecordComparison.EqualsRuntimeWorkStateChangedPayloadFields(this, obj, null);
 					}
 					return false;
 				}
@@ -360,7 +360,7 @@ public sealed class RuntimeWorkStateChangedPayload : global::System.IEquatable<g
 		if (this != null) {
 			if (obj != null) {
 				if (global::System.String.Equals(_sessionId, obj._sessionId)) {
-					return PayloadStructuralOps.EqualsWorkStateTail(this, obj, null);
+					return RecordComparison.EqualsRuntimeWorkStateChangedPayload(this, obj, null);
 				}
 				return false;
 			}
@@ -612,7 +612,7 @@ public sealed class RuntimeCallStateChangedPayload : global::System.IEquatable<g
 		object obj2 = this;
 		if (obj2 != null) {
 			// CompareCallState receives obj unchecked, so it must handle a null obj itself.
-			return PayloadStructuralOps.CompareCallState(this, obj, null);
+			return RecordComparison.CompareRuntimeCallStateChangedPayload(this, obj, null);
 		}
 		if (obj != null) {
 			return -1;
@@ -648,7 +648,7 @@ public sealed class RuntimeCallStateChangedPayload : global::System.IEquatable<g
 								// both reach the tail helper, which receives num5 and decides the
 								// result from it.
 								if (num5 >= 0) {
-									return PayloadStructuralOps.CompareCallStateTail(this, runtimeCallStateChangedPayload, num5, null);
+									return RecordComparison.CompareRuntimeCallStateChangedPayloadRestDirect(this, runtimeCallStateChangedPayload, num5, null);
 								}
 								return num5;
 							}
@@ -675,7 +675,7 @@ public sealed class RuntimeCallStateChangedPayload : global::System.IEquatable<g
 	public int GetHashCode(global::System.Collections.IEqualityComparer comp) {
 		object obj = this;
 		if (obj != null) {
-			return PayloadStructuralOps.HashCallState(this, null);
+			return RecordComparison.HashRuntimeCallStateChangedPayload(this, null);
 		}
 		return 0;
 	}
@@ -696,7 +696,7 @@ public sealed class RuntimeCallStateChangedPayload : global::System.IEquatable<g
 						if (num != num2) {
 							return false;
 						}
-						return PayloadStructuralOps.EqualsCallStateTailStructural(this, obj, null);
+						return RecordComparison.EqualsRuntimeCallStateChangedPayloadFields(this, obj, null);
 					}
 					return false;
 				}
@@ -725,7 +725,7 @@ public sealed class RuntimeCallStateChangedPayload : global::System.IEquatable<g
 			if (obj != null) {
 				if (global::System.String.Equals(_sessionId, obj._sessionId)) {
 					if (global::System.String.Equals(_modelHash, obj._modelHash)) {
-						return PayloadStructuralOps.EqualsCallStateTail(this, obj, null);
+						return RecordComparison.EqualsRuntimeCallStateChangedPayload(this, obj, null);
 					}
 					return false;
 				}

@@ -85,75 +85,75 @@ namespace Peltemex.Backend.Common {
 
     internal static int CompareTagWriteRest( TagWrite left, TagWrite right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.s, right.s );
+      int result = string.CompareOrdinal( left.Source, right.Source );
       if ( result != 0 ) return result;
-      result = Order( left.t, right.t );
+      result = Order( left.OriginTsMs, right.OriginTsMs );
       if ( result != 0 ) return result;
-      result = Order( left.u, right.u );
+      result = Order( left.WallClockMs, right.WallClockMs );
       if ( result != 0 ) return result;
-      return string.CompareOrdinal( left.v, right.v );
+      return string.CompareOrdinal( left.SystemId, right.SystemId );
     }
 
     /// <summary>
-    /// Orders by r, then s, t, u, v. Returns the first non-zero field result.
+    /// Orders by Value, then Source, OriginTsMs, WallClockMs, SystemId. Returns the first non-zero field result.
     /// </summary>
     internal static int CompareTagWrite( TagWrite left, TagWrite right, Unit unit ) {
-      int result = string.CompareOrdinal( left.r, right.r );
+      int result = string.CompareOrdinal( left.Value, right.Value );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.s, right.s );
+      result = string.CompareOrdinal( left.Source, right.Source );
       if ( result != 0 ) return result;
-      result = Order( left.t, right.t );
+      result = Order( left.OriginTsMs, right.OriginTsMs );
       if ( result != 0 ) return result;
-      result = Order( left.u, right.u );
+      result = Order( left.WallClockMs, right.WallClockMs );
       if ( result != 0 ) return result;
-      return string.CompareOrdinal( left.v, right.v );
+      return string.CompareOrdinal( left.SystemId, right.SystemId );
     }
 
     /// <summary>
-    /// Folds fields in reverse order, from v back to q. q is hashed even though neither compare
+    /// Folds fields in reverse order, from SystemId back to Address. Address is hashed even though neither compare
     /// method reads it, so two writes that compare as 0 can still hash differently.
     /// </summary>
     internal static int HashTagWrite( TagWrite value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, HashText( value.v ) );
-      hash = Combine( hash, HashLong( value.u ) );
-      hash = Combine( hash, HashLong( value.t ) );
-      hash = Combine( hash, HashText( value.s ) );
-      hash = Combine( hash, HashText( value.r ) );
-      hash = Combine( hash, HashText( value.q ) );
+      hash = Combine( hash, HashText( value.SystemId ) );
+      hash = Combine( hash, HashLong( value.WallClockMs ) );
+      hash = Combine( hash, HashLong( value.OriginTsMs ) );
+      hash = Combine( hash, HashText( value.Source ) );
+      hash = Combine( hash, HashText( value.Value ) );
+      hash = Combine( hash, HashText( value.Address ) );
       return hash;
     }
 
     // PlcConnectionStatus
 
     internal static int ComparePlcConnectionStatusRest( PlcConnectionStatus left, PlcConnectionStatus right, Unit unit ) {
-      int result = string.CompareOrdinal( left.aa, right.aa );
+      int result = string.CompareOrdinal( left.Endpoint, right.Endpoint );
       if ( result != 0 ) return result;
-      result = Order( left.ab, right.ab );
+      result = Order( left.IsConnected, right.IsConnected );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ac, right.ac );
+      result = string.CompareOrdinal( left.LastError, right.LastError );
       if ( result != 0 ) return result;
-      result = Order( left.ad, right.ad );
+      result = Order( left.FailedAttempts, right.FailedAttempts );
       if ( result != 0 ) return result;
       // DateTime.Compare looks only at ticks and ignores Kind, so a UTC and a local value with
       // equal ticks compare as 0.
-      return DateTime.Compare( left.ae, right.ae );
+      return DateTime.Compare( left.AtUtc, right.AtUtc );
     }
 
     /// <summary>
-    /// Order: w, x, y, z, then aa, ab, ac, ad, ae through the Rest step.
+    /// Order: Name, Vendor, IpAddress, Port, then Endpoint, IsConnected, LastError, FailedAttempts, AtUtc through the Rest step.
     /// </summary>
     internal static int ComparePlcConnectionStatus( PlcConnectionStatus left, PlcConnectionStatus right, Unit unit ) {
-      int result = string.CompareOrdinal( left.w, right.w );
+      int result = string.CompareOrdinal( left.Name, right.Name );
       if ( result != 0 ) return result;
       // Runs once, before first use of any member. Each flag keeps the result of Add, which is
       // false when that name was already in the set.
-      result = string.CompareOrdinal( left.x, right.x );
+      result = string.CompareOrdinal( left.Vendor, right.Vendor );
       // This set ignores case under ordinal rules, so "PLC" and "plc" count as one entry.
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.y, right.y );
+      result = string.CompareOrdinal( left.IpAddress, right.IpAddress );
       if ( result != 0 ) return result;
-      result = Order( left.z, right.z );
+      result = Order( left.Port, right.Port );
       if ( result != 0 ) return result;
       // Passes null for the F# Unit argument, which the callee never reads. The same applies to
       // every later call that passes null this way.
@@ -165,15 +165,15 @@ namespace Peltemex.Backend.Common {
     /// out here.
     /// </summary>
     internal static int ComparePlcConnectionStatusRestDirect( PlcConnectionStatus left, PlcConnectionStatus right, Unit unit ) {
-      int result = string.CompareOrdinal( left.aa, right.aa );
+      int result = string.CompareOrdinal( left.Endpoint, right.Endpoint );
       if ( result != 0 ) return result;
-      result = Order( left.ab, right.ab );
+      result = Order( left.IsConnected, right.IsConnected );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ac, right.ac );
+      result = string.CompareOrdinal( left.LastError, right.LastError );
       if ( result != 0 ) return result;
-      result = Order( left.ad, right.ad );
+      result = Order( left.FailedAttempts, right.FailedAttempts );
       if ( result != 0 ) return result;
-      return DateTime.Compare( left.ae, right.ae );
+      return DateTime.Compare( left.AtUtc, right.AtUtc );
     }
 
     /// <summary>
@@ -182,13 +182,13 @@ namespace Peltemex.Backend.Common {
     /// </summary>
     internal static int ComparePlcConnectionStatusObject( PlcConnectionStatus left, object other, PlcConnectionStatus right, Unit unit ) {
       if ( (PlcConnectionStatus)other is not null ) {
-        int result = string.CompareOrdinal( left.w, right.w );
+        int result = string.CompareOrdinal( left.Name, right.Name );
         if ( result != 0 ) return result;
-        result = string.CompareOrdinal( left.x, right.x );
+        result = string.CompareOrdinal( left.Vendor, right.Vendor );
         if ( result != 0 ) return result;
-        result = string.CompareOrdinal( left.y, right.y );
+        result = string.CompareOrdinal( left.IpAddress, right.IpAddress );
         if ( result != 0 ) return result;
-        result = Order( left.z, right.z );
+        result = Order( left.Port, right.Port );
         if ( result != 0 ) return result;
         return ComparePlcConnectionStatusRestDirect( left, right, null );
       }
@@ -196,22 +196,22 @@ namespace Peltemex.Backend.Common {
     }
 
     /// <summary>
-    /// Hashes ae through the supplied comparer and the other fields directly, in reverse field
+    /// Hashes AtUtc through the supplied comparer and the other fields directly, in reverse field
     /// order. The result depends on that order, so keep it in step with any field that is added.
     /// </summary>
     internal static int HashPlcConnectionStatus( IEqualityComparer comparer, PlcConnectionStatus value, Unit unit ) {
       int hash = 0;
       // The comparer decides how the DateTime hashes. Pass the same comparer that equality uses,
       // or equal values may land in different buckets.
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ae ) );
-      hash = Combine( hash, value.ad );
-      hash = Combine( hash, HashText( value.ac ) );
-      hash = Combine( hash, HashFlag( value.ab ) );
-      hash = Combine( hash, HashText( value.aa ) );
-      hash = Combine( hash, value.z );
-      hash = Combine( hash, HashText( value.y ) );
-      hash = Combine( hash, HashText( value.x ) );
-      hash = Combine( hash, HashText( value.w ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.AtUtc ) );
+      hash = Combine( hash, value.FailedAttempts );
+      hash = Combine( hash, HashText( value.LastError ) );
+      hash = Combine( hash, HashFlag( value.IsConnected ) );
+      hash = Combine( hash, HashText( value.Endpoint ) );
+      hash = Combine( hash, value.Port );
+      hash = Combine( hash, HashText( value.IpAddress ) );
+      hash = Combine( hash, HashText( value.Vendor ) );
+      hash = Combine( hash, HashText( value.Name ) );
       return hash;
     }
 
@@ -219,15 +219,15 @@ namespace Peltemex.Backend.Common {
     /// Same as EqualsPlcConnectionStatus but without the null test, so right must not be null.
     /// </summary>
     internal static bool EqualsPlcConnectionStatusFields( PlcConnectionStatus left, PlcConnectionStatus right, Unit unit ) {
-      return string.Equals( left.w, right.w )
-        && string.Equals( left.x, right.x )
-        && string.Equals( left.y, right.y )
-        && left.z == right.z
-        && string.Equals( left.aa, right.aa )
-        && left.ab == right.ab
-        && string.Equals( left.ac, right.ac )
-        && left.ad == right.ad
-        && DateTime.Equals( left.ae, right.ae );
+      return string.Equals( left.Name, right.Name )
+        && string.Equals( left.Vendor, right.Vendor )
+        && string.Equals( left.IpAddress, right.IpAddress )
+        && left.Port == right.Port
+        && string.Equals( left.Endpoint, right.Endpoint )
+        && left.IsConnected == right.IsConnected
+        && string.Equals( left.LastError, right.LastError )
+        && left.FailedAttempts == right.FailedAttempts
+        && DateTime.Equals( left.AtUtc, right.AtUtc );
     }
 
     /// <summary>
@@ -235,325 +235,325 @@ namespace Peltemex.Backend.Common {
     /// </summary>
     internal static bool EqualsPlcConnectionStatus( PlcConnectionStatus left, PlcConnectionStatus right, Unit unit ) {
       return right is not null
-        && string.Equals( left.w, right.w )
-        && string.Equals( left.x, right.x )
-        && string.Equals( left.y, right.y )
-        && left.z == right.z
-        && string.Equals( left.aa, right.aa )
-        && left.ab == right.ab
-        && string.Equals( left.ac, right.ac )
-        && left.ad == right.ad
-        && DateTime.Equals( left.ae, right.ae );
+        && string.Equals( left.Name, right.Name )
+        && string.Equals( left.Vendor, right.Vendor )
+        && string.Equals( left.IpAddress, right.IpAddress )
+        && left.Port == right.Port
+        && string.Equals( left.Endpoint, right.Endpoint )
+        && left.IsConnected == right.IsConnected
+        && string.Equals( left.LastError, right.LastError )
+        && left.FailedAttempts == right.FailedAttempts
+        && DateTime.Equals( left.AtUtc, right.AtUtc );
     }
 
     // AbnormalPayload
 
     internal static int CompareAbnormalPayloadRest( AbnormalPayload left, AbnormalPayload right, Unit unit ) {
-      int result = Order( left.ak, right.ak );
+      int result = Order( left.ElapsedMs, right.ElapsedMs );
       if ( result != 0 ) return result;
-      result = Order( left.al, right.al );
+      result = Order( left.Observed, right.Observed );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.am, right.am );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.an, right.an );
+      result = string.CompareOrdinal( left.Source, right.Source );
       if ( result != 0 ) return result;
-      return DateTime.Compare( left.ao, right.ao );
+      return DateTime.Compare( left.TimestampUtc, right.TimestampUtc );
     }
 
     /// <summary>
-    /// Order: ag, ah, ai, aj, then ak, al, am, an, ao. af is never compared, although it is hashed
+    /// Order: KindValue, CallId, ApiCallId, WorkId, then ElapsedMs, Observed, Mode, Source, TimestampUtc. Kind is never compared, although it is hashed
     /// and checked in EqualsAbnormalPayload.
     /// </summary>
     internal static int CompareAbnormalPayload( AbnormalPayload left, AbnormalPayload right, Unit unit ) {
-      int result = Order( left.ag, right.ag );
+      int result = Order( left.KindValue, right.KindValue );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ah, right.ah );
+      result = string.CompareOrdinal( left.CallId, right.CallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ai, right.ai );
+      result = string.CompareOrdinal( left.ApiCallId, right.ApiCallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.aj, right.aj );
+      result = string.CompareOrdinal( left.WorkId, right.WorkId );
       if ( result != 0 ) return result;
       return CompareAbnormalPayloadRest( left, right, null );
     }
 
     internal static int CompareAbnormalPayloadRestDirect( AbnormalPayload left, AbnormalPayload right, Unit unit ) {
-      int result = Order( left.ak, right.ak );
+      int result = Order( left.ElapsedMs, right.ElapsedMs );
       if ( result != 0 ) return result;
-      result = Order( left.al, right.al );
+      result = Order( left.Observed, right.Observed );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.am, right.am );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.an, right.an );
+      result = string.CompareOrdinal( left.Source, right.Source );
       if ( result != 0 ) return result;
-      return DateTime.Compare( left.ao, right.ao );
+      return DateTime.Compare( left.TimestampUtc, right.TimestampUtc );
     }
 
     /// <summary>
-    /// A positive previous result is returned unchanged. Otherwise the comparison restarts from ag.
+    /// A positive previous result is returned unchanged. Otherwise the comparison restarts from KindValue.
     /// </summary>
     internal static int CompareAbnormalPayloadFrom( AbnormalPayload left, AbnormalPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = Order( left.ag, right.ag );
+      int result = Order( left.KindValue, right.KindValue );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ah, right.ah );
+      result = string.CompareOrdinal( left.CallId, right.CallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ai, right.ai );
+      result = string.CompareOrdinal( left.ApiCallId, right.ApiCallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.aj, right.aj );
+      result = string.CompareOrdinal( left.WorkId, right.WorkId );
       if ( result != 0 ) return result;
       return CompareAbnormalPayloadRestDirect( left, right, null );
     }
 
     /// <summary>
-    /// Includes af, which no compare method reads. Equal ordering therefore does not imply equal
+    /// Includes Kind, which no compare method reads. Equal ordering therefore does not imply equal
     /// hashes.
     /// </summary>
     internal static int HashAbnormalPayload( IEqualityComparer comparer, AbnormalPayload value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ao ) );
-      hash = Combine( hash, HashText( value.an ) );
-      hash = Combine( hash, HashText( value.am ) );
-      hash = Combine( hash, HashFlag( value.al ) );
-      hash = Combine( hash, value.ak );
-      hash = Combine( hash, HashText( value.aj ) );
-      hash = Combine( hash, HashText( value.ai ) );
-      hash = Combine( hash, HashText( value.ah ) );
-      hash = Combine( hash, value.ag );
-      hash = Combine( hash, HashText( value.af ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.TimestampUtc ) );
+      hash = Combine( hash, HashText( value.Source ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, HashFlag( value.Observed ) );
+      hash = Combine( hash, value.ElapsedMs );
+      hash = Combine( hash, HashText( value.WorkId ) );
+      hash = Combine( hash, HashText( value.ApiCallId ) );
+      hash = Combine( hash, HashText( value.CallId ) );
+      hash = Combine( hash, value.KindValue );
+      hash = Combine( hash, HashText( value.Kind ) );
       return hash;
     }
 
     /// <summary>
-    /// Checks every field except af. Use EqualsAbnormalPayload when af must match as well.
+    /// Checks every field except Kind. Use EqualsAbnormalPayload when Kind must match as well.
     /// </summary>
     internal static bool EqualsAbnormalPayloadFields( AbnormalPayload left, AbnormalPayload right, Unit unit ) {
-      return left.ag == right.ag
-        && string.Equals( left.ah, right.ah )
-        && string.Equals( left.ai, right.ai )
-        && string.Equals( left.aj, right.aj )
-        && left.ak == right.ak
-        && left.al == right.al
-        && string.Equals( left.am, right.am )
-        && string.Equals( left.an, right.an )
-        && DateTime.Equals( left.ao, right.ao );
+      return left.KindValue == right.KindValue
+        && string.Equals( left.CallId, right.CallId )
+        && string.Equals( left.ApiCallId, right.ApiCallId )
+        && string.Equals( left.WorkId, right.WorkId )
+        && left.ElapsedMs == right.ElapsedMs
+        && left.Observed == right.Observed
+        && string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.Source, right.Source )
+        && DateTime.Equals( left.TimestampUtc, right.TimestampUtc );
     }
 
     internal static bool EqualsAbnormalPayload( AbnormalPayload left, AbnormalPayload right, Unit unit ) {
-      return string.Equals( left.af, right.af )
-        && left.ag == right.ag
-        && string.Equals( left.ah, right.ah )
-        && string.Equals( left.ai, right.ai )
-        && string.Equals( left.aj, right.aj )
-        && left.ak == right.ak
-        && left.al == right.al
-        && string.Equals( left.am, right.am )
-        && string.Equals( left.an, right.an )
-        && DateTime.Equals( left.ao, right.ao );
+      return string.Equals( left.Kind, right.Kind )
+        && left.KindValue == right.KindValue
+        && string.Equals( left.CallId, right.CallId )
+        && string.Equals( left.ApiCallId, right.ApiCallId )
+        && string.Equals( left.WorkId, right.WorkId )
+        && left.ElapsedMs == right.ElapsedMs
+        && left.Observed == right.Observed
+        && string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.Source, right.Source )
+        && DateTime.Equals( left.TimestampUtc, right.TimestampUtc );
     }
 
     // LearnedDurationPayload
 
     internal static int CompareLearnedDurationPayloadFrom( LearnedDurationPayload left, LearnedDurationPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.aq, right.aq );
+      int result = string.CompareOrdinal( left.WorkName, right.WorkName );
       if ( result != 0 ) return result;
-      result = Order( left.ar, right.ar );
+      result = Order( left.AvgMs, right.AvgMs );
       if ( result != 0 ) return result;
-      result = Order( left.at, right.at );
+      result = Order( left.MinMs, right.MinMs );
       if ( result != 0 ) return result;
-      return Order( left.au, right.au );
+      return Order( left.MaxMs, right.MaxMs );
     }
 
     internal static int CompareLearnedDurationPayloadFromDirect( LearnedDurationPayload left, LearnedDurationPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.aq, right.aq );
+      int result = string.CompareOrdinal( left.WorkName, right.WorkName );
       if ( result != 0 ) return result;
-      result = Order( left.ar, right.ar );
+      result = Order( left.AvgMs, right.AvgMs );
       if ( result != 0 ) return result;
-      result = Order( left.at, right.at );
+      result = Order( left.MinMs, right.MinMs );
       if ( result != 0 ) return result;
-      return Order( left.au, right.au );
+      return Order( left.MaxMs, right.MaxMs );
     }
 
     // CollectorConnectionConfig
 
     internal static int CompareCollectorConnectionConfigRest( CollectorConnectionConfig left, CollectorConnectionConfig right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = Order( left.bf, right.bf );
+      int result = Order( left.TimeoutMs, right.TimeoutMs );
       if ( result != 0 ) return result;
-      result = Order( left.bg, right.bg );
+      result = Order( left.ScanMs, right.ScanMs );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.bh, right.bh );
+      result = string.CompareOrdinal( left.SystemId, right.SystemId );
       if ( result != 0 ) return result;
-      // bi is ordered with F#'s generic structural comparer, so it follows the same rules as F#
+      // Tags is ordered with F#'s generic structural comparer, so it follows the same rules as F#
       // compare.
-      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.bi, right.bi );
+      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.Tags, right.Tags );
     }
 
     /// <summary>
-    /// ba is not compared here; the order starts at bb. be is compared last in this step: a
+    /// Transport is not compared here; the order starts at Ip. LocalEthernet is compared last in this step: a
     /// negative result returns, and 0 or 1 is handed on as previous.
     /// </summary>
     internal static int CompareCollectorConnectionConfigFrom( CollectorConnectionConfig left, CollectorConnectionConfig right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.bb, right.bb );
+      int result = string.CompareOrdinal( left.Ip, right.Ip );
       if ( result != 0 ) return result;
-      result = Order( left.bc, right.bc );
+      result = Order( left.Port, right.Port );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.bd, right.bd );
+      result = string.CompareOrdinal( left.UsbDeviceSelector, right.UsbDeviceSelector );
       if ( result != 0 ) return result;
-      result = Order( left.be, right.be );
+      result = Order( left.LocalEthernet, right.LocalEthernet );
       // A positive result goes on through Rest, which returns it unchanged because previous > 0.
       if ( result < 0 ) return result;
       return CompareCollectorConnectionConfigRest( left, right, result, null );
     }
 
     /// <summary>
-    /// Compares be itself before the remaining fields and uses the caller's comparer for bi.
+    /// Compares LocalEthernet itself before the remaining fields and uses the caller's comparer for Tags.
     /// </summary>
     internal static int CompareCollectorConnectionConfigRestWith( IComparer comparer, CollectorConnectionConfig left, CollectorConnectionConfig right, Unit unit ) {
-      int result = Order( left.be, right.be );
+      int result = Order( left.LocalEthernet, right.LocalEthernet );
       if ( result != 0 ) return result;
-      result = Order( left.bf, right.bf );
+      result = Order( left.TimeoutMs, right.TimeoutMs );
       if ( result != 0 ) return result;
-      result = Order( left.bg, right.bg );
+      result = Order( left.ScanMs, right.ScanMs );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.bh, right.bh );
+      result = string.CompareOrdinal( left.SystemId, right.SystemId );
       if ( result != 0 ) return result;
-      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.bi, right.bi );
+      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.Tags, right.Tags );
     }
 
     /// <summary>
-    /// Unlike the From overload, this one starts at ba. Its previous check works the same way.
+    /// Unlike the From overload, this one starts at Transport. Its previous check works the same way.
     /// </summary>
     internal static int CompareCollectorConnectionConfigFromWith( IComparer comparer, CollectorConnectionConfig left, CollectorConnectionConfig right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.ba, right.ba );
+      int result = string.CompareOrdinal( left.Transport, right.Transport );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.bb, right.bb );
+      result = string.CompareOrdinal( left.Ip, right.Ip );
       if ( result != 0 ) return result;
-      result = Order( left.bc, right.bc );
+      result = Order( left.Port, right.Port );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.bd, right.bd );
+      result = string.CompareOrdinal( left.UsbDeviceSelector, right.UsbDeviceSelector );
       if ( result != 0 ) return result;
       return CompareCollectorConnectionConfigRestWith( comparer, left, right, null );
     }
 
     /// <summary>
-    /// Folds az and ay, which are absent from every comparison, together with the structural hash
-    /// of bi under the given comparer.
+    /// Folds Vendor and Name, which are absent from every comparison, together with the structural hash
+    /// of Tags under the given comparer.
     /// </summary>
     internal static int HashCollectorConnectionConfig( IEqualityComparer comparer, CollectorConnectionConfig value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.bi ) );
-      hash = Combine( hash, HashText( value.bh ) );
-      hash = Combine( hash, value.bg );
-      hash = Combine( hash, value.bf );
-      hash = Combine( hash, HashFlag( value.be ) );
-      hash = Combine( hash, HashText( value.bd ) );
-      hash = Combine( hash, value.bc );
-      hash = Combine( hash, HashText( value.bb ) );
-      hash = Combine( hash, HashText( value.ba ) );
-      hash = Combine( hash, HashText( value.az ) );
-      hash = Combine( hash, HashText( value.ay ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.Tags ) );
+      hash = Combine( hash, HashText( value.SystemId ) );
+      hash = Combine( hash, value.ScanMs );
+      hash = Combine( hash, value.TimeoutMs );
+      hash = Combine( hash, HashFlag( value.LocalEthernet ) );
+      hash = Combine( hash, HashText( value.UsbDeviceSelector ) );
+      hash = Combine( hash, value.Port );
+      hash = Combine( hash, HashText( value.Ip ) );
+      hash = Combine( hash, HashText( value.Transport ) );
+      hash = Combine( hash, HashText( value.Vendor ) );
+      hash = Combine( hash, HashText( value.Name ) );
       return hash;
     }
 
     /// <summary>
-    /// Leaves out az and compares bi with the caller's comparer.
+    /// Leaves out Vendor and compares Tags with the caller's comparer.
     /// </summary>
     internal static bool EqualsCollectorConnectionConfigFieldsWith( CollectorConnectionConfig left, CollectorConnectionConfig right, IEqualityComparer comparer, Unit unit ) {
-      return string.Equals( left.ba, right.ba )
-        && string.Equals( left.bb, right.bb )
-        && left.bc == right.bc
-        && string.Equals( left.bd, right.bd )
-        && left.be == right.be
-        && left.bf == right.bf
-        && left.bg == right.bg
-        && string.Equals( left.bh, right.bh )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.bi, right.bi );
+      return string.Equals( left.Transport, right.Transport )
+        && string.Equals( left.Ip, right.Ip )
+        && left.Port == right.Port
+        && string.Equals( left.UsbDeviceSelector, right.UsbDeviceSelector )
+        && left.LocalEthernet == right.LocalEthernet
+        && left.TimeoutMs == right.TimeoutMs
+        && left.ScanMs == right.ScanMs
+        && string.Equals( left.SystemId, right.SystemId )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.Tags, right.Tags );
     }
 
     /// <summary>
-    /// ER equality treats NaN inside bi as equal to itself, unlike the comparer-based overload.
+    /// ER equality treats NaN inside Tags as equal to itself, unlike the comparer-based overload.
     /// </summary>
     internal static bool EqualsCollectorConnectionConfig( CollectorConnectionConfig left, CollectorConnectionConfig right, Unit unit ) {
-      return string.Equals( left.az, right.az )
-        && string.Equals( left.ba, right.ba )
-        && string.Equals( left.bb, right.bb )
-        && left.bc == right.bc
-        && string.Equals( left.bd, right.bd )
-        && left.be == right.be
-        && left.bf == right.bf
-        && left.bg == right.bg
-        && string.Equals( left.bh, right.bh )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.bi, right.bi );
+      return string.Equals( left.Vendor, right.Vendor )
+        && string.Equals( left.Transport, right.Transport )
+        && string.Equals( left.Ip, right.Ip )
+        && left.Port == right.Port
+        && string.Equals( left.UsbDeviceSelector, right.UsbDeviceSelector )
+        && left.LocalEthernet == right.LocalEthernet
+        && left.TimeoutMs == right.TimeoutMs
+        && left.ScanMs == right.ScanMs
+        && string.Equals( left.SystemId, right.SystemId )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.Tags, right.Tags );
     }
 
     // RuntimeCommandEnvelope
 
     internal static int CompareRuntimeCommandEnvelope( RuntimeCommandEnvelope left, RuntimeCommandEnvelope right, Unit unit ) {
-      int result = string.CompareOrdinal( left.bo, right.bo );
+      int result = string.CompareOrdinal( left.SessionId, right.SessionId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.bp, right.bp );
+      result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
       if ( result != 0 ) return result;
-      result = Order( left.bq, right.bq );
+      result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.br, right.br );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      return string.CompareOrdinal( left.bs, right.bs );
+      return string.CompareOrdinal( left.CommandId, right.CommandId );
     }
 
     internal static int CompareRuntimeCommandEnvelopeDirect( RuntimeCommandEnvelope left, RuntimeCommandEnvelope right, Unit unit ) {
-      int result = string.CompareOrdinal( left.bo, right.bo );
+      int result = string.CompareOrdinal( left.SessionId, right.SessionId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.bp, right.bp );
+      result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
       if ( result != 0 ) return result;
-      result = Order( left.bq, right.bq );
+      result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.br, right.br );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      return string.CompareOrdinal( left.bs, right.bs );
+      return string.CompareOrdinal( left.CommandId, right.CommandId );
     }
 
     // RuntimeCommandRejectedPayload
 
     internal static int CompareRuntimeCommandRejectedPayloadRest( RuntimeCommandRejectedPayload left, RuntimeCommandRejectedPayload right, Unit unit ) {
-      int result = Order( left.de, right.de );
+      int result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.df, right.df );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.dg, right.dg );
+      result = string.CompareOrdinal( left.CommandId, right.CommandId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.dh, right.dh );
+      result = string.CompareOrdinal( left.Reason, right.Reason );
       if ( result != 0 ) return result;
-      return DateTime.Compare( left.di, right.di );
+      return DateTime.Compare( left.TimestampUtc, right.TimestampUtc );
     }
 
     internal static int CompareRuntimeCommandRejectedPayloadRestDirect( RuntimeCommandRejectedPayload left, RuntimeCommandRejectedPayload right, Unit unit ) {
-      int result = Order( left.de, right.de );
+      int result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.df, right.df );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.dg, right.dg );
+      result = string.CompareOrdinal( left.CommandId, right.CommandId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.dh, right.dh );
+      result = string.CompareOrdinal( left.Reason, right.Reason );
       if ( result != 0 ) return result;
-      return DateTime.Compare( left.di, right.di );
+      return DateTime.Compare( left.TimestampUtc, right.TimestampUtc );
     }
 
     /// <summary>
-    /// dd and dc are hashed but not compared.
+    /// ModelHash and SessionId are hashed but not compared.
     /// </summary>
     internal static int HashRuntimeCommandRejectedPayload( IEqualityComparer comparer, RuntimeCommandRejectedPayload value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.di ) );
-      hash = Combine( hash, HashText( value.dh ) );
-      hash = Combine( hash, HashText( value.dg ) );
-      hash = Combine( hash, HashText( value.df ) );
-      hash = Combine( hash, value.de );
-      hash = Combine( hash, HashText( value.dd ) );
-      hash = Combine( hash, HashText( value.dc ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.TimestampUtc ) );
+      hash = Combine( hash, HashText( value.Reason ) );
+      hash = Combine( hash, HashText( value.CommandId ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
@@ -561,39 +561,39 @@ namespace Peltemex.Backend.Common {
 
     internal static int HashRuntimeStateSnapshot( IEqualityComparer comparer, RuntimeStateSnapshot value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.eo ) );
-      hash = Combine( hash, HashFlag( value.en ) );
-      hash = Combine( hash, HashFlag( value.em ) );
-      hash = Combine( hash, HashFlag( value.el ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ek ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ej ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ei ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.eh ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.eg ) );
-      hash = Combine( hash, HashLong( value.ef ) );
-      hash = Combine( hash, HashLong( value.ee ) );
-      hash = Combine( hash, value.ed );
-      hash = Combine( hash, HashText( value.ec ) );
-      hash = Combine( hash, HashText( value.eb ) );
-      hash = Combine( hash, value.ea );
-      hash = Combine( hash, HashText( value.dz ) );
-      hash = Combine( hash, HashText( value.dy ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.TimestampUtc ) );
+      hash = Combine( hash, HashFlag( value.IsHomingPhase ) );
+      hash = Combine( hash, HashFlag( value.HasActiveDuration ) );
+      hash = Combine( hash, HashFlag( value.HasStartableWork ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.IOValues ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.FlowStates ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.CallStates ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.WorkStates ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.NextEventTimeMs ) );
+      hash = Combine( hash, HashLong( value.CurrentTimeMs ) );
+      hash = Combine( hash, HashLong( value.ClockMs ) );
+      hash = Combine( hash, value.StatusValue );
+      hash = Combine( hash, HashText( value.StatusName ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
     /// <summary>
-    /// Covers only eg onward. The caller must have already checked dy through ef.
+    /// Covers only NextEventTimeMs onward. The caller must have already checked SessionId through CurrentTimeMs.
     /// </summary>
     internal static bool EqualsRuntimeStateSnapshotRestWith( RuntimeStateSnapshot left, RuntimeStateSnapshot right, IEqualityComparer comparer, Unit unit ) {
-      return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.eg, right.eg )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.eh, right.eh )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.ei, right.ei )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.ej, right.ej )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.ek, right.ek )
-        && left.el == right.el
-        && left.em == right.em
-        && left.en == right.en
-        && DateTime.Equals( left.eo, right.eo );
+      return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.NextEventTimeMs, right.NextEventTimeMs )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.WorkStates, right.WorkStates )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.CallStates, right.CallStates )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.FlowStates, right.FlowStates )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.IOValues, right.IOValues )
+        && left.HasStartableWork == right.HasStartableWork
+        && left.HasActiveDuration == right.HasActiveDuration
+        && left.IsHomingPhase == right.IsHomingPhase
+        && DateTime.Equals( left.TimestampUtc, right.TimestampUtc );
     }
 
     /// <summary>
@@ -602,61 +602,65 @@ namespace Peltemex.Backend.Common {
     /// </summary>
     internal static bool EqualsRuntimeStateSnapshotWith( RuntimeStateSnapshot left, RuntimeStateSnapshot right, IEqualityComparer comparer, Unit unit ) {
       return right is not null
-        && string.Equals( left.dy, right.dy )
-        && string.Equals( left.dz, right.dz )
-        && left.ea == right.ea
-        && string.Equals( left.eb, right.eb )
-        && string.Equals( left.ec, right.ec )
-        && left.ed == right.ed
-        && left.ee == right.ee
-        && left.ef == right.ef
+        && string.Equals( left.SessionId, right.SessionId )
+        && string.Equals( left.ModelHash, right.ModelHash )
+        && left.Generation == right.Generation
+        && string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.StatusName, right.StatusName )
+        && left.StatusValue == right.StatusValue
+        && left.ClockMs == right.ClockMs
+        && left.CurrentTimeMs == right.CurrentTimeMs
         && EqualsRuntimeStateSnapshotRestWith( left, right, comparer, null );
     }
 
     /// <summary>
-    /// Starts at ef and uses ER semantics, under which NaN equals NaN. The fields before ef are not
+    /// Starts at CurrentTimeMs and uses ER semantics, under which NaN equals NaN. The fields before CurrentTimeMs are not
     /// checked here.
     /// </summary>
     internal static bool EqualsRuntimeStateSnapshotRest( RuntimeStateSnapshot left, RuntimeStateSnapshot right, Unit unit ) {
-      return left.ef == right.ef
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.eg, right.eg )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.eh, right.eh )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.ei, right.ei )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.ej, right.ej )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.ek, right.ek )
-        && left.el == right.el
-        && left.em == right.em
-        && left.en == right.en
-        && DateTime.Equals( left.eo, right.eo );
+      return left.CurrentTimeMs == right.CurrentTimeMs
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.NextEventTimeMs, right.NextEventTimeMs )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.WorkStates, right.WorkStates )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.CallStates, right.CallStates )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.FlowStates, right.FlowStates )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.IOValues, right.IOValues )
+        && left.HasStartableWork == right.HasStartableWork
+        && left.HasActiveDuration == right.HasActiveDuration
+        && left.IsHomingPhase == right.IsHomingPhase
+        && DateTime.Equals( left.TimestampUtc, right.TimestampUtc );
     }
 
     // RuntimeIndexProjection
 
     internal static int CompareRuntimeIndexProjectionRest( RuntimeIndexProjection left, RuntimeIndexProjection right, Unit unit ) {
-      // ev uses the default generic comparer, so the order matches F# compare.
+      // WorkFlowGuids uses the default generic comparer, so the order matches F# compare.
       IComparer comparer = LanguagePrimitives.GenericComparer;
-      int result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.ev, right.ev );
+      int result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.WorkFlowGuids, right.WorkFlowGuids );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.ew, right.ew );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.CallWorkGuids, right.CallWorkGuids );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.ey, right.ey );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.WorkCallGuids, right.WorkCallGuids );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.ez, right.ez );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.TokenSourceGuids, right.TokenSourceGuids );
       if ( result != 0 ) return result;
-      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.fa, right.fa );
+      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.TokenSinkGuids, right.TokenSinkGuids );
     }
 
     /// <summary>
-    /// Order: er, es, then structural et, eu, ev, ew, ey, ez, fa. ep, eq and ex are not compared.
+    /// Order: SessionId, ModelHash, Generation, Mode, then the structural fields in declared order.
     /// </summary>
     internal static int CompareRuntimeIndexProjection( RuntimeIndexProjection left, RuntimeIndexProjection right, Unit unit ) {
-      int result = Order( left.er, right.er );
+      int result = string.CompareOrdinal( left.SessionId, right.SessionId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.es, right.es );
+      result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.et, right.et );
+      result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.eu, right.eu );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
+      if ( result != 0 ) return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.WorkNames, right.WorkNames );
+      if ( result != 0 ) return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.WorkSystemNames, right.WorkSystemNames );
       if ( result != 0 ) return result;
       return CompareRuntimeIndexProjectionRest( left, right, null );
     }
@@ -666,157 +670,161 @@ namespace Peltemex.Backend.Common {
     /// order of nested values.
     /// </summary>
     internal static int CompareRuntimeIndexProjectionRestWith( IComparer comparer, RuntimeIndexProjection left, RuntimeIndexProjection right, Unit unit ) {
-      int result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.ev, right.ev );
+      int result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.WorkFlowGuids, right.WorkFlowGuids );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.ew, right.ew );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.CallWorkGuids, right.CallWorkGuids );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.ey, right.ey );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.WorkCallGuids, right.WorkCallGuids );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.ez, right.ez );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.TokenSourceGuids, right.TokenSourceGuids );
       if ( result != 0 ) return result;
-      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.fa, right.fa );
+      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.TokenSinkGuids, right.TokenSinkGuids );
     }
 
     internal static int CompareRuntimeIndexProjectionWith( IComparer comparer, RuntimeIndexProjection left, RuntimeIndexProjection right, Unit unit ) {
-      int result = Order( left.er, right.er );
+      int result = string.CompareOrdinal( left.SessionId, right.SessionId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.es, right.es );
+      result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.et, right.et );
+      result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.eu, right.eu );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
+      if ( result != 0 ) return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.WorkNames, right.WorkNames );
+      if ( result != 0 ) return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.WorkSystemNames, right.WorkSystemNames );
       if ( result != 0 ) return result;
       return CompareRuntimeIndexProjectionRestWith( comparer, left, right, null );
     }
 
     /// <summary>
-    /// Hashes ep and eq, which no comparison reads.
+    /// Folds every field, last to first.
     /// </summary>
     internal static int HashRuntimeIndexProjection( IEqualityComparer comparer, RuntimeIndexProjection value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.fa ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ez ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ey ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ew ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.ev ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.eu ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.et ) );
-      hash = Combine( hash, HashText( value.es ) );
-      hash = Combine( hash, value.er );
-      hash = Combine( hash, HashText( value.eq ) );
-      hash = Combine( hash, HashText( value.ep ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.TokenSinkGuids ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.TokenSourceGuids ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.WorkCallGuids ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.CallWorkGuids ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.WorkFlowGuids ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.WorkSystemNames ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.WorkNames ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
     /// <summary>
-    /// Excludes eq. The overload below includes it.
+    /// Excludes ModelHash. The overload below includes it.
     /// </summary>
     internal static bool EqualsRuntimeIndexProjectionFieldsWith( RuntimeIndexProjection left, RuntimeIndexProjection right, IEqualityComparer comparer, Unit unit ) {
-      return left.er == right.er
-        && string.Equals( left.es, right.es )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.et, right.et )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.eu, right.eu )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.ev, right.ev )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.ew, right.ew )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.ey, right.ey )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.ez, right.ez )
-        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.fa, right.fa );
+      return left.Generation == right.Generation
+        && string.Equals( left.Mode, right.Mode )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.WorkNames, right.WorkNames )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.WorkSystemNames, right.WorkSystemNames )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.WorkFlowGuids, right.WorkFlowGuids )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.CallWorkGuids, right.CallWorkGuids )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.WorkCallGuids, right.WorkCallGuids )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.TokenSourceGuids, right.TokenSourceGuids )
+        && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic( comparer, left.TokenSinkGuids, right.TokenSinkGuids );
     }
 
     /// <summary>
-    /// Includes eq, with ER semantics for the structural fields.
+    /// Includes ModelHash, with ER semantics for the structural fields.
     /// </summary>
     internal static bool EqualsRuntimeIndexProjection( RuntimeIndexProjection left, RuntimeIndexProjection right, Unit unit ) {
-      return string.Equals( left.eq, right.eq )
-        && left.er == right.er
-        && string.Equals( left.es, right.es )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.et, right.et )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.eu, right.eu )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.ev, right.ev )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.ew, right.ew )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.ey, right.ey )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.ez, right.ez )
-        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.fa, right.fa );
+      return string.Equals( left.ModelHash, right.ModelHash )
+        && left.Generation == right.Generation
+        && string.Equals( left.Mode, right.Mode )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.WorkNames, right.WorkNames )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.WorkSystemNames, right.WorkSystemNames )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.WorkFlowGuids, right.WorkFlowGuids )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.CallWorkGuids, right.CallWorkGuids )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.WorkCallGuids, right.WorkCallGuids )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.TokenSourceGuids, right.TokenSourceGuids )
+        && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic( left.TokenSinkGuids, right.TokenSinkGuids );
     }
 
     // RuntimeIOMapMappingProjection
 
     internal static int CompareRuntimeIOMapMappingProjection( RuntimeIOMapMappingProjection left, RuntimeIOMapMappingProjection right, Unit unit ) {
-      int result = string.CompareOrdinal( left.fc, right.fc );
+      int result = string.CompareOrdinal( left.CallId, right.CallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fd, right.fd );
+      result = string.CompareOrdinal( left.TxWorkId, right.TxWorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fe, right.fe );
+      result = string.CompareOrdinal( left.RxWorkId, right.RxWorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ff, right.ff );
+      result = string.CompareOrdinal( left.OutAddress, right.OutAddress );
       if ( result != 0 ) return result;
-      return string.CompareOrdinal( left.fg, right.fg );
+      return string.CompareOrdinal( left.InAddress, right.InAddress );
     }
 
     internal static int CompareRuntimeIOMapMappingProjectionDirect( RuntimeIOMapMappingProjection left, RuntimeIOMapMappingProjection right, Unit unit ) {
-      int result = string.CompareOrdinal( left.fc, right.fc );
+      int result = string.CompareOrdinal( left.CallId, right.CallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fd, right.fd );
+      result = string.CompareOrdinal( left.TxWorkId, right.TxWorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fe, right.fe );
+      result = string.CompareOrdinal( left.RxWorkId, right.RxWorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ff, right.ff );
+      result = string.CompareOrdinal( left.OutAddress, right.OutAddress );
       if ( result != 0 ) return result;
-      return string.CompareOrdinal( left.fg, right.fg );
+      return string.CompareOrdinal( left.InAddress, right.InAddress );
     }
 
     /// <summary>
-    /// fb joins the hash but not the comparison.
+    /// ApiCallId joins the hash but not the comparison.
     /// </summary>
     internal static int HashRuntimeIOMapMappingProjection( RuntimeIOMapMappingProjection value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, HashText( value.fg ) );
-      hash = Combine( hash, HashText( value.ff ) );
-      hash = Combine( hash, HashText( value.fe ) );
-      hash = Combine( hash, HashText( value.fd ) );
-      hash = Combine( hash, HashText( value.fc ) );
-      hash = Combine( hash, HashText( value.fb ) );
+      hash = Combine( hash, HashText( value.InAddress ) );
+      hash = Combine( hash, HashText( value.OutAddress ) );
+      hash = Combine( hash, HashText( value.RxWorkId ) );
+      hash = Combine( hash, HashText( value.TxWorkId ) );
+      hash = Combine( hash, HashText( value.CallId ) );
+      hash = Combine( hash, HashText( value.ApiCallId ) );
       return hash;
     }
 
     // RuntimeIOMapProjection
 
     internal static int CompareRuntimeIOMapProjection( RuntimeIOMapProjection left, RuntimeIOMapProjection right, Unit unit ) {
-      int result = Order( left.fj, right.fj );
+      int result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fk, right.fk );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.fl, right.fl );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.OutAddresses, right.OutAddresses );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.fm, right.fm );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.InAddresses, right.InAddresses );
       if ( result != 0 ) return result;
-      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.fn, right.fn );
+      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( LanguagePrimitives.GenericComparer, left.Mappings, right.Mappings );
     }
 
     internal static int CompareRuntimeIOMapProjectionWith( IComparer comparer, RuntimeIOMapProjection left, RuntimeIOMapProjection right, Unit unit ) {
-      int result = Order( left.fj, right.fj );
+      int result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fk, right.fk );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.fl, right.fl );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.OutAddresses, right.OutAddresses );
       if ( result != 0 ) return result;
-      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.fm, right.fm );
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.InAddresses, right.InAddresses );
       if ( result != 0 ) return result;
-      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.fn, right.fn );
+      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic( comparer, left.Mappings, right.Mappings );
     }
 
     /// <summary>
-    /// fh and fi are hashed even though neither comparison reads them.
+    /// SessionId and ModelHash are hashed even though neither comparison reads them.
     /// </summary>
     internal static int HashRuntimeIOMapProjection( IEqualityComparer comparer, RuntimeIOMapProjection value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.fn ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.fm ) );
-      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.fl ) );
-      hash = Combine( hash, HashText( value.fk ) );
-      hash = Combine( hash, value.fj );
-      hash = Combine( hash, HashText( value.fi ) );
-      hash = Combine( hash, HashText( value.fh ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.Mappings ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.InAddresses ) );
+      hash = Combine( hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic( comparer, value.OutAddresses ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
@@ -824,132 +832,132 @@ namespace Peltemex.Backend.Common {
 
     internal static int CompareRuntimeWorkStateChangedPayloadRest( RuntimeWorkStateChangedPayload left, RuntimeWorkStateChangedPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = Order( left.fv, right.fv );
+      int result = Order( left.PreviousStatusValue, right.PreviousStatusValue );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fw, right.fw );
+      result = string.CompareOrdinal( left.NewStatusName, right.NewStatusName );
       if ( result != 0 ) return result;
-      result = Order( left.fx, right.fx );
+      result = Order( left.NewStatusValue, right.NewStatusValue );
       if ( result != 0 ) return result;
-      return Order( left.fy, right.fy );
+      return Order( left.ClockMs, right.ClockMs );
     }
 
     /// <summary>
-    /// fu is compared last in this step. A negative result returns at once, and 0 or 1 is passed on
+    /// PreviousStatusName is compared last in this step. A negative result returns at once, and 0 or 1 is passed on
     /// as previous so the Rest step decides.
     /// </summary>
     internal static int CompareRuntimeWorkStateChangedPayload( RuntimeWorkStateChangedPayload left, RuntimeWorkStateChangedPayload right, Unit unit ) {
-      int result = Order( left.fq, right.fq );
+      int result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fr, right.fr );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fs, right.fs );
+      result = string.CompareOrdinal( left.WorkId, right.WorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ft, right.ft );
+      result = string.CompareOrdinal( left.WorkName, right.WorkName );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fu, right.fu );
-      // Example: if fu is greater, 1 is passed on and Rest returns 1 without reading fv.
+      result = string.CompareOrdinal( left.PreviousStatusName, right.PreviousStatusName );
+      // Example: if PreviousStatusName is greater, 1 is passed on and Rest returns 1 without reading PreviousStatusValue.
       if ( result < 0 ) return result;
       return CompareRuntimeWorkStateChangedPayloadRest( left, right, result, null );
     }
 
     internal static int CompareRuntimeWorkStateChangedPayloadRestDirect( RuntimeWorkStateChangedPayload left, RuntimeWorkStateChangedPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = Order( left.fv, right.fv );
+      int result = Order( left.PreviousStatusValue, right.PreviousStatusValue );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fw, right.fw );
+      result = string.CompareOrdinal( left.NewStatusName, right.NewStatusName );
       if ( result != 0 ) return result;
-      result = Order( left.fx, right.fx );
+      result = Order( left.NewStatusValue, right.NewStatusValue );
       if ( result != 0 ) return result;
-      return Order( left.fy, right.fy );
+      return Order( left.ClockMs, right.ClockMs );
     }
 
     internal static int CompareRuntimeWorkStateChangedPayloadDirect( RuntimeWorkStateChangedPayload left, RuntimeWorkStateChangedPayload right, Unit unit ) {
-      int result = Order( left.fq, right.fq );
+      int result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fr, right.fr );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fs, right.fs );
+      result = string.CompareOrdinal( left.WorkId, right.WorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ft, right.ft );
+      result = string.CompareOrdinal( left.WorkName, right.WorkName );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.fu, right.fu );
+      result = string.CompareOrdinal( left.PreviousStatusName, right.PreviousStatusName );
       if ( result < 0 ) return result;
       return CompareRuntimeWorkStateChangedPayloadRestDirect( left, right, result, null );
     }
 
     /// <summary>
-    /// fo and fp are hashed but not compared.
+    /// SessionId and ModelHash are hashed but not compared.
     /// </summary>
     internal static int HashRuntimeWorkStateChangedPayload( RuntimeWorkStateChangedPayload value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, HashLong( value.fy ) );
-      hash = Combine( hash, value.fx );
-      hash = Combine( hash, HashText( value.fw ) );
-      hash = Combine( hash, value.fv );
-      hash = Combine( hash, HashText( value.fu ) );
-      hash = Combine( hash, HashText( value.ft ) );
-      hash = Combine( hash, HashText( value.fs ) );
-      hash = Combine( hash, HashText( value.fr ) );
-      hash = Combine( hash, value.fq );
-      hash = Combine( hash, HashText( value.fp ) );
-      hash = Combine( hash, HashText( value.fo ) );
+      hash = Combine( hash, HashLong( value.ClockMs ) );
+      hash = Combine( hash, value.NewStatusValue );
+      hash = Combine( hash, HashText( value.NewStatusName ) );
+      hash = Combine( hash, value.PreviousStatusValue );
+      hash = Combine( hash, HashText( value.PreviousStatusName ) );
+      hash = Combine( hash, HashText( value.WorkName ) );
+      hash = Combine( hash, HashText( value.WorkId ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
     /// <summary>
-    /// Omits fp. Use EqualsRuntimeWorkStateChangedPayload when fp must match.
+    /// Omits ModelHash. Use EqualsRuntimeWorkStateChangedPayload when ModelHash must match.
     /// </summary>
     internal static bool EqualsRuntimeWorkStateChangedPayloadFields( RuntimeWorkStateChangedPayload left, RuntimeWorkStateChangedPayload right, Unit unit ) {
-      return left.fq == right.fq
-        && string.Equals( left.fr, right.fr )
-        && string.Equals( left.fs, right.fs )
-        && string.Equals( left.ft, right.ft )
-        && string.Equals( left.fu, right.fu )
-        && left.fv == right.fv
-        && string.Equals( left.fw, right.fw )
-        && left.fx == right.fx
-        && left.fy == right.fy;
+      return left.Generation == right.Generation
+        && string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.WorkId, right.WorkId )
+        && string.Equals( left.WorkName, right.WorkName )
+        && string.Equals( left.PreviousStatusName, right.PreviousStatusName )
+        && left.PreviousStatusValue == right.PreviousStatusValue
+        && string.Equals( left.NewStatusName, right.NewStatusName )
+        && left.NewStatusValue == right.NewStatusValue
+        && left.ClockMs == right.ClockMs;
     }
 
     internal static bool EqualsRuntimeWorkStateChangedPayload( RuntimeWorkStateChangedPayload left, RuntimeWorkStateChangedPayload right, Unit unit ) {
-      return string.Equals( left.fp, right.fp )
-        && left.fq == right.fq
-        && string.Equals( left.fr, right.fr )
-        && string.Equals( left.fs, right.fs )
-        && string.Equals( left.ft, right.ft )
-        && string.Equals( left.fu, right.fu )
-        && left.fv == right.fv
-        && string.Equals( left.fw, right.fw )
-        && left.fx == right.fx
-        && left.fy == right.fy;
+      return string.Equals( left.ModelHash, right.ModelHash )
+        && left.Generation == right.Generation
+        && string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.WorkId, right.WorkId )
+        && string.Equals( left.WorkName, right.WorkName )
+        && string.Equals( left.PreviousStatusName, right.PreviousStatusName )
+        && left.PreviousStatusValue == right.PreviousStatusValue
+        && string.Equals( left.NewStatusName, right.NewStatusName )
+        && left.NewStatusValue == right.NewStatusValue
+        && left.ClockMs == right.ClockMs;
     }
 
     // RuntimeCallStateChangedPayload
 
     internal static int CompareRuntimeCallStateChangedPayloadTail( RuntimeCallStateChangedPayload left, RuntimeCallStateChangedPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.gh, right.gh );
+      int result = string.CompareOrdinal( left.NewStatusName, right.NewStatusName );
       if ( result != 0 ) return result;
-      result = Order( left.gi, right.gi );
+      result = Order( left.NewStatusValue, right.NewStatusValue );
       if ( result != 0 ) return result;
-      result = Order( left.gj, right.gj );
+      result = Order( left.IsSkipped, right.IsSkipped );
       if ( result != 0 ) return result;
-      return Order( left.gk, right.gk );
+      return Order( left.ClockMs, right.ClockMs );
     }
 
     /// <summary>
-    /// gg is compared last in this step. A negative result returns, and 0 or 1 moves on to the Tail
+    /// PreviousStatusValue is compared last in this step. A negative result returns, and 0 or 1 moves on to the Tail
     /// step.
     /// </summary>
     internal static int CompareRuntimeCallStateChangedPayloadRest( RuntimeCallStateChangedPayload left, RuntimeCallStateChangedPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.gd, right.gd );
+      int result = string.CompareOrdinal( left.CallId, right.CallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ge, right.ge );
+      result = string.CompareOrdinal( left.CallName, right.CallName );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gf, right.gf );
+      result = string.CompareOrdinal( left.PreviousStatusName, right.PreviousStatusName );
       if ( result != 0 ) return result;
-      result = Order( left.gg, right.gg );
+      result = Order( left.PreviousStatusValue, right.PreviousStatusValue );
       if ( result < 0 ) return result;
       return CompareRuntimeCallStateChangedPayloadTail( left, right, result, null );
     }
@@ -959,14 +967,14 @@ namespace Peltemex.Backend.Common {
     /// </summary>
     internal static int CompareRuntimeCallStateChangedPayload( RuntimeCallStateChangedPayload left, RuntimeCallStateChangedPayload right, Unit unit ) {
       if ( right is not null ) {
-        int result = string.CompareOrdinal( left.fz, right.fz );
+        int result = string.CompareOrdinal( left.SessionId, right.SessionId );
         if ( result != 0 ) return result;
-        result = string.CompareOrdinal( left.ga, right.ga );
+        result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
         if ( result != 0 ) return result;
-        result = Order( left.gb, right.gb );
+        result = Order( left.Generation, right.Generation );
         if ( result != 0 ) return result;
-        result = string.CompareOrdinal( left.gc, right.gc );
-        // A positive gc result passes through Rest and Tail unchanged, because each returns a
+        result = string.CompareOrdinal( left.Mode, right.Mode );
+        // A positive Mode result passes through Rest and Tail unchanged, because each returns a
         // positive previous result at once.
         if ( result < 0 ) return result;
         return CompareRuntimeCallStateChangedPayloadRest( left, right, result, null );
@@ -975,108 +983,108 @@ namespace Peltemex.Backend.Common {
     }
 
     /// <summary>
-    /// Starts at gg, because the Direct chain has no earlier step that covers it.
+    /// Starts at PreviousStatusValue, because the Direct chain has no earlier step that covers it.
     /// </summary>
     internal static int CompareRuntimeCallStateChangedPayloadTailDirect( RuntimeCallStateChangedPayload left, RuntimeCallStateChangedPayload right, Unit unit ) {
-      int result = Order( left.gg, right.gg );
+      int result = Order( left.PreviousStatusValue, right.PreviousStatusValue );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gh, right.gh );
+      result = string.CompareOrdinal( left.NewStatusName, right.NewStatusName );
       if ( result != 0 ) return result;
-      result = Order( left.gi, right.gi );
+      result = Order( left.NewStatusValue, right.NewStatusValue );
       if ( result != 0 ) return result;
-      result = Order( left.gj, right.gj );
+      result = Order( left.IsSkipped, right.IsSkipped );
       if ( result != 0 ) return result;
-      return Order( left.gk, right.gk );
+      return Order( left.ClockMs, right.ClockMs );
     }
 
     internal static int CompareRuntimeCallStateChangedPayloadRestDirect( RuntimeCallStateChangedPayload left, RuntimeCallStateChangedPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.gc, right.gc );
+      int result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gd, right.gd );
+      result = string.CompareOrdinal( left.CallId, right.CallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ge, right.ge );
+      result = string.CompareOrdinal( left.CallName, right.CallName );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gf, right.gf );
+      result = string.CompareOrdinal( left.PreviousStatusName, right.PreviousStatusName );
       if ( result != 0 ) return result;
       return CompareRuntimeCallStateChangedPayloadTailDirect( left, right, null );
     }
 
     /// <summary>
-    /// Includes fz, ga and gb. EqualsRuntimeCallStateChangedPayload does not check fz or ga, so
+    /// Includes SessionId, ModelHash and Generation. EqualsRuntimeCallStateChangedPayload does not check SessionId or ModelHash, so
     /// only the other direction holds: values that hash differently can still compare equal there.
     /// </summary>
     internal static int HashRuntimeCallStateChangedPayload( RuntimeCallStateChangedPayload value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, HashLong( value.gk ) );
-      hash = Combine( hash, HashFlag( value.gj ) );
-      hash = Combine( hash, value.gi );
-      hash = Combine( hash, HashText( value.gh ) );
-      hash = Combine( hash, value.gg );
-      hash = Combine( hash, HashText( value.gf ) );
-      hash = Combine( hash, HashText( value.ge ) );
-      hash = Combine( hash, HashText( value.gd ) );
-      hash = Combine( hash, HashText( value.gc ) );
-      hash = Combine( hash, value.gb );
-      hash = Combine( hash, HashText( value.ga ) );
-      hash = Combine( hash, HashText( value.fz ) );
+      hash = Combine( hash, HashLong( value.ClockMs ) );
+      hash = Combine( hash, HashFlag( value.IsSkipped ) );
+      hash = Combine( hash, value.NewStatusValue );
+      hash = Combine( hash, HashText( value.NewStatusName ) );
+      hash = Combine( hash, value.PreviousStatusValue );
+      hash = Combine( hash, HashText( value.PreviousStatusName ) );
+      hash = Combine( hash, HashText( value.CallName ) );
+      hash = Combine( hash, HashText( value.CallId ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
     internal static bool EqualsRuntimeCallStateChangedPayloadFields( RuntimeCallStateChangedPayload left, RuntimeCallStateChangedPayload right, Unit unit ) {
-      return string.Equals( left.gc, right.gc )
-        && string.Equals( left.gd, right.gd )
-        && string.Equals( left.ge, right.ge )
-        && string.Equals( left.gf, right.gf )
-        && left.gg == right.gg
-        && string.Equals( left.gh, right.gh )
-        && left.gi == right.gi
-        && left.gj == right.gj
-        && left.gk == right.gk;
+      return string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.CallId, right.CallId )
+        && string.Equals( left.CallName, right.CallName )
+        && string.Equals( left.PreviousStatusName, right.PreviousStatusName )
+        && left.PreviousStatusValue == right.PreviousStatusValue
+        && string.Equals( left.NewStatusName, right.NewStatusName )
+        && left.NewStatusValue == right.NewStatusValue
+        && left.IsSkipped == right.IsSkipped
+        && left.ClockMs == right.ClockMs;
     }
 
     /// <summary>
-    /// Starts at gb. fz and ga are not checked.
+    /// Starts at Generation. SessionId and ModelHash are not checked.
     /// </summary>
     internal static bool EqualsRuntimeCallStateChangedPayload( RuntimeCallStateChangedPayload left, RuntimeCallStateChangedPayload right, Unit unit ) {
-      return left.gb == right.gb
-        && string.Equals( left.gc, right.gc )
-        && string.Equals( left.gd, right.gd )
-        && string.Equals( left.ge, right.ge )
-        && string.Equals( left.gf, right.gf )
-        && left.gg == right.gg
-        && string.Equals( left.gh, right.gh )
-        && left.gi == right.gi
-        && left.gj == right.gj
-        && left.gk == right.gk;
+      return left.Generation == right.Generation
+        && string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.CallId, right.CallId )
+        && string.Equals( left.CallName, right.CallName )
+        && string.Equals( left.PreviousStatusName, right.PreviousStatusName )
+        && left.PreviousStatusValue == right.PreviousStatusValue
+        && string.Equals( left.NewStatusName, right.NewStatusName )
+        && left.NewStatusValue == right.NewStatusValue
+        && left.IsSkipped == right.IsSkipped
+        && left.ClockMs == right.ClockMs;
     }
 
     // RuntimeStatusChangedPayload
 
     internal static int CompareRuntimeStatusChangedPayloadRest( RuntimeStatusChangedPayload left, RuntimeStatusChangedPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.gp, right.gp );
+      int result = string.CompareOrdinal( left.PreviousStatusName, right.PreviousStatusName );
       if ( result != 0 ) return result;
-      result = Order( left.gq, right.gq );
+      result = Order( left.PreviousStatusValue, right.PreviousStatusValue );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gr, right.gr );
+      result = string.CompareOrdinal( left.NewStatusName, right.NewStatusName );
       if ( result != 0 ) return result;
-      return Order( left.gs, right.gs );
+      return Order( left.NewStatusValue, right.NewStatusValue );
     }
 
     /// <summary>
-    /// A null right sorts before left. A positive go result is passed on and returned unchanged by
+    /// A null right sorts before left. A positive Mode result is passed on and returned unchanged by
     /// Rest.
     /// </summary>
     internal static int CompareRuntimeStatusChangedPayload( RuntimeStatusChangedPayload left, RuntimeStatusChangedPayload right, Unit unit ) {
       if ( right is not null ) {
-        int result = string.CompareOrdinal( left.gl, right.gl );
+        int result = string.CompareOrdinal( left.SessionId, right.SessionId );
         if ( result != 0 ) return result;
-        result = string.CompareOrdinal( left.gm, right.gm );
+        result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
         if ( result != 0 ) return result;
-        result = Order( left.gn, right.gn );
+        result = Order( left.Generation, right.Generation );
         if ( result != 0 ) return result;
-        result = string.CompareOrdinal( left.go, right.go );
+        result = string.CompareOrdinal( left.Mode, right.Mode );
         if ( result < 0 ) return result;
         return CompareRuntimeStatusChangedPayloadRest( left, right, result, null );
       }
@@ -1084,159 +1092,159 @@ namespace Peltemex.Backend.Common {
     }
 
     /// <summary>
-    /// Repeats go itself, because no previous result is passed in.
+    /// Repeats Mode itself, because no previous result is passed in.
     /// </summary>
     internal static int CompareRuntimeStatusChangedPayloadRestDirect( RuntimeStatusChangedPayload left, RuntimeStatusChangedPayload right, Unit unit ) {
-      int result = string.CompareOrdinal( left.go, right.go );
+      int result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gp, right.gp );
+      result = string.CompareOrdinal( left.PreviousStatusName, right.PreviousStatusName );
       if ( result != 0 ) return result;
-      result = Order( left.gq, right.gq );
+      result = Order( left.PreviousStatusValue, right.PreviousStatusValue );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gr, right.gr );
+      result = string.CompareOrdinal( left.NewStatusName, right.NewStatusName );
       if ( result != 0 ) return result;
-      return Order( left.gs, right.gs );
+      return Order( left.NewStatusValue, right.NewStatusValue );
     }
 
     internal static int HashRuntimeStatusChangedPayload( RuntimeStatusChangedPayload value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, value.gs );
-      hash = Combine( hash, HashText( value.gr ) );
-      hash = Combine( hash, value.gq );
-      hash = Combine( hash, HashText( value.gp ) );
-      hash = Combine( hash, HashText( value.go ) );
-      hash = Combine( hash, value.gn );
-      hash = Combine( hash, HashText( value.gm ) );
-      hash = Combine( hash, HashText( value.gl ) );
+      hash = Combine( hash, value.NewStatusValue );
+      hash = Combine( hash, HashText( value.NewStatusName ) );
+      hash = Combine( hash, value.PreviousStatusValue );
+      hash = Combine( hash, HashText( value.PreviousStatusName ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
     // RuntimeTokenEventPayload
 
     internal static int CompareRuntimeTokenEventPayloadRest( RuntimeTokenEventPayload left, RuntimeTokenEventPayload right, Unit unit ) {
-      int result = string.CompareOrdinal( left.ha, right.ha );
+      int result = string.CompareOrdinal( left.WorkId, right.WorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hb, right.hb );
+      result = string.CompareOrdinal( left.WorkName, right.WorkName );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hc, right.hc );
+      result = string.CompareOrdinal( left.TargetWorkId, right.TargetWorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hd, right.hd );
+      result = string.CompareOrdinal( left.TargetWorkName, right.TargetWorkName );
       if ( result != 0 ) return result;
-      return Order( left.he, right.he );
+      return Order( left.ClockMs, right.ClockMs );
     }
 
     /// <summary>
-    /// Order: gw, gx, gy, gz, then the Rest fields. gt, gu and gv are not compared.
+    /// Order: Mode, KindName, KindValue, TokenValue, then the Rest fields. SessionId, ModelHash and Generation are not compared.
     /// </summary>
     internal static int CompareRuntimeTokenEventPayload( RuntimeTokenEventPayload left, RuntimeTokenEventPayload right, Unit unit ) {
-      int result = string.CompareOrdinal( left.gw, right.gw );
+      int result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gx, right.gx );
+      result = string.CompareOrdinal( left.KindName, right.KindName );
       if ( result != 0 ) return result;
-      result = Order( left.gy, right.gy );
+      result = Order( left.KindValue, right.KindValue );
       if ( result != 0 ) return result;
-      result = Order( left.gz, right.gz );
+      result = Order( left.TokenValue, right.TokenValue );
       if ( result != 0 ) return result;
       return CompareRuntimeTokenEventPayloadRest( left, right, null );
     }
 
     internal static int CompareRuntimeTokenEventPayloadRestDirect( RuntimeTokenEventPayload left, RuntimeTokenEventPayload right, Unit unit ) {
-      int result = string.CompareOrdinal( left.ha, right.ha );
+      int result = string.CompareOrdinal( left.WorkId, right.WorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hb, right.hb );
+      result = string.CompareOrdinal( left.WorkName, right.WorkName );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hc, right.hc );
+      result = string.CompareOrdinal( left.TargetWorkId, right.TargetWorkId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hd, right.hd );
+      result = string.CompareOrdinal( left.TargetWorkName, right.TargetWorkName );
       if ( result != 0 ) return result;
-      return Order( left.he, right.he );
+      return Order( left.ClockMs, right.ClockMs );
     }
 
     internal static int CompareRuntimeTokenEventPayloadDirect( RuntimeTokenEventPayload left, RuntimeTokenEventPayload right, Unit unit ) {
-      int result = string.CompareOrdinal( left.gw, right.gw );
+      int result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.gx, right.gx );
+      result = string.CompareOrdinal( left.KindName, right.KindName );
       if ( result != 0 ) return result;
-      result = Order( left.gy, right.gy );
+      result = Order( left.KindValue, right.KindValue );
       if ( result != 0 ) return result;
-      result = Order( left.gz, right.gz );
+      result = Order( left.TokenValue, right.TokenValue );
       if ( result != 0 ) return result;
       return CompareRuntimeTokenEventPayloadRestDirect( left, right, null );
     }
 
     /// <summary>
-    /// Hashes gt, gu and gv, which the comparisons skip.
+    /// Hashes SessionId, ModelHash and Generation, which the comparisons skip.
     /// </summary>
     internal static int HashRuntimeTokenEventPayload( RuntimeTokenEventPayload value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, HashLong( value.he ) );
-      hash = Combine( hash, HashText( value.hd ) );
-      hash = Combine( hash, HashText( value.hc ) );
-      hash = Combine( hash, HashText( value.hb ) );
-      hash = Combine( hash, HashText( value.ha ) );
-      hash = Combine( hash, value.gz );
-      hash = Combine( hash, value.gy );
-      hash = Combine( hash, HashText( value.gx ) );
-      hash = Combine( hash, HashText( value.gw ) );
-      hash = Combine( hash, value.gv );
-      hash = Combine( hash, HashText( value.gu ) );
-      hash = Combine( hash, HashText( value.gt ) );
+      hash = Combine( hash, HashLong( value.ClockMs ) );
+      hash = Combine( hash, HashText( value.TargetWorkName ) );
+      hash = Combine( hash, HashText( value.TargetWorkId ) );
+      hash = Combine( hash, HashText( value.WorkName ) );
+      hash = Combine( hash, HashText( value.WorkId ) );
+      hash = Combine( hash, value.TokenValue );
+      hash = Combine( hash, value.KindValue );
+      hash = Combine( hash, HashText( value.KindName ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
     /// <summary>
-    /// Skips gv. The overload below checks it.
+    /// Skips Generation. The overload below checks it.
     /// </summary>
     internal static bool EqualsRuntimeTokenEventPayloadFields( RuntimeTokenEventPayload left, RuntimeTokenEventPayload right, Unit unit ) {
-      return string.Equals( left.gw, right.gw )
-        && string.Equals( left.gx, right.gx )
-        && left.gy == right.gy
-        && left.gz == right.gz
-        && string.Equals( left.ha, right.ha )
-        && string.Equals( left.hb, right.hb )
-        && string.Equals( left.hc, right.hc )
-        && string.Equals( left.hd, right.hd )
-        && left.he == right.he;
+      return string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.KindName, right.KindName )
+        && left.KindValue == right.KindValue
+        && left.TokenValue == right.TokenValue
+        && string.Equals( left.WorkId, right.WorkId )
+        && string.Equals( left.WorkName, right.WorkName )
+        && string.Equals( left.TargetWorkId, right.TargetWorkId )
+        && string.Equals( left.TargetWorkName, right.TargetWorkName )
+        && left.ClockMs == right.ClockMs;
     }
 
     internal static bool EqualsRuntimeTokenEventPayload( RuntimeTokenEventPayload left, RuntimeTokenEventPayload right, Unit unit ) {
-      return left.gv == right.gv
-        && string.Equals( left.gw, right.gw )
-        && string.Equals( left.gx, right.gx )
-        && left.gy == right.gy
-        && left.gz == right.gz
-        && string.Equals( left.ha, right.ha )
-        && string.Equals( left.hb, right.hb )
-        && string.Equals( left.hc, right.hc )
-        && string.Equals( left.hd, right.hd )
-        && left.he == right.he;
+      return left.Generation == right.Generation
+        && string.Equals( left.Mode, right.Mode )
+        && string.Equals( left.KindName, right.KindName )
+        && left.KindValue == right.KindValue
+        && left.TokenValue == right.TokenValue
+        && string.Equals( left.WorkId, right.WorkId )
+        && string.Equals( left.WorkName, right.WorkName )
+        && string.Equals( left.TargetWorkId, right.TargetWorkId )
+        && string.Equals( left.TargetWorkName, right.TargetWorkName )
+        && left.ClockMs == right.ClockMs;
     }
 
     // RuntimeCallTimeoutPayload
 
     internal static int CompareRuntimeCallTimeoutPayloadRest( RuntimeCallTimeoutPayload left, RuntimeCallTimeoutPayload right, int previous, Unit unit ) {
       if ( previous > 0 ) return previous;
-      int result = string.CompareOrdinal( left.hj, right.hj );
+      int result = string.CompareOrdinal( left.CallId, right.CallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hk, right.hk );
+      result = string.CompareOrdinal( left.CallName, right.CallName );
       if ( result != 0 ) return result;
-      result = Order( left.hl, right.hl );
+      result = Order( left.TimeoutMs, right.TimeoutMs );
       if ( result != 0 ) return result;
-      return Order( left.hm, right.hm );
+      return Order( left.ClockMs, right.ClockMs );
     }
 
     /// <summary>
-    /// A null right sorts before left. A positive hi result passes through Rest unchanged.
+    /// A null right sorts before left. A positive Mode result passes through Rest unchanged.
     /// </summary>
     internal static int CompareRuntimeCallTimeoutPayload( RuntimeCallTimeoutPayload left, RuntimeCallTimeoutPayload right, Unit unit ) {
       if ( right is not null ) {
-        int result = string.CompareOrdinal( left.hf, right.hf );
+        int result = string.CompareOrdinal( left.SessionId, right.SessionId );
         if ( result != 0 ) return result;
-        result = string.CompareOrdinal( left.hg, right.hg );
+        result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
         if ( result != 0 ) return result;
-        result = Order( left.hh, right.hh );
+        result = Order( left.Generation, right.Generation );
         if ( result != 0 ) return result;
-        result = string.CompareOrdinal( left.hi, right.hi );
+        result = string.CompareOrdinal( left.Mode, right.Mode );
         if ( result < 0 ) return result;
         return CompareRuntimeCallTimeoutPayloadRest( left, right, result, null );
       }
@@ -1244,68 +1252,68 @@ namespace Peltemex.Backend.Common {
     }
 
     /// <summary>
-    /// Repeats hi itself, because no previous result is passed in.
+    /// Repeats Mode itself, because no previous result is passed in.
     /// </summary>
     internal static int CompareRuntimeCallTimeoutPayloadRestDirect( RuntimeCallTimeoutPayload left, RuntimeCallTimeoutPayload right, Unit unit ) {
-      int result = string.CompareOrdinal( left.hi, right.hi );
+      int result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hj, right.hj );
+      result = string.CompareOrdinal( left.CallId, right.CallId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hk, right.hk );
+      result = string.CompareOrdinal( left.CallName, right.CallName );
       if ( result != 0 ) return result;
-      result = Order( left.hl, right.hl );
+      result = Order( left.TimeoutMs, right.TimeoutMs );
       if ( result != 0 ) return result;
-      return Order( left.hm, right.hm );
+      return Order( left.ClockMs, right.ClockMs );
     }
 
     internal static int HashRuntimeCallTimeoutPayload( RuntimeCallTimeoutPayload value, Unit unit ) {
       int hash = 0;
-      hash = Combine( hash, HashLong( value.hm ) );
-      hash = Combine( hash, value.hl );
-      hash = Combine( hash, HashText( value.hk ) );
-      hash = Combine( hash, HashText( value.hj ) );
-      hash = Combine( hash, HashText( value.hi ) );
-      hash = Combine( hash, value.hh );
-      hash = Combine( hash, HashText( value.hg ) );
-      hash = Combine( hash, HashText( value.hf ) );
+      hash = Combine( hash, HashLong( value.ClockMs ) );
+      hash = Combine( hash, value.TimeoutMs );
+      hash = Combine( hash, HashText( value.CallName ) );
+      hash = Combine( hash, HashText( value.CallId ) );
+      hash = Combine( hash, HashText( value.Mode ) );
+      hash = Combine( hash, value.Generation );
+      hash = Combine( hash, HashText( value.ModelHash ) );
+      hash = Combine( hash, HashText( value.SessionId ) );
       return hash;
     }
 
     // RuntimeHomingPhaseCompletedPayload
 
     internal static int CompareRuntimeHomingPhaseCompletedPayload( RuntimeHomingPhaseCompletedPayload left, RuntimeHomingPhaseCompletedPayload right, Unit unit ) {
-      int result = string.CompareOrdinal( left.hn, right.hn );
+      int result = string.CompareOrdinal( left.SessionId, right.SessionId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ho, right.ho );
+      result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
       if ( result != 0 ) return result;
-      result = Order( left.hp, right.hp );
+      result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hq, right.hq );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      return DateTime.Compare( left.hr, right.hr );
+      return DateTime.Compare( left.TimestampUtc, right.TimestampUtc );
     }
 
     internal static int CompareRuntimeHomingPhaseCompletedPayloadDirect( RuntimeHomingPhaseCompletedPayload left, RuntimeHomingPhaseCompletedPayload right, Unit unit ) {
-      int result = string.CompareOrdinal( left.hn, right.hn );
+      int result = string.CompareOrdinal( left.SessionId, right.SessionId );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.ho, right.ho );
+      result = string.CompareOrdinal( left.ModelHash, right.ModelHash );
       if ( result != 0 ) return result;
-      result = Order( left.hp, right.hp );
+      result = Order( left.Generation, right.Generation );
       if ( result != 0 ) return result;
-      result = string.CompareOrdinal( left.hq, right.hq );
+      result = string.CompareOrdinal( left.Mode, right.Mode );
       if ( result != 0 ) return result;
-      return DateTime.Compare( left.hr, right.hr );
+      return DateTime.Compare( left.TimestampUtc, right.TimestampUtc );
     }
 
     static RecordComparison() {
       KnownSourceSet = new HashSet<string>( StringComparer.OrdinalIgnoreCase );
-      ControlAdded = HubSource.lu.Add( "control" );
-      VirtualPlantAdded = HubSource.lu.Add( "virtualplant" );
-      MonitoringAdded = HubSource.lu.Add( "monitoring" );
-      PlcAdded = HubSource.lu.Add( "plc" );
-      WebAdded = HubSource.lu.Add( "web" );
-      ResyncAdded = HubSource.lu.Add( "resync" );
-      KnownSources = HubSource.lu;
+      ControlAdded = KnownSourceSet.Add( "control" );
+      VirtualPlantAdded = KnownSourceSet.Add( "virtualplant" );
+      MonitoringAdded = KnownSourceSet.Add( "monitoring" );
+      PlcAdded = KnownSourceSet.Add( "plc" );
+      WebAdded = KnownSourceSet.Add( "web" );
+      ResyncAdded = KnownSourceSet.Add( "resync" );
+      KnownSources = KnownSourceSet;
       CoreSources = new string[] { "control", "virtualplant", "plc", "resync" };
     }
   }

@@ -11,10 +11,13 @@ namespace Peltemex.Backend.Common;
 /// Represents a command to advance the simulation runtime to a target time.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeAdvanceSimulationCommand : IEquatable<RuntimeAdvanceSimulationCommand>, IStructuralEquatable, IComparable<RuntimeAdvanceSimulationCommand>, IComparable, IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public RuntimeCommandEnvelope Envelope { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public long TargetTimeMs { get; set; }
 
     public RuntimeAdvanceSimulationCommand(RuntimeCommandEnvelope envelope, long targetTimeMs)
@@ -114,14 +117,19 @@ public sealed class RuntimeAdvanceSimulationCommand : IEquatable<RuntimeAdvanceS
 /// Represents a command to update a work item lifecycle state.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeWorkStateCommand : IEquatable<RuntimeWorkStateCommand>, IStructuralEquatable, IComparable<RuntimeWorkStateCommand>, IComparable, IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public RuntimeCommandEnvelope Envelope { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string WorkId { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string StatusName { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public int StatusValue { get; set; }
 
     public RuntimeWorkStateCommand(RuntimeCommandEnvelope envelope, string workId, string statusName, int statusValue)
@@ -240,14 +248,19 @@ public sealed class RuntimeWorkStateCommand : IEquatable<RuntimeWorkStateCommand
 /// Represents a command to update a call lifecycle state.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeCallStateCommand : IEquatable<RuntimeCallStateCommand>, IStructuralEquatable, IComparable<RuntimeCallStateCommand>, IComparable, IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public RuntimeCommandEnvelope Envelope { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string CallId { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string StatusName { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public int StatusValue { get; set; }
 
     public RuntimeCallStateCommand(RuntimeCommandEnvelope envelope, string callId, string statusName, int statusValue)

@@ -5,6 +5,7 @@ using System.Collections;
 using Microsoft.FSharp.Core;
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeCallTimeoutPayload :
     IEquatable<RuntimeCallTimeoutPayload>,
     IStructuralEquatable,
@@ -12,20 +13,28 @@ public sealed class RuntimeCallTimeoutPayload :
     IComparable,
     IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string SessionId { get; set; } = default!;
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string ModelHash { get; set; } = default!;
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public int Generation { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public string Mode { get; set; } = default!;
 
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public string CallId { get; set; } = default!;
 
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public string CallName { get; set; } = default!;
 
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public int TimeoutMs { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 7)]
     public long ClockMs { get; set; }
 
     [System.Diagnostics.CodeAnalysis.DynamicDependency(

@@ -12,7 +12,7 @@ using Microsoft.FSharp.Core;
 /// </summary>
 [Serializable]
 [CLIMutable]
-public sealed record RuntimeCommandEnvelope : IComparable<RuntimeCommandEnvelope>, IComparable
+public sealed record RuntimeCommandEnvelope : IComparable<RuntimeCommandEnvelope>, IComparable, IStructuralEquatable, IStructuralComparable
 {
     public string SessionId { get; set; }
 
@@ -89,6 +89,32 @@ public sealed record RuntimeCommandEnvelope : IComparable<RuntimeCommandEnvelope
         // becomes a null envelope and returns 1.
         return this.CompareTo((RuntimeCommandEnvelope)obj);
     }
+
+    /// <summary>
+    /// Same field order as CompareTo; the comparer is not needed because every field is a string
+    /// or an int.
+    /// </summary>
+    public int CompareTo(object obj, IComparer comp)
+    {
+        var other = (RuntimeCommandEnvelope)obj;
+        return other is null ? 1 : RecordComparison.CompareRuntimeCommandEnvelope(this, other, null);
+    }
+
+    /// <summary>
+    /// Fields are folded last to first, like the commands that carry the envelope.
+    /// </summary>
+    public int GetHashCode(IEqualityComparer comp)
+    {
+        int hash = 0;
+        hash = -1640531527 + ((CommandId?.GetHashCode() ?? 0) + ((hash << 6) + (hash >> 2)));
+        hash = -1640531527 + ((Mode?.GetHashCode() ?? 0) + ((hash << 6) + (hash >> 2)));
+        hash = -1640531527 + (Generation + ((hash << 6) + (hash >> 2)));
+        hash = -1640531527 + ((ModelHash?.GetHashCode() ?? 0) + ((hash << 6) + (hash >> 2)));
+        hash = -1640531527 + ((SessionId?.GetHashCode() ?? 0) + ((hash << 6) + (hash >> 2)));
+        return hash;
+    }
+
+    public bool Equals(object obj, IEqualityComparer comp) => obj is RuntimeCommandEnvelope other && this.Equals(other);
 }
 
 [Serializable]

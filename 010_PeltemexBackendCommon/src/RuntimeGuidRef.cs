@@ -12,12 +12,15 @@ using Microsoft.FSharp.Core;
 /// </summary>
 [Serializable]
 [CLIMutable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeGuidRef : IEquatable<RuntimeGuidRef>, IStructuralEquatable, IComparable<RuntimeGuidRef>, IComparable, IStructuralComparable
 {
 	[field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	[CompilationMapping(SourceConstructFlags.Field, 0)]
 	public string Id { [DebuggerNonUserCode] get; [DebuggerNonUserCode] set; }
 
 	[field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	[CompilationMapping(SourceConstructFlags.Field, 1)]
 	public string RefId { [DebuggerNonUserCode] get; [DebuggerNonUserCode] set; }
 
 	[DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(RuntimeGuidRef))]

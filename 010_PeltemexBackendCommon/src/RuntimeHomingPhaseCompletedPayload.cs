@@ -5,6 +5,7 @@ using System.Collections;
 using Microsoft.FSharp.Core;
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RuntimeHomingPhaseCompletedPayload :
     IEquatable<RuntimeHomingPhaseCompletedPayload>,
     IStructuralEquatable,
@@ -12,14 +13,19 @@ public sealed class RuntimeHomingPhaseCompletedPayload :
     IComparable,
     IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string SessionId { get; set; } = default!;
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string ModelHash { get; set; } = default!;
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public int Generation { get; set; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public string Mode { get; set; } = default!;
 
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public DateTime TimestampUtc { get; set; }
 
     [System.Diagnostics.CodeAnalysis.DynamicDependency(

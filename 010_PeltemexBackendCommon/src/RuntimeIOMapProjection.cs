@@ -172,7 +172,7 @@ public sealed class RuntimeIOMapMappingProjection : IEquatable<RuntimeIOMapMappi
 				}
 				// When ApiCallId ties, the remaining fields decide the order; the helper is called
 				// with no comparer, so this overload never uses a caller-supplied one.
-				return a.p.ki(this, obj, null);
+				return RecordComparison.CompareRuntimeIOMapMappingProjection(this, obj, null);
 			}
 			return 1;
 		}
@@ -208,7 +208,7 @@ public sealed class RuntimeIOMapMappingProjection : IEquatable<RuntimeIOMapMappi
 				{
 					return num;
 				}
-				return a.p.kj(this, runtimeIOMapMappingProjection, null);
+				return RecordComparison.CompareRuntimeIOMapMappingProjectionDirect(this, runtimeIOMapMappingProjection, null);
 			}
 			return 1;
 		}
@@ -224,7 +224,7 @@ public sealed class RuntimeIOMapMappingProjection : IEquatable<RuntimeIOMapMappi
 		if (this != null)
 		{
 			// The comparer passed in is not forwarded; hashing uses the helper with no comparer.
-			return a.p.kk(this, null);
+			return RecordComparison.HashRuntimeIOMapMappingProjection(this, null);
 		}
 		return 0;
 	}
@@ -518,7 +518,7 @@ public sealed class RuntimeIOMapProjection : IEquatable<RuntimeIOMapProjection>,
 				}
 				// Session and model hash break ties first; generation, mode, the address arrays
 				// and the mappings are ordered only after both strings compare equal.
-				return a.p.kl(this, obj, null);
+				return RecordComparison.CompareRuntimeIOMapProjection(this, obj, null);
 			}
 			return 1;
 		}
@@ -562,7 +562,7 @@ public sealed class RuntimeIOMapProjection : IEquatable<RuntimeIOMapProjection>,
 				// Unlike the plain CompareTo, this overload passes the caller's comparer on for
 				// the fields after the two strings, so the two overloads can order the arrays
 				// differently.
-				return a.p.km(comp, this, runtimeIOMapProjection, null);
+				return RecordComparison.CompareRuntimeIOMapProjectionWith(comp, this, runtimeIOMapProjection, null);
 			}
 			return 1;
 		}
@@ -579,7 +579,7 @@ public sealed class RuntimeIOMapProjection : IEquatable<RuntimeIOMapProjection>,
 		{
 			// Unlike the mapping record, the comparer is forwarded, so array contents are hashed
 			// structurally under it.
-			return a.p.kn(comp, this, null);
+			return RecordComparison.HashRuntimeIOMapProjection(comp, this, null);
 		}
 		return 0;
 	}

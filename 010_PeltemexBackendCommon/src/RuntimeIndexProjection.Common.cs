@@ -22,7 +22,7 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
     {
         // A null receiver sorts before any instance and two nulls compare equal; otherwise
         // field-by-field ordering is left to the shared record helper.
-        return this == null ? (obj == null ? 0 : -1) : ((obj == null) ? 1 : RuntimeRecordOps.CompareRuntimeIndexProjection(this, obj, null));
+        return this == null ? (obj == null ? 0 : -1) : ((obj == null) ? 1 : RecordComparison.CompareRuntimeIndexProjection(this, obj, null));
     }
     public int CompareTo(object obj)
     {
@@ -39,7 +39,7 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
         }
         // Same null rule as the typed CompareTo, but the supplied comparer is passed on so nested
         // values follow the caller's ordering.
-        return ((RuntimeIndexProjection)obj == null) ? 1 : RuntimeRecordOps.CompareRuntimeIndexProjectionWith(comp, this, obj2, null);
+        return ((RuntimeIndexProjection)obj == null) ? 1 : RecordComparison.CompareRuntimeIndexProjectionWith(comp, this, obj2, null);
     }
     public int GetHashCode(System.Collections.IEqualityComparer comp)
     {
@@ -47,7 +47,7 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
         {
             return 0;
         }
-        return RuntimeRecordOps.HashRuntimeIndexProjection(comp, this, null);
+        return RecordComparison.HashRuntimeIndexProjection(comp, this, null);
     }
     public sealed override int GetHashCode()
     {
@@ -63,7 +63,7 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
         }
         // The two identity strings are compared ordinally first and cheaply; the remaining fields
         // are compared only when both match, using the supplied comparer.
-        return ((obj == null) == false && global::System.String.Equals(this.sessionId, obj.sessionId)) && global::System.String.Equals(this.modelHash, obj.modelHash) && RuntimeRecordOps.EqualsRuntimeIndexProjectionWith(this, obj, comp, null);
+        return ((obj == null) == false && global::System.String.Equals(this.sessionId, obj.sessionId)) && global::System.String.Equals(this.modelHash, obj.modelHash) && RecordComparison.EqualsRuntimeIndexProjectionFieldsWith(this, obj, comp, null);
     }
     public bool Equals(object obj, System.Collections.IEqualityComparer comp)
     {
@@ -84,7 +84,7 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
         }
         // Equality uses the record's values, not its reference, so two separately built
         // projections with the same contents are equal and hash alike.
-        return ((obj == null) == false && global::System.String.Equals(this.sessionId, obj.sessionId)) && global::System.String.Equals(this.modelHash, obj.modelHash) && RuntimeRecordOps.EqualsRuntimeIndexProjectionRest(this, obj, null);
+        return ((obj == null) == false && global::System.String.Equals(this.sessionId, obj.sessionId)) && global::System.String.Equals(this.modelHash, obj.modelHash) && RecordComparison.EqualsRuntimeIndexProjection(this, obj, null);
     }
     public sealed override bool Equals(object obj)
     {

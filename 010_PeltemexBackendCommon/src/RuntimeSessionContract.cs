@@ -21,28 +21,28 @@ public static class RuntimeSessionContract
     public static FSharpOption<string> tryRejectCommand(RuntimeSessionIdentity current, RuntimeCommandEnvelope command)
     {
         // A whitespace-only session id counts as missing.
-        if (current is null || string.IsNullOrWhiteSpace(current.sessionId))
+        if (current is null || string.IsNullOrWhiteSpace(current.SessionId))
         {
             return FSharpOption<string>.Some(RuntimeCommandRejectReason.MissingSession);
         }
 
-        if (command is null || !string.Equals(command.commandSessionId, current.sessionId, StringComparison.Ordinal))
+        if (command is null || !string.Equals(command.SessionId, current.SessionId, StringComparison.Ordinal))
         {
             return FSharpOption<string>.Some(RuntimeCommandRejectReason.SessionMismatch);
         }
 
-        if (!string.Equals(command.commandModelHashSha256, current.modelHashSha256, StringComparison.Ordinal))
+        if (!string.Equals(command.ModelHash, current.ModelHash, StringComparison.Ordinal))
         {
             return FSharpOption<string>.Some(RuntimeCommandRejectReason.ModelHashMismatch);
         }
 
-        if (command.commandGeneration != current.generation)
+        if (command.Generation != current.Generation)
         {
             return FSharpOption<string>.Some(RuntimeCommandRejectReason.GenerationMismatch);
         }
 
         // Only mode ignores case; session and model hash must match exactly.
-        if (!string.Equals(command.commandMode, current.mode, StringComparison.OrdinalIgnoreCase))
+        if (!string.Equals(command.Mode, current.Mode, StringComparison.OrdinalIgnoreCase))
         {
             return FSharpOption<string>.Some(RuntimeCommandRejectReason.ModeMismatch);
         }

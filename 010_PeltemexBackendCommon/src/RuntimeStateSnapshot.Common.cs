@@ -26,7 +26,7 @@ public sealed partial class RuntimeStateSnapshot : IEquatable<RuntimeStateSnapsh
         }
         // Only a null receiver short-circuits to 0; all other hashing is done by the shared helper
         // with the caller's comparer.
-        return RuntimeRecordOps.HashRuntimeStateSnapshot(comp, this, null);
+        return RecordComparison.HashRuntimeStateSnapshot(comp, this, null);
     }
     public sealed override int GetHashCode()
     {
@@ -42,7 +42,7 @@ public sealed partial class RuntimeStateSnapshot : IEquatable<RuntimeStateSnapsh
         }
         // The comparer overload hands the whole comparison, including the null check on obj, to
         // the shared helper.
-        return RuntimeRecordOps.EqualsRuntimeStateSnapshot(this, obj, comp, null);
+        return RecordComparison.EqualsRuntimeStateSnapshotWith(this, obj, comp, null);
     }
     public bool Equals(object obj, System.Collections.IEqualityComparer comp)
     {
@@ -62,7 +62,7 @@ public sealed partial class RuntimeStateSnapshot : IEquatable<RuntimeStateSnapsh
         }
         // Cheap scalar and string fields are checked first, so snapshots that differ in session,
         // generation, status or clock return before the arrays, flags and timestamp are compared.
-        return ((obj == null) == false && global::System.String.Equals(this.sessionId, obj.sessionId)) && global::System.String.Equals(this.modelHash, obj.modelHash) && this.generation == obj.generation && global::System.String.Equals(this.mode, obj.mode) && global::System.String.Equals(this.statusName, obj.statusName) && this.statusValue == obj.statusValue && this.clockMs == obj.clockMs && RuntimeRecordOps.EqualsRuntimeStateSnapshotRest(this, obj, null);
+        return ((obj == null) == false && global::System.String.Equals(this.sessionId, obj.sessionId)) && global::System.String.Equals(this.modelHash, obj.modelHash) && this.generation == obj.generation && global::System.String.Equals(this.mode, obj.mode) && global::System.String.Equals(this.statusName, obj.statusName) && this.statusValue == obj.statusValue && this.clockMs == obj.clockMs && RecordComparison.EqualsRuntimeStateSnapshotRest(this, obj, null);
     }
     public sealed override bool Equals(object obj)
     {

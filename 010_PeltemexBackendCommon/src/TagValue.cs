@@ -10,6 +10,7 @@ namespace Peltemex.Backend.Common;
 /// </summary>
 [Serializable]
 [CLIMutable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComparable<TagWrite>, IComparable, IStructuralComparable
 {
     internal string _address;
@@ -19,16 +20,22 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
     internal long _wallClockMs;
     internal string _systemId;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string Address { get => _address; set => _address = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string Value { get => _value; set => _value = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string Source { get => _source; set => _source = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public long OriginTsMs { get => _originTsMs; set => _originTsMs = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public long WallClockMs { get => _wallClockMs; set => _wallClockMs = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public string SystemId { get => _systemId; set => _systemId = value; }
 
     public TagWrite(string address, string value, string source, long originTsMs, long wallClockMs, string systemId)
@@ -70,7 +77,7 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
                 // while zero or positive is passed on to compareTagWrite as num2.
                 int num2 = string.CompareOrdinal(Value, obj.Value);
                 if(num2 < 0) return num2;
-                return TagValueModule.compareTagWrite(this, obj, num2, null);
+                return RecordComparison.CompareTagWriteRest(this, obj, num2, null);
             }
             return 1;
         }
@@ -96,7 +103,7 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
                 // argument is never used, and the cast throws if obj is not a TagWrite.
                 return (num = string.CompareOrdinal(Address, tagWrite.Address)) != 0
                     ? num
-                    : TagValueModule.compareTagWriteWith(this, tagWrite, null);
+                    : RecordComparison.CompareTagWrite(this, tagWrite, null);
             }
             return 1;
         }
@@ -107,7 +114,7 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
     /// <summary>
     /// The IEqualityComparer argument is not passed on; hashing always goes through hashTagWrite.
     /// </summary>
-    public int GetHashCode(IEqualityComparer comp) => this is null ? 0 : TagValueModule.hashTagWrite(this, null);
+    public int GetHashCode(IEqualityComparer comp) => this is null ? 0 : RecordComparison.HashTagWrite(this, null);
 
     public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
 
@@ -130,6 +137,7 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
 
 [Serializable]
 [CLIMutable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStructuralEquatable, IComparable<PlcConnectionStatus>, IComparable, IStructuralComparable
 {
     internal string _name;
@@ -142,22 +150,31 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
     internal int _failedAttempts;
     internal DateTime _atUtc;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string Name { get => _name; set => _name = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string Vendor { get => _vendor; set => _vendor = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string IpAddress { get => _ipAddress; set => _ipAddress = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public int Port { get => _port; set => _port = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public string Endpoint { get => _endpoint; set => _endpoint = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public bool IsConnected { get => _isConnected; set => _isConnected = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public string LastError { get => _lastError; set => _lastError = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 7)]
     public int FailedAttempts { get => _failedAttempts; set => _failedAttempts = value; }
 
+    [CompilationMapping(SourceConstructFlags.Field, 8)]
     public DateTime AtUtc { get => _atUtc; set => _atUtc = value; }
 
     public PlcConnectionStatus(
@@ -192,7 +209,7 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
     {
         // Comparison for connection status is left entirely to compareConnStatus once both sides
         // are non-null.
-        if(this is not null) return obj is not null ? TagValueModule.compareConnStatus(this, obj, null) : 1;
+        if(this is not null) return obj is not null ? RecordComparison.ComparePlcConnectionStatus(this, obj, null) : 1;
         if(obj is not null) return -1;
         return 0;
     }
@@ -204,7 +221,7 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
         var conn = (PlcConnectionStatus)obj;
         // obj goes to compareConnStatusWith both raw and cast, so a wrong type fails at the cast
         // before the call.
-        if(this is not null) return TagValueModule.compareConnStatusWith(this, obj, conn, null);
+        if(this is not null) return RecordComparison.ComparePlcConnectionStatusObject(this, obj, conn, null);
         if((PlcConnectionStatus)obj is not null) return -1;
         return 0;
     }
@@ -212,7 +229,7 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
     /// <summary>
     /// Unlike TagWrite, this passes the caller's comparer through to hashConnStatus.
     /// </summary>
-    public int GetHashCode(IEqualityComparer comp) => this is null ? 0 : TagValueModule.hashConnStatus(comp, this, null);
+    public int GetHashCode(IEqualityComparer comp) => this is null ? 0 : RecordComparison.HashPlcConnectionStatus(comp, this, null);
 
     public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
 
@@ -221,10 +238,10 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
     /// equalsConnStatusStrict. Callers should not assume the two agree.
     /// </summary>
     public bool Equals(PlcConnectionStatus obj, IEqualityComparer comp) => 
-        this is not null ? obj is not null && TagValueModule.equalsConnStatus(this, obj, null) : obj is null;
+        this is not null ? obj is not null && RecordComparison.EqualsPlcConnectionStatusFields(this, obj, null) : obj is null;
 
     public bool Equals(PlcConnectionStatus obj) =>
-        this is not null ? TagValueModule.equalsConnStatusStrict(this, obj, null) : obj is null;
+        this is not null ? RecordComparison.EqualsPlcConnectionStatus(this, obj, null) : obj is null;
 
     public bool Equals(object obj, IEqualityComparer comp) => obj is PlcConnectionStatus conn && this.Equals(conn, comp);
 
