@@ -9,10 +9,10 @@ namespace Peltemex.View3D;
 internal static class ModuleValues
 {
     /// <summary>
-    /// Built-in device (system type) preset names, as the editor stores them (e.g. "ROBOT").
+    /// Built-in device preset names: the one system type the editor names, its default "ROBOT".
     /// </summary>
     internal static readonly FSharpList<string> KnownNameList =
-        ListModule.OfArray(new[] { "ROBOT", "CONVEYOR", "CYLINDER", "PRESS" });
+        ListModule.OfArray(new[] { "ROBOT" });
 
     internal static readonly FSharpSet<string> KnownNames = SetModule.OfList(KnownNameList);
 

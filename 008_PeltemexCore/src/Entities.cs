@@ -102,8 +102,7 @@ public enum TokenRole
 {
     None = 0,
     Source = 1,
-    Ignore = 2,
-    Sink = 4
+    Sink = 2
 }
 
 [Serializable]

@@ -91,28 +91,11 @@ public sealed record RuntimeCommandEnvelope : IComparable<RuntimeCommandEnvelope
     }
 
     /// <summary>
-    /// Same field order as CompareTo; the comparer is not needed because every field is a string
-    /// or an int.
+    /// The comparers are not needed because every field is a string or an int.
     /// </summary>
-    public int CompareTo(object obj, IComparer comp)
-    {
-        var other = (RuntimeCommandEnvelope)obj;
-        return other is null ? 1 : RecordComparison.CompareRuntimeCommandEnvelope(this, other, null);
-    }
+    public int CompareTo(object obj, IComparer comp) => this.CompareTo(obj);
 
-    /// <summary>
-    /// Fields are folded last to first, like the commands that carry the envelope.
-    /// </summary>
-    public int GetHashCode(IEqualityComparer comp)
-    {
-        int hash = 0;
-        hash = -1640531527 + ((CommandId?.GetHashCode() ?? 0) + ((hash << 6) + (hash >> 2)));
-        hash = -1640531527 + ((Mode?.GetHashCode() ?? 0) + ((hash << 6) + (hash >> 2)));
-        hash = -1640531527 + (Generation + ((hash << 6) + (hash >> 2)));
-        hash = -1640531527 + ((ModelHash?.GetHashCode() ?? 0) + ((hash << 6) + (hash >> 2)));
-        hash = -1640531527 + ((SessionId?.GetHashCode() ?? 0) + ((hash << 6) + (hash >> 2)));
-        return hash;
-    }
+    public int GetHashCode(IEqualityComparer comp) => this.GetHashCode();
 
     public bool Equals(object obj, IEqualityComparer comp) => obj is RuntimeCommandEnvelope other && this.Equals(other);
 }

@@ -84,8 +84,6 @@ namespace Ev2.PLC.Common
             public PlcDataType DataType { get; }
 
             public object Value { get; }
-
-            public override string ToString() => PlcValueIo.toHubString(this);
         }
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for Opc.Ua.NodeId of the OPC UA .NET stack (not served by the package registry here).
-// Only numeric node ids, compared by value.
+// Only numeric node ids of namespace 0, compared by value.
 namespace Opc.Ua
 {
-    public sealed record NodeId(uint Identifier, ushort NamespaceIndex = 0);
+    public sealed record NodeId(uint Identifier);
 }

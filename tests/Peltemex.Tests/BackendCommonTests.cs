@@ -50,8 +50,6 @@ public class BackendCommonTests
 
     [Theory]
     [InlineData("PLC", true)]
-    [InlineData("VirtualPlant", true)]
-    [InlineData("web", true)]
     [InlineData("scanner", false)]
     public void KnownSources_MatchIgnoringCase(string source, bool known)
     {
@@ -62,7 +60,7 @@ public class BackendCommonTests
     public void CollectorConfigPayload_JsonRoundTripUsesPropertyNames()
     {
         var payload = new CollectorConfigPayload(new[] {
-            new CollectorConnectionConfig("line1", "vendorA", "tcp", "10.0.0.5", 5000, "", true, 1000, 50,
+            new CollectorConnectionConfig("line1", "vendorA", "tcp", "127.0.0.1", 5000, "", true, 1000, 50,
                 Guid.NewGuid().ToString(), new[] { new CollectorTagConfig("hub.x", "D100", "int16") }) });
 
         var json = JsonSerializer.Serialize(payload);

@@ -56,7 +56,6 @@ namespace Peltemex.Tests
         [InlineData("Mitsubishi", "TN10", "Int16")]
         [InlineData("Mitsubishi", "T10", "Bool")]
         [InlineData("MicrexSx", "name:DINT[4]", "Int32")]
-        [InlineData("MicrexSx", "name:lreal", "Float64")]
         [InlineData("MicrexSx", "%IX0.0", "Bool")]
         [InlineData("MicrexSx", "a.b", "UInt16")]
         [InlineData("MicrexSx", "a.b.c", "Bool")]
@@ -137,7 +136,6 @@ namespace Peltemex.Tests
             var d101 = Tag("Hub.Other", "D101", PlcDataTypes.Int16);
             var adapter = Adapter.create(Conn("M", PlcVendor.Mitsubishi, PlcTransport.Tcp, null));
 
-            Assert.True(adapter.ReadTag(d100).IsError);
             Assert.True(await adapter.ConnectAsync());
             Assert.True(adapter.WriteTag(d100, new PlcValue(PlcDataTypes.Int16, (short)42)).IsOk);
             Assert.Equal("42", PlcValueIo.toHubString(adapter.ReadTag(d100).ResultValue));

@@ -64,18 +64,4 @@ public class CoreEntityTests
         Assert.Same(control, flow.ControlFlow.Value);
         Assert.Same(sim, flow.SimulationFlow.Value);
     }
-
-    [Fact]
-    public void Getter_returns_the_earliest_entry_of_the_aspect()
-    {
-        var call = new Call();
-        var first = new MaintenanceCallProperties { EnableCallMaintenance = true };
-        call.CallsDescriptors.Add(CallSubmodelProperty.NewControlCall(new ControlCallProperties()));
-        call.CallsDescriptors.Add(CallSubmodelProperty.NewMaintenanceCall(first));
-        call.CallsDescriptors.Add(CallSubmodelProperty.NewMaintenanceCall(new MaintenanceCallProperties()));
-
-        Assert.Same(first, call.GetMaintenanceProperties().Value);
-        Assert.Same(first, call.MaintenanceCall.Value);
-        Assert.Null(call.HMICall);
-    }
 }

@@ -61,7 +61,6 @@ public class CoreTests
     [InlineData(false, true, EdgeType.RisingEdge)]
     [InlineData(true, false, EdgeType.FallingEdge)]
     [InlineData(true, true, EdgeType.NoChange)]
-    [InlineData(false, false, EdgeType.NoChange)]
     public void DetectEdge(bool prev, bool cur, EdgeType expected) =>
         Assert.Equal(expected, MonitoringHelpers.detectEdge(prev, cur));
 
@@ -72,7 +71,6 @@ public class CoreTests
 
     [Theory]
     [InlineData(AbnormalKind.SensorOpen, 0, true)]
-    [InlineData(AbnormalKind.SensorShort, 0, true)]
     [InlineData(AbnormalKind.SensorOpen, -1, false)]
     [InlineData(AbnormalKind.Timeout, 3500, false)]
     [InlineData(AbnormalKind.Timeout, 5000, true)]

@@ -204,6 +204,16 @@ public class EditorTests
     }
 
     [Fact]
+    public void EditorCSharpHelpers_setWorksFinished_sets_the_flag_and_undo_clears_it()
+    {
+        var m = new EditorModel();
+        Assert.Equal(new[] { m.W1.Id, m.W2.Id }, EditorCSharpHelpers.setWorksFinished(m.Store, new[] { m.W1.Id, m.W2.Id }, true));
+        Assert.True(m.W2.Properties.IsFinished);
+        m.Store.Undo();
+        Assert.False(m.W1.Properties.IsFinished);
+    }
+
+    [Fact]
     public void EditorCSharpHelpers_panel_readers()
     {
         var m = new EditorModel();

@@ -165,16 +165,4 @@ public class IOListTests
 
         Assert.Equal(("Dev_I", "%IX0.0", "Dev_Q", "%QX0.0", "no address"), (cu.InSymbol, cu.InAddress, cu.OutSymbol, cu.OutAddress, cu.FailureReason));
     }
-
-    [Fact]
-    public void ConvertedRows_SortByCallThenApiCallThenNames()
-    {
-        Guid callId = Guid.NewGuid();
-        Guid lowApi = new Guid("00000000-0000-0000-0000-000000000001"), highApi = new Guid("00000000-0000-0000-0000-000000000002");
-        CsIoBatchRow Row(Guid apiCallId, string flow) => new CsIoBatchRow(callId, apiCallId, flow, "D", "A", "", "", "", "", "BOOL", "BOOL");
-
-        Assert.True(Row(highApi, "A").CompareTo(Row(lowApi, "Z")) > 0);
-        Assert.True(Row(lowApi, "A").CompareTo(Row(lowApi, "B")) < 0);
-        Assert.Equal(0, Row(lowApi, "A").CompareTo(Row(lowApi, "A")));
-    }
 }

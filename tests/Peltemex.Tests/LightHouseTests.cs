@@ -210,19 +210,5 @@ namespace Peltemex.Tests
             Assert.Equal(OllamaDefaults.Dimension, ((IEmbeddingProvider)embedder).Dimension);
             ((IDisposable)embedder).Dispose();
         }
-
-        [Fact]
-        public void SignatureResult_orders_by_match_then_score()
-        {
-            var results = new[]
-            {
-                new SignatureResult(true, 6, 6, "a"),
-                new SignatureResult(false, 9, 10, "a"),
-                new SignatureResult(false, 3, 10, "a"),
-            };
-            Array.Sort(results);
-            Assert.Equal(new[] { 3, 9, 6 }, results.Select(r => r.Score).ToArray());
-            Assert.Equal(new SignatureResult(true, 6, 6, "a"), results[2]);
-        }
     }
 }

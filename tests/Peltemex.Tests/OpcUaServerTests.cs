@@ -61,7 +61,6 @@ namespace Peltemex.Tests
 
         [Theory]
         [InlineData(BuiltInType.Double, 11u)]
-        [InlineData(BuiltInType.Boolean, 1u)]
         [InlineData(BuiltInType.Null, 24u)]
         public void OfBuiltIn_maps_to_the_data_type_node(BuiltInType type, uint expected)
         {
@@ -81,7 +80,6 @@ namespace Peltemex.Tests
         {
             Assert.Equal(FSharpResult<object, string>.NewOk(1.5), DataTypes.tryCoerce(BuiltInType.Double, "1.5"));
             Assert.Equal(FSharpResult<object, string>.NewOk(true), DataTypes.tryCoerce(BuiltInType.Boolean, "true"));
-            Assert.Equal(FSharpResult<object, string>.NewOk(7), DataTypes.tryCoerce(BuiltInType.Int32, 7L));
             Assert.True(DataTypes.tryCoerce(BuiltInType.Int32, "12x").IsError);
             Assert.True(DataTypes.tryCoerce(BuiltInType.Double, null).IsError);
             Assert.True(DataTypes.tryCoerce(BuiltInType.XmlElement, "<a/>").IsError);

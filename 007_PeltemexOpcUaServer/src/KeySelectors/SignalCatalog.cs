@@ -41,8 +41,6 @@ namespace KeySelectors
       return;
     }
 
-    // EmbeddedUaServer's static setup (log, dj) is done by EmbeddedUaServer's own field initialisers.
-
     internal static FSharpOption<string> dq(FSharpOption<Guid> guid)
     {
       return guid != null ? FSharpOption<string>.Some(guid.Value.ToString()) : null;

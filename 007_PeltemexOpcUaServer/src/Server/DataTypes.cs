@@ -118,20 +118,12 @@ namespace Peltemex.OpcUa.Server.Server
     /// </summary>
     internal static FSharpResult<object, string> ed(BuiltInType target, object value, CultureInfo culture, Unit _arg)
     {
-      switch (target)
+      object zero = defaultValue(target);
+      if (zero == null)
       {
-        case BuiltInType.Guid:
-          return FSharpResult<object, string>.NewOk(value is Guid ? value : Guid.Parse(Convert.ToString(value, culture)));
-        case BuiltInType.ByteString:
-          return value is byte[] ? FSharpResult<object, string>.NewOk(value) : FSharpResult<object, string>.NewError("only a byte array is valid for ByteString");
-        default:
-          object zero = defaultValue(target);
-          if (zero == null)
-          {
-            return FSharpResult<object, string>.NewError("unsupported built-in type " + target);
-          }
-          return FSharpResult<object, string>.NewOk(Convert.ChangeType(value, zero.GetType(), culture));
+        return FSharpResult<object, string>.NewError("unsupported built-in type " + target);
       }
+      return FSharpResult<object, string>.NewOk(Convert.ChangeType(value, zero.GetType(), culture));
     }
   }
 }

@@ -29,51 +29,27 @@ namespace Peltemex.OpcUa.Server.Server
     }
 
     /// <summary>
-    /// Maps an XSD value type name ("xs:double", ...) to the OPC UA built-in type; unknown names map to String.
+    /// Maps the XSD value type of a KPI metric ("xs:double", "xs:int") to the OPC UA built-in type; other names map to String.
     /// </summary>
     internal BuiltInType xsdToBuiltIn(string xsdType)
     {
       switch (xsdType)
       {
-        case "xs:boolean":
-          return BuiltInType.Boolean;
-        case "xs:byte":
-          return BuiltInType.SByte;
-        case "xs:unsignedByte":
-          return BuiltInType.Byte;
-        case "xs:short":
-          return BuiltInType.Int16;
-        case "xs:unsignedShort":
-          return BuiltInType.UInt16;
+        case "xs:double":
+          return BuiltInType.Double;
         case "xs:int":
           return BuiltInType.Int32;
-        case "xs:unsignedInt":
-          return BuiltInType.UInt32;
-        case "xs:long":
-        case "xs:integer":
-          return BuiltInType.Int64;
-        case "xs:unsignedLong":
-          return BuiltInType.UInt64;
-        case "xs:float":
-          return BuiltInType.Float;
-        case "xs:double":
-        case "xs:decimal":
-          return BuiltInType.Double;
-        case "xs:dateTime":
-          return BuiltInType.DateTime;
         default:
           return BuiltInType.String;
       }
     }
 
     /// <summary>
-    /// A system's global asset id: the project's GlobalAssetId (the project name when unset) followed by "/" and the system name.
+    /// A system's global asset id: the project name, "/" and the system name.
     /// </summary>
     internal GlobalAssetId gaidOf(Project project, DsSystem system)
     {
-      FSharpOption<string> projectGaid = project.Properties.GlobalAssetId;
-      string root = projectGaid != null ? projectGaid.Value : project.Name;
-      return new GlobalAssetId(root + "/" + system.Name);
+      return new GlobalAssetId(project.Name + "/" + system.Name);
     }
   }
 }

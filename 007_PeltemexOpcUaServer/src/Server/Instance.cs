@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
@@ -45,14 +44,7 @@ namespace Peltemex.OpcUa.Server.Server
                 IReadOnlyList<int> seeded = seeder.Seed(server);
                 logger.LogInformation("{Seeder} seeded namespaces [{Indexes}]", seeder.GetType().Name, string.Join(", ", seeded));
             }
-            try
-            {
-                await Task.Delay(Timeout.Infinite, stoppingToken);
-            }
-            catch (OperationCanceledException)
-            {
-            }
-            logger.LogInformation("OPC UA server stopped");
+            await Task.Delay(Timeout.Infinite, stoppingToken);
         }
     }
 

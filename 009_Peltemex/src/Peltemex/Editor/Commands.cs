@@ -17,31 +17,28 @@ namespace Peltemex.Editor;
 /// </summary>
 public static class EditorCommands
 {
-    internal static void run(DsStore store, string label, FSharpFunc<Unit, Unit> action) =>
-        store.WithTransaction(label, action);
-
     // --- project and system properties, ApiCall IO tags (g.o.Properties) ---
 
     public static void updateProjectProperties(DsStore store, Project project, string iriPrefix, string globalAssetId, string author,
                                                string version, string description, bool splitDeviceAasx, string[] presetSystemTypes) =>
-        run(store, "Edit project properties", new g.o.Properties.MutateProjectPropertiesAction(
+        store.WithTransaction("Edit project properties", new g.o.Properties.MutateProjectPropertiesAction(
             store, iriPrefix, globalAssetId, author, version, description, splitDeviceAasx, presetSystemTypes, project));
 
     public static void updateSystemType(DsStore store, Guid systemId, string systemType) =>
-        run(store, "Edit system type", new g.o.Properties.MutateSystemTypeAction(store, systemId, systemType));
+        store.WithTransaction("Edit system type", new g.o.Properties.MutateSystemTypeAction(store, systemId, systemType));
 
     /// <summary>Set both IO tags of an ApiCall inside its Call; a blank name or address gives no tag.</summary>
     public static void updateApiCallIOTags(DsStore store, Guid callId, Guid apiCallId, string outName, string outAddress, string inName, string inAddress) =>
-        run(store, "Edit ApiCall IO tags", FuncConvert.FromAction(() => StoreAuthoring.trackMutate(store, store.Calls, callId,
+        store.WithTransaction("Edit ApiCall IO tags", FuncConvert.FromAction(() => StoreAuthoring.trackMutate(store, store.Calls, callId,
             new g.o.Properties.ApplyCallApiCallTag(callId, apiCallId, g.o.Properties.TryCreateIOTag(outName, outAddress), g.o.Properties.TryCreateIOTag(inName, inAddress)))));
 
     // --- ApiDef / ApiCall panel (Closures.PanelClosures) ---
 
     public static void addApiDef(DsStore store, ApiDef apiDef) =>
-        run(store, "Add ApiDef", new PanelClosures.TrackAddApiDef(store, apiDef));
+        store.WithTransaction("Add ApiDef", new PanelClosures.TrackAddApiDef(store, apiDef));
 
     public static void updateApiDef(DsStore store, Guid apiDefId, string newName, ApiDefActionType actionType, FSharpOption<Guid> txGuid, FSharpOption<Guid> rxGuid) =>
-        run(store, "Edit ApiDef", new PanelClosures.TrackMutateApiDef(store, apiDefId, newName, actionType, txGuid, rxGuid));
+        store.WithTransaction("Edit ApiDef", new PanelClosures.TrackMutateApiDef(store, apiDefId, newName, actionType, txGuid, rxGuid));
 
     public static FSharpList<ApiDefPanelItem> apiDefPanelItems(DsStore store, Guid systemId) =>
         ListModule.Map(PanelClosures.ApiDefToPanelItem.Instance, DsQuery.apiDefsOf(systemId, store));
@@ -58,13 +55,13 @@ public static class EditorCommands
         new PanelClosures.CallToApiCallItems(store).Invoke(call);
 
     public static void addApiCall(DsStore store, Call call, ApiCall apiCall) =>
-        run(store, "Add ApiCall", new PanelClosures.AddApiCallAction(store, call, apiCall));
+        store.WithTransaction("Add ApiCall", new PanelClosures.AddApiCallAction(store, call, apiCall));
 
     public static void replaceApiCall(DsStore store, Call call, Guid apiCallId, ApiCall updated) =>
-        run(store, "Replace ApiCall", new PanelClosures.ReplaceApiCallAction(store, apiCallId, call, updated));
+        store.WithTransaction("Replace ApiCall", new PanelClosures.ReplaceApiCallAction(store, apiCallId, call, updated));
 
     public static void removeApiCall(DsStore store, Call call, Guid apiCallId) =>
-        run(store, "Remove ApiCall", new PanelClosures.RemoveApiCallAction(store, apiCallId, call));
+        store.WithTransaction("Remove ApiCall", new PanelClosures.RemoveApiCallAction(store, apiCallId, call));
 
     // --- arrows (Callbacks.ArrowOperationClosures) ---
 
@@ -72,7 +69,7 @@ public static class EditorCommands
     public static int deleteArrows(DsStore store, IEnumerable<Guid> arrowIds)
     {
         var toRemove = ListModule.Choose(new ArrowOperationClosures.ResolveArrowKind(store), ListModule.OfSeq(arrowIds));
-        if (!toRemove.IsEmpty) run(store, "Delete arrows", new ArrowOperationClosures.RemoveArrowsAction(store, toRemove));
+        store.WithTransaction("Delete arrows", new ArrowOperationClosures.RemoveArrowsAction(store, toRemove));
         return toRemove.Length;
     }
 
@@ -80,7 +77,7 @@ public static class EditorCommands
     public static bool reconnectArrow(DsStore store, Guid arrowId, bool replaceSource, Guid newEndpointId)
     {
         var success = new FSharpRef<bool>(false);
-        run(store, "Reconnect arrow", new ArrowOperationClosures.ReconnectArrowAction(store, arrowId, replaceSource, newEndpointId, success));
+        store.WithTransaction("Reconnect arrow", new ArrowOperationClosures.ReconnectArrowAction(store, arrowId, replaceSource, newEndpointId, success));
         return success.contents;
     }
 
@@ -89,7 +86,7 @@ public static class EditorCommands
     {
         var kind = new ArrowOperationClosures.ResolveArrowKind(store).Invoke(arrowId);
         if (kind == null) return false;
-        run(store, "Change arrow type", kind.Value.Item2
+        store.WithTransaction("Change arrow type", kind.Value.Item2
             ? new ArrowOperationClosures.MutateWorkArrowTypeAction(store, arrowId, newArrowType)
             : new ArrowOperationClosures.MutateCallArrowTypeAction(store, arrowId, newArrowType));
         return true;
@@ -100,7 +97,7 @@ public static class EditorCommands
     {
         var kind = new ArrowOperationClosures.ResolveArrowKind(store).Invoke(arrowId);
         if (kind == null) return false;
-        run(store, "Reverse arrow", kind.Value.Item2
+        store.WithTransaction("Reverse arrow", kind.Value.Item2
             ? new ArrowOperationClosures.SwapWorkArrowEndsAction(store, arrowId)
             : new ArrowOperationClosures.SwapCallArrowEndsAction(store, arrowId));
         return true;
@@ -108,7 +105,7 @@ public static class EditorCommands
 
     /// <summary>Add one arrow of the given type per (kind, parentId, sourceId, targetId) link.</summary>
     public static void addArrowsFromLinks(DsStore store, ArrowType arrowType, FSharpList<Tuple<EntityKind, Guid, Guid, Guid>> links) =>
-        run(store, "Add arrows", new ArrowOperationClosures.AddArrowsFromLinksAction(store, arrowType, links));
+        store.WithTransaction("Add arrows", new ArrowOperationClosures.AddArrowsFromLinksAction(store, arrowType, links));
 
     /// <summary>Chain the selected works of each system, in selection order, with ResetReset arrows, skipping pairs
     /// already linked so. Returns the (systemId, source, target) links added.</summary>
@@ -119,7 +116,7 @@ public static class EditorCommands
         var existing = new HashSet<ValueTuple<Guid, Guid, ArrowType>>(store.ArrowWorks.Values
             .Where(ArrowOperationClosures.IsStandardArrow.Instance.Invoke).SelectMany(ArrowOperationClosures.ArrowEndpointPairs.Instance.Invoke));
         var links = ListModule.Collect(new ArrowOperationClosures.DeduplicateLinks(existing), groups);
-        if (!links.IsEmpty) run(store, "Chain works", new ArrowOperationClosures.AddStandardArrowsAction(store, links));
+        store.WithTransaction("Chain works", new ArrowOperationClosures.AddStandardArrowsAction(store, links));
         return links;
     }
 
@@ -129,7 +126,7 @@ public static class EditorCommands
     public static Guid pasteFlow(DsStore store, Flow sourceFlow, Guid targetSystemId, string newFlowName)
     {
         var pastedId = new FSharpRef<Guid>(Guid.Empty);
-        run(store, "Paste flow", new PasteClosures.PasteFlowAction(store, targetSystemId, newFlowName, sourceFlow, pastedId));
+        store.WithTransaction("Paste flow", new PasteClosures.PasteFlowAction(store, targetSystemId, newFlowName, sourceFlow, pastedId));
         return pastedId.contents;
     }
 
@@ -142,7 +139,7 @@ public static class EditorCommands
         var kind = PasteClosures.SelectionKeyEntityKind.Instance.Invoke(keys.Head);
         var ids = ListModule.OfSeq(keys.Select(PasteClosures.SelectionKeyToIdAndKind.Instance.Invoke).Where(k => k.Item2 == kind).Select(k => k.Item1));
         var pastedIds = new FSharpRef<FSharpList<Guid>>(FSharpList<Guid>.Empty);
-        run(store, "Paste", new PasteClosures.DispatchPasteAction(store, kind, targetEntityKind, targetEntityId, pasteIndex, ids, pastedIds));
+        store.WithTransaction("Paste", new PasteClosures.DispatchPasteAction(store, kind, targetEntityKind, targetEntityId, pasteIndex, ids, pastedIds));
         return pastedIds.contents;
     }
 
@@ -154,10 +151,10 @@ public static class EditorCommands
     public static FSharpList<ApiCallIOBatchRow> apiCallIORows(DsStore store, Project project) =>
         ListModule.Collect(new QueryClosures.SystemToApiIoRows(store), new QueryClosures.ProjectSystemList(store).Invoke(project));
 
-    // Runs the changed entries as one recorded change (none when nothing changed) and returns their ids.
+    // Runs the changed entries as one recorded change (an empty one records nothing) and returns their ids.
     static FSharpList<Guid> applyChanged<T>(DsStore store, string label, FSharpList<T> changed, Func<FSharpList<T>, FSharpFunc<Unit, Unit>> apply, FSharpFunc<T, Guid> idOf)
     {
-        if (!changed.IsEmpty) run(store, label, apply(changed));
+        store.WithTransaction(label, apply(changed));
         return ListModule.Map(idOf, changed);
     }
 
@@ -177,7 +174,7 @@ public static class EditorCommands
 
     /// <summary>Set work periods from the duration table's milliseconds as given (0 or less clears).</summary>
     public static void applyWorkPeriodsMs(DsStore store, IEnumerable<ValueTuple<Guid, int>> changes) =>
-        run(store, "Edit work durations", new QueryClosures.ApplyWorkMillisecondChanges(store, ListModule.OfSeq(changes)));
+        store.WithTransaction("Edit work durations", new QueryClosures.ApplyWorkMillisecondChanges(store, ListModule.OfSeq(changes)));
 
     /// <summary>Set token roles; copies map to their original work, unchanged roles are skipped. Returns the changed work ids.</summary>
     public static FSharpList<Guid> applyWorkTokenRoles(DsStore store, IEnumerable<ValueTuple<Guid, TokenRole>> changes) =>
@@ -193,7 +190,7 @@ public static class EditorCommands
 
     /// <summary>Set the IO tags of ApiCalls from (apiCallId, inAddress, inSymbol, outAddress, outSymbol) rows.</summary>
     public static void applyApiCallIOChanges(DsStore store, IEnumerable<ValueTuple<Guid, string, string, string, string>> changes) =>
-        run(store, "Edit ApiCall IO", new QueryClosures.ApplyApiCallIoChanges(store, ListModule.OfSeq(changes)));
+        store.WithTransaction("Edit ApiCall IO", new QueryClosures.ApplyApiCallIoChanges(store, ListModule.OfSeq(changes)));
 
     /// <summary>Set call timeouts from milliseconds (null, 0 or less clears), skipping unchanged ones. Returns the changed call ids.</summary>
     public static FSharpList<Guid> applyCallTimeouts(DsStore store, IEnumerable<ValueTuple<Guid, int?>> changes) =>
@@ -239,7 +236,7 @@ public static class EditorCSharpHelpers
     static bool mutateTags<T>(DsStore store, Guid systemId, string label, FSharpFunc<DsSystem, T> mutate, FSharpFunc<T, bool> ok)
     {
         var result = new FSharpRef<T>(default(T));
-        EditorCommands.run(store, label, new UserTagFunctions.TrackedMutation<T>(store, systemId, mutate, result));
+        store.WithTransaction(label, new UserTagFunctions.TrackedMutation<T>(store, systemId, mutate, result));
         return ok.Invoke(result.contents);
     }
 

@@ -14,20 +14,20 @@ public static class IecDataTypeModule
     {
         // Any tag not listed falls back to BOOL instead of failing. A new ValueSpec case added
         // without a line here is typed as BOOL with no error.
-        return spec switch
+        return spec.Tag switch
         {
-            ValueSpec.BoolValue => IOTagDataType.BOOL,
-            ValueSpec.Int8Value => IOTagDataType.SINT,
-            ValueSpec.Int16Value => IOTagDataType.INT,
-            ValueSpec.Int32Value => IOTagDataType.DINT,
-            ValueSpec.Int64Value => IOTagDataType.LINT,
-            ValueSpec.UInt8Value => IOTagDataType.USINT,
-            ValueSpec.UInt16Value => IOTagDataType.UINT,
-            ValueSpec.UInt32Value => IOTagDataType.UDINT,
-            ValueSpec.UInt64Value => IOTagDataType.ULINT,
-            ValueSpec.Float32Value => IOTagDataType.REAL,
-            ValueSpec.Float64Value => IOTagDataType.LREAL,
-            ValueSpec.StringValue => IOTagDataType.STRING,
+            ValueSpec.Tags.BoolValue => IOTagDataType.BOOL,
+            ValueSpec.Tags.Int8Value => IOTagDataType.SINT,
+            ValueSpec.Tags.Int16Value => IOTagDataType.INT,
+            ValueSpec.Tags.Int32Value => IOTagDataType.DINT,
+            ValueSpec.Tags.Int64Value => IOTagDataType.LINT,
+            ValueSpec.Tags.UInt8Value => IOTagDataType.USINT,
+            ValueSpec.Tags.UInt16Value => IOTagDataType.UINT,
+            ValueSpec.Tags.UInt32Value => IOTagDataType.UDINT,
+            ValueSpec.Tags.UInt64Value => IOTagDataType.ULINT,
+            ValueSpec.Tags.Float32Value => IOTagDataType.REAL,
+            ValueSpec.Tags.Float64Value => IOTagDataType.LREAL,
+            ValueSpec.Tags.StringValue => IOTagDataType.STRING,
             _ => IOTagDataType.BOOL  // 默认BOOL
         };
     }
@@ -40,20 +40,20 @@ public static class IecDataTypeModule
         // Each name is the tag spelled as its keyword, so a UDINT spec goes through fromValueSpec
         // and then toString to "UDINT". Unlisted tags give "BOOL", the same fallback fromValueSpec
         // uses.
-        return dataType switch
+        return dataType.Tag switch
         {
-            { IsBOOL: true } => "BOOL",
-            { IsSINT: true } => "SINT",
-            { IsINT: true } => "INT",
-            { IsDINT: true } => "DINT",
-            { IsLINT: true } => "LINT",
-            { IsUSINT: true } => "USINT",
-            { IsUINT: true } => "UINT",
-            { IsUDINT: true } => "UDINT",
-            { IsULINT: true } => "ULINT",
-            { IsREAL: true } => "REAL",
-            { IsLREAL: true } => "LREAL",
-            { IsSTRING: true } => "STRING",
+            IOTagDataType.Tags.BOOL => "BOOL",
+            IOTagDataType.Tags.SINT => "SINT",
+            IOTagDataType.Tags.INT => "INT",
+            IOTagDataType.Tags.DINT => "DINT",
+            IOTagDataType.Tags.LINT => "LINT",
+            IOTagDataType.Tags.USINT => "USINT",
+            IOTagDataType.Tags.UINT => "UINT",
+            IOTagDataType.Tags.UDINT => "UDINT",
+            IOTagDataType.Tags.ULINT => "ULINT",
+            IOTagDataType.Tags.REAL => "REAL",
+            IOTagDataType.Tags.LREAL => "LREAL",
+            IOTagDataType.Tags.STRING => "STRING",
             _ => "BOOL"
         };
     }

@@ -1,6 +1,5 @@
 using System;
 using OllamaSharp;
-using Peltemex.LightHouse;
 
 namespace Peltemex.LightHouse.Ollama
 {

@@ -11,12 +11,9 @@ namespace Peltemex.LightHouse.Extractors;
 /// </summary>
 public static class StrategyMarkdown
 {
-    /// <summary>Short id of a source document: the first 16 hex digits of the SHA-256 of its full path.</summary>
-    internal static string computeDocId(string sourcePath)
-    {
-        string full = Path.GetFullPath(sourcePath).Replace('\\', '/');
-        return UserGuideImporter.computeHashHex(Encoding.UTF8.GetBytes(full)).Substring(0, 16);
-    }
+    /// <summary>Id of a source document: the SHA-256 of its full path.</summary>
+    internal static string computeDocId(string sourcePath) =>
+        UserGuideImporter.computeHashHex(Encoding.UTF8.GetBytes(Path.GetFullPath(sourcePath)));
 
     /// <summary>SHA-256 (lowercase hex) of the source file's bytes.</summary>
     internal static string computeFullHash(string sourcePath) =>

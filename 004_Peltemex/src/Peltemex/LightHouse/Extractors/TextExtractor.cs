@@ -15,8 +15,6 @@ internal static class TextExtractor
         int level = 0;
         while (level < t.Length && t[level] == '#') level++;
         if (level < 1 || level > 6 || level >= t.Length || t[level] != ' ') return null;
-        string title = t.Substring(level).Trim().TrimEnd('#').TrimEnd();
-        if (title.Length == 0) return null;
-        return FSharpOption<Tuple<int, string>>.Some(Tuple.Create(level, title));
+        return FSharpOption<Tuple<int, string>>.Some(Tuple.Create(level, t.Substring(level).Trim()));
     }
 }

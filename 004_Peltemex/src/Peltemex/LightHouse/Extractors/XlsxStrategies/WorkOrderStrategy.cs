@@ -255,8 +255,7 @@ public class WorkOrderStrategy : IXlsxStrategy
     {
         // Blank text is skipped without calling the parser; the caller then leaves the sheet out.
         if (string.IsNullOrWhiteSpace(segText)) return null;
-        string table = GanttSheetParser.BuildGanttMarkdown(segText);
-        return table == null ? null : FSharpOption<string>.Some(table);
+        return OptionModule.OfObj(GanttSheetParser.BuildGanttMarkdown(segText));
     }
 
     internal static string buildMarkdown(string sourcePath, ExtractedDocument extracted, SignatureResult sigResult)
