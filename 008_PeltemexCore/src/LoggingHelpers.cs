@@ -22,7 +22,7 @@ public static class LoggingHelpers
             PlcValueType.Int16, PlcValueType.Int32, PlcValueType.Real, PlcValueType.StringType
         };
 
-        private static readonly UserTagMatchOp[] matchOps =
+        internal static readonly UserTagMatchOp[] matchOps =
         {
             UserTagMatchOp.Eq, UserTagMatchOp.Neq, UserTagMatchOp.Gt, UserTagMatchOp.Gte, UserTagMatchOp.Lt,
             UserTagMatchOp.Lte, UserTagMatchOp.RisingEdge, UserTagMatchOp.FallingEdge, UserTagMatchOp.Changed

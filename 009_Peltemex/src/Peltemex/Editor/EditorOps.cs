@@ -25,9 +25,7 @@ public static class UserTagStore
     /// <summary>A UserTag from its panel strings; a blank or unknown match op is Changed.</summary>
     public static UserTag buildTag(string name, string logLevel, string tagAddress, string valueType, string matchOp, string matchValue)
     {
-        var ops = new[] { UserTagMatchOp.Eq, UserTagMatchOp.Neq, UserTagMatchOp.Gt, UserTagMatchOp.Gte, UserTagMatchOp.Lt,
-                          UserTagMatchOp.Lte, UserTagMatchOp.RisingEdge, UserTagMatchOp.FallingEdge, UserTagMatchOp.Changed };
-        var op = ops.FirstOrDefault(o => string.Equals(o.ToString(), matchOp?.Trim(), StringComparison.OrdinalIgnoreCase)) ?? UserTagMatchOp.Changed;
+        var op = UserTagHelpers.matchOps.FirstOrDefault(o => string.Equals(o.ToString(), matchOp?.Trim(), StringComparison.OrdinalIgnoreCase)) ?? UserTagMatchOp.Changed;
         return new UserTag(name, UserTagHelpers.parseLogLevel(logLevel), tagAddress, UserTagHelpers.parseValueType(valueType), op, matchValue ?? "");
     }
 
