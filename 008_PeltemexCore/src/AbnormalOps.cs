@@ -44,7 +44,6 @@ public sealed class AbnormalTarget : IEquatable<AbnormalTarget>, IStructuralEqua
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
-
     public FSharpOption<Guid> CallId { get; }
     [CompilationMapping(SourceConstructFlags.Field, 1)]
     public FSharpOption<Guid> ApiCallId { get; }
@@ -151,7 +150,6 @@ public sealed class RxTimingRange : IEquatable<RxTimingRange>, IStructuralEquata
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
-
     public int MinMs { get; }
     [CompilationMapping(SourceConstructFlags.Field, 1)]
     public int MaxMs { get; }
@@ -218,7 +216,6 @@ public sealed class AbnormalRecord : IEquatable<AbnormalRecord>, IStructuralEqua
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
-
     public AbnormalKind Kind { get; }
     [CompilationMapping(SourceConstructFlags.Field, 1)]
     public AbnormalTarget Target { get; }

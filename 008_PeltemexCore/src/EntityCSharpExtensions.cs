@@ -1072,227 +1072,202 @@ public static class EntityCSharpExtensions
 /// </summary>
 internal static class ExtensionClosures
 {
+    /// <summary>(index, entry) pairing shared by every Index* closure of one descriptor type.</summary>
+    static class Indexed<T>
+    {
+        internal static readonly FSharpFunc<int, FSharpFunc<T, Tuple<int, T>>> Pair =
+            FuncConvert.FromFunc<int, T, Tuple<int, T>>((i, p) => new Tuple<int, T>(i, p));
+    }
+
     internal static readonly FSharpFunc<SystemSubmodelProperty, FSharpOption<SimulationSystemProperties>> TryPickSimulationSystem =
         FuncConvert.FromFunc<SystemSubmodelProperty, FSharpOption<SimulationSystemProperties>>(p => p is SystemSubmodelProperty.SimulationSystem c ? FSharpOption<SimulationSystemProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexSimulationSystem =
-        FuncConvert.FromFunc<int, SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>((i, p) => new Tuple<int, SystemSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexSimulationSystem = Indexed<SystemSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>> ChooseSimulationSystemIndex =
         FuncConvert.FromFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsSimulationSystem ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<SystemSubmodelProperty, FSharpOption<ControlSystemProperties>> TryPickControlSystem =
         FuncConvert.FromFunc<SystemSubmodelProperty, FSharpOption<ControlSystemProperties>>(p => p is SystemSubmodelProperty.ControlSystem c ? FSharpOption<ControlSystemProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexControlSystem =
-        FuncConvert.FromFunc<int, SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>((i, p) => new Tuple<int, SystemSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexControlSystem = Indexed<SystemSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>> ChooseControlSystemIndex =
         FuncConvert.FromFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsControlSystem ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<SystemSubmodelProperty, FSharpOption<MonitoringSystemProperties>> TryPickMonitoringSystem =
         FuncConvert.FromFunc<SystemSubmodelProperty, FSharpOption<MonitoringSystemProperties>>(p => p is SystemSubmodelProperty.MonitoringSystem c ? FSharpOption<MonitoringSystemProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexMonitoringSystem =
-        FuncConvert.FromFunc<int, SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>((i, p) => new Tuple<int, SystemSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexMonitoringSystem = Indexed<SystemSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>> ChooseMonitoringSystemIndex =
         FuncConvert.FromFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsMonitoringSystem ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<SystemSubmodelProperty, FSharpOption<LoggingSystemProperties>> TryPickLoggingSystem =
         FuncConvert.FromFunc<SystemSubmodelProperty, FSharpOption<LoggingSystemProperties>>(p => p is SystemSubmodelProperty.LoggingSystem c ? FSharpOption<LoggingSystemProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexLoggingSystem =
-        FuncConvert.FromFunc<int, SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>((i, p) => new Tuple<int, SystemSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexLoggingSystem = Indexed<SystemSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>> ChooseLoggingSystemIndex =
         FuncConvert.FromFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsLoggingSystem ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<SystemSubmodelProperty, FSharpOption<MaintenanceSystemProperties>> TryPickMaintenanceSystem =
         FuncConvert.FromFunc<SystemSubmodelProperty, FSharpOption<MaintenanceSystemProperties>>(p => p is SystemSubmodelProperty.MaintenanceSystem c ? FSharpOption<MaintenanceSystemProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexMaintenanceSystem =
-        FuncConvert.FromFunc<int, SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>((i, p) => new Tuple<int, SystemSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexMaintenanceSystem = Indexed<SystemSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>> ChooseMaintenanceSystemIndex =
         FuncConvert.FromFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsMaintenanceSystem ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<SystemSubmodelProperty, FSharpOption<HMISystemProperties>> TryPickHmiSystem =
         FuncConvert.FromFunc<SystemSubmodelProperty, FSharpOption<HMISystemProperties>>(p => p is SystemSubmodelProperty.HmiSystem c ? FSharpOption<HMISystemProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexHmiSystem =
-        FuncConvert.FromFunc<int, SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>((i, p) => new Tuple<int, SystemSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexHmiSystem = Indexed<SystemSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>> ChooseHmiSystemIndex =
         FuncConvert.FromFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsHmiSystem ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<SystemSubmodelProperty, FSharpOption<QualitySystemProperties>> TryPickQualitySystem =
         FuncConvert.FromFunc<SystemSubmodelProperty, FSharpOption<QualitySystemProperties>>(p => p is SystemSubmodelProperty.QualitySystem c ? FSharpOption<QualitySystemProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexQualitySystem =
-        FuncConvert.FromFunc<int, SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>((i, p) => new Tuple<int, SystemSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexQualitySystem = Indexed<SystemSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>> ChooseQualitySystemIndex =
         FuncConvert.FromFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsQualitySystem ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<SystemSubmodelProperty, FSharpOption<CostAnalysisSystemProperties>> TryPickCostAnalysisSystem =
         FuncConvert.FromFunc<SystemSubmodelProperty, FSharpOption<CostAnalysisSystemProperties>>(p => p is SystemSubmodelProperty.CostAnalysisSystem c ? FSharpOption<CostAnalysisSystemProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexCostAnalysisSystem =
-        FuncConvert.FromFunc<int, SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>((i, p) => new Tuple<int, SystemSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<SystemSubmodelProperty, Tuple<int, SystemSubmodelProperty>>> IndexCostAnalysisSystem = Indexed<SystemSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>> ChooseCostAnalysisSystemIndex =
         FuncConvert.FromFunc<Tuple<int, SystemSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsCostAnalysisSystem ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<FlowSubmodelProperty, FSharpOption<SimulationFlowProperties>> TryPickSimulationFlow =
         FuncConvert.FromFunc<FlowSubmodelProperty, FSharpOption<SimulationFlowProperties>>(p => p is FlowSubmodelProperty.SimulationFlow c ? FSharpOption<SimulationFlowProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexSimulationFlow =
-        FuncConvert.FromFunc<int, FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>((i, p) => new Tuple<int, FlowSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexSimulationFlow = Indexed<FlowSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>> ChooseSimulationFlowIndex =
         FuncConvert.FromFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsSimulationFlow ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<FlowSubmodelProperty, FSharpOption<ControlFlowProperties>> TryPickControlFlow =
         FuncConvert.FromFunc<FlowSubmodelProperty, FSharpOption<ControlFlowProperties>>(p => p is FlowSubmodelProperty.ControlFlow c ? FSharpOption<ControlFlowProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexControlFlow =
-        FuncConvert.FromFunc<int, FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>((i, p) => new Tuple<int, FlowSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexControlFlow = Indexed<FlowSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>> ChooseControlFlowIndex =
         FuncConvert.FromFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsControlFlow ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<FlowSubmodelProperty, FSharpOption<MonitoringFlowProperties>> TryPickMonitoringFlow =
         FuncConvert.FromFunc<FlowSubmodelProperty, FSharpOption<MonitoringFlowProperties>>(p => p is FlowSubmodelProperty.MonitoringFlow c ? FSharpOption<MonitoringFlowProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexMonitoringFlow =
-        FuncConvert.FromFunc<int, FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>((i, p) => new Tuple<int, FlowSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexMonitoringFlow = Indexed<FlowSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>> ChooseMonitoringFlowIndex =
         FuncConvert.FromFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsMonitoringFlow ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<FlowSubmodelProperty, FSharpOption<LoggingFlowProperties>> TryPickLoggingFlow =
         FuncConvert.FromFunc<FlowSubmodelProperty, FSharpOption<LoggingFlowProperties>>(p => p is FlowSubmodelProperty.LoggingFlow c ? FSharpOption<LoggingFlowProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexLoggingFlow =
-        FuncConvert.FromFunc<int, FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>((i, p) => new Tuple<int, FlowSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexLoggingFlow = Indexed<FlowSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>> ChooseLoggingFlowIndex =
         FuncConvert.FromFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsLoggingFlow ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<FlowSubmodelProperty, FSharpOption<MaintenanceFlowProperties>> TryPickMaintenanceFlow =
         FuncConvert.FromFunc<FlowSubmodelProperty, FSharpOption<MaintenanceFlowProperties>>(p => p is FlowSubmodelProperty.MaintenanceFlow c ? FSharpOption<MaintenanceFlowProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexMaintenanceFlow =
-        FuncConvert.FromFunc<int, FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>((i, p) => new Tuple<int, FlowSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexMaintenanceFlow = Indexed<FlowSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>> ChooseMaintenanceFlowIndex =
         FuncConvert.FromFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsMaintenanceFlow ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<FlowSubmodelProperty, FSharpOption<HMIFlowProperties>> TryPickHmiFlow =
         FuncConvert.FromFunc<FlowSubmodelProperty, FSharpOption<HMIFlowProperties>>(p => p is FlowSubmodelProperty.HmiFlow c ? FSharpOption<HMIFlowProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexHmiFlow =
-        FuncConvert.FromFunc<int, FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>((i, p) => new Tuple<int, FlowSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexHmiFlow = Indexed<FlowSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>> ChooseHmiFlowIndex =
         FuncConvert.FromFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsHmiFlow ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<FlowSubmodelProperty, FSharpOption<QualityFlowProperties>> TryPickQualityFlow =
         FuncConvert.FromFunc<FlowSubmodelProperty, FSharpOption<QualityFlowProperties>>(p => p is FlowSubmodelProperty.QualityFlow c ? FSharpOption<QualityFlowProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexQualityFlow =
-        FuncConvert.FromFunc<int, FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>((i, p) => new Tuple<int, FlowSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexQualityFlow = Indexed<FlowSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>> ChooseQualityFlowIndex =
         FuncConvert.FromFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsQualityFlow ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<FlowSubmodelProperty, FSharpOption<CostAnalysisFlowProperties>> TryPickCostAnalysisFlow =
         FuncConvert.FromFunc<FlowSubmodelProperty, FSharpOption<CostAnalysisFlowProperties>>(p => p is FlowSubmodelProperty.CostAnalysisFlow c ? FSharpOption<CostAnalysisFlowProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexCostAnalysisFlow =
-        FuncConvert.FromFunc<int, FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>((i, p) => new Tuple<int, FlowSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<FlowSubmodelProperty, Tuple<int, FlowSubmodelProperty>>> IndexCostAnalysisFlow = Indexed<FlowSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>> ChooseCostAnalysisFlowIndex =
         FuncConvert.FromFunc<Tuple<int, FlowSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsCostAnalysisFlow ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<WorkSubmodelProperty, FSharpOption<SimulationWorkProperties>> TryPickSimulationWork =
         FuncConvert.FromFunc<WorkSubmodelProperty, FSharpOption<SimulationWorkProperties>>(p => p is WorkSubmodelProperty.SimulationWork c ? FSharpOption<SimulationWorkProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexSimulationWork =
-        FuncConvert.FromFunc<int, WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>((i, p) => new Tuple<int, WorkSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexSimulationWork = Indexed<WorkSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>> ChooseSimulationWorkIndex =
         FuncConvert.FromFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsSimulationWork ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<WorkSubmodelProperty, FSharpOption<ControlWorkProperties>> TryPickControlWork =
         FuncConvert.FromFunc<WorkSubmodelProperty, FSharpOption<ControlWorkProperties>>(p => p is WorkSubmodelProperty.ControlWork c ? FSharpOption<ControlWorkProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexControlWork =
-        FuncConvert.FromFunc<int, WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>((i, p) => new Tuple<int, WorkSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexControlWork = Indexed<WorkSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>> ChooseControlWorkIndex =
         FuncConvert.FromFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsControlWork ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<WorkSubmodelProperty, FSharpOption<MonitoringWorkProperties>> TryPickMonitoringWork =
         FuncConvert.FromFunc<WorkSubmodelProperty, FSharpOption<MonitoringWorkProperties>>(p => p is WorkSubmodelProperty.MonitoringWork c ? FSharpOption<MonitoringWorkProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexMonitoringWork =
-        FuncConvert.FromFunc<int, WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>((i, p) => new Tuple<int, WorkSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexMonitoringWork = Indexed<WorkSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>> ChooseMonitoringWorkIndex =
         FuncConvert.FromFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsMonitoringWork ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<WorkSubmodelProperty, FSharpOption<LoggingWorkProperties>> TryPickLoggingWork =
         FuncConvert.FromFunc<WorkSubmodelProperty, FSharpOption<LoggingWorkProperties>>(p => p is WorkSubmodelProperty.LoggingWork c ? FSharpOption<LoggingWorkProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexLoggingWork =
-        FuncConvert.FromFunc<int, WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>((i, p) => new Tuple<int, WorkSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexLoggingWork = Indexed<WorkSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>> ChooseLoggingWorkIndex =
         FuncConvert.FromFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsLoggingWork ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<WorkSubmodelProperty, FSharpOption<MaintenanceWorkProperties>> TryPickMaintenanceWork =
         FuncConvert.FromFunc<WorkSubmodelProperty, FSharpOption<MaintenanceWorkProperties>>(p => p is WorkSubmodelProperty.MaintenanceWork c ? FSharpOption<MaintenanceWorkProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexMaintenanceWork =
-        FuncConvert.FromFunc<int, WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>((i, p) => new Tuple<int, WorkSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexMaintenanceWork = Indexed<WorkSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>> ChooseMaintenanceWorkIndex =
         FuncConvert.FromFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsMaintenanceWork ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<WorkSubmodelProperty, FSharpOption<HMIWorkProperties>> TryPickHmiWork =
         FuncConvert.FromFunc<WorkSubmodelProperty, FSharpOption<HMIWorkProperties>>(p => p is WorkSubmodelProperty.HmiWork c ? FSharpOption<HMIWorkProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexHmiWork =
-        FuncConvert.FromFunc<int, WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>((i, p) => new Tuple<int, WorkSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexHmiWork = Indexed<WorkSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>> ChooseHmiWorkIndex =
         FuncConvert.FromFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsHmiWork ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<WorkSubmodelProperty, FSharpOption<QualityWorkProperties>> TryPickQualityWork =
         FuncConvert.FromFunc<WorkSubmodelProperty, FSharpOption<QualityWorkProperties>>(p => p is WorkSubmodelProperty.QualityWork c ? FSharpOption<QualityWorkProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexQualityWork =
-        FuncConvert.FromFunc<int, WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>((i, p) => new Tuple<int, WorkSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexQualityWork = Indexed<WorkSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>> ChooseQualityWorkIndex =
         FuncConvert.FromFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsQualityWork ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<WorkSubmodelProperty, FSharpOption<CostAnalysisWorkProperties>> TryPickCostAnalysisWork =
         FuncConvert.FromFunc<WorkSubmodelProperty, FSharpOption<CostAnalysisWorkProperties>>(p => p is WorkSubmodelProperty.CostAnalysisWork c ? FSharpOption<CostAnalysisWorkProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexCostAnalysisWork =
-        FuncConvert.FromFunc<int, WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>((i, p) => new Tuple<int, WorkSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<WorkSubmodelProperty, Tuple<int, WorkSubmodelProperty>>> IndexCostAnalysisWork = Indexed<WorkSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>> ChooseCostAnalysisWorkIndex =
         FuncConvert.FromFunc<Tuple<int, WorkSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsCostAnalysisWork ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<CallSubmodelProperty, FSharpOption<SimulationCallProperties>> TryPickSimulationCall =
         FuncConvert.FromFunc<CallSubmodelProperty, FSharpOption<SimulationCallProperties>>(p => p is CallSubmodelProperty.SimulationCall c ? FSharpOption<SimulationCallProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexSimulationCall =
-        FuncConvert.FromFunc<int, CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>((i, p) => new Tuple<int, CallSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexSimulationCall = Indexed<CallSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>> ChooseSimulationCallIndex =
         FuncConvert.FromFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsSimulationCall ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<CallSubmodelProperty, FSharpOption<ControlCallProperties>> TryPickControlCall =
         FuncConvert.FromFunc<CallSubmodelProperty, FSharpOption<ControlCallProperties>>(p => p is CallSubmodelProperty.ControlCall c ? FSharpOption<ControlCallProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexControlCall =
-        FuncConvert.FromFunc<int, CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>((i, p) => new Tuple<int, CallSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexControlCall = Indexed<CallSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>> ChooseControlCallIndex =
         FuncConvert.FromFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsControlCall ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<CallSubmodelProperty, FSharpOption<MonitoringCallProperties>> TryPickMonitoringCall =
         FuncConvert.FromFunc<CallSubmodelProperty, FSharpOption<MonitoringCallProperties>>(p => p is CallSubmodelProperty.MonitoringCall c ? FSharpOption<MonitoringCallProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexMonitoringCall =
-        FuncConvert.FromFunc<int, CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>((i, p) => new Tuple<int, CallSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexMonitoringCall = Indexed<CallSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>> ChooseMonitoringCallIndex =
         FuncConvert.FromFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsMonitoringCall ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<CallSubmodelProperty, FSharpOption<LoggingCallProperties>> TryPickLoggingCall =
         FuncConvert.FromFunc<CallSubmodelProperty, FSharpOption<LoggingCallProperties>>(p => p is CallSubmodelProperty.LoggingCall c ? FSharpOption<LoggingCallProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexLoggingCall =
-        FuncConvert.FromFunc<int, CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>((i, p) => new Tuple<int, CallSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexLoggingCall = Indexed<CallSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>> ChooseLoggingCallIndex =
         FuncConvert.FromFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsLoggingCall ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<CallSubmodelProperty, FSharpOption<MaintenanceCallProperties>> TryPickMaintenanceCall =
         FuncConvert.FromFunc<CallSubmodelProperty, FSharpOption<MaintenanceCallProperties>>(p => p is CallSubmodelProperty.MaintenanceCall c ? FSharpOption<MaintenanceCallProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexMaintenanceCall =
-        FuncConvert.FromFunc<int, CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>((i, p) => new Tuple<int, CallSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexMaintenanceCall = Indexed<CallSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>> ChooseMaintenanceCallIndex =
         FuncConvert.FromFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsMaintenanceCall ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<CallSubmodelProperty, FSharpOption<HMICallProperties>> TryPickHmiCall =
         FuncConvert.FromFunc<CallSubmodelProperty, FSharpOption<HMICallProperties>>(p => p is CallSubmodelProperty.HmiCall c ? FSharpOption<HMICallProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexHmiCall =
-        FuncConvert.FromFunc<int, CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>((i, p) => new Tuple<int, CallSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexHmiCall = Indexed<CallSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>> ChooseHmiCallIndex =
         FuncConvert.FromFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsHmiCall ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<CallSubmodelProperty, FSharpOption<QualityCallProperties>> TryPickQualityCall =
         FuncConvert.FromFunc<CallSubmodelProperty, FSharpOption<QualityCallProperties>>(p => p is CallSubmodelProperty.QualityCall c ? FSharpOption<QualityCallProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexQualityCall =
-        FuncConvert.FromFunc<int, CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>((i, p) => new Tuple<int, CallSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexQualityCall = Indexed<CallSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>> ChooseQualityCallIndex =
         FuncConvert.FromFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsQualityCall ? FSharpOption<int>.Some(t.Item1) : null);
 
     internal static readonly FSharpFunc<CallSubmodelProperty, FSharpOption<CostAnalysisCallProperties>> TryPickCostAnalysisCall =
         FuncConvert.FromFunc<CallSubmodelProperty, FSharpOption<CostAnalysisCallProperties>>(p => p is CallSubmodelProperty.CostAnalysisCall c ? FSharpOption<CostAnalysisCallProperties>.Some(c.Item) : null);
-    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexCostAnalysisCall =
-        FuncConvert.FromFunc<int, CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>((i, p) => new Tuple<int, CallSubmodelProperty>(i, p));
+    internal static readonly FSharpFunc<int, FSharpFunc<CallSubmodelProperty, Tuple<int, CallSubmodelProperty>>> IndexCostAnalysisCall = Indexed<CallSubmodelProperty>.Pair;
     internal static readonly FSharpFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>> ChooseCostAnalysisCallIndex =
         FuncConvert.FromFunc<Tuple<int, CallSubmodelProperty>, FSharpOption<int>>(t => t.Item2.IsCostAnalysisCall ? FSharpOption<int>.Some(t.Item1) : null);
 }
