@@ -271,7 +271,7 @@ namespace Closures
                 {
                     FSharpOption<ApiDef> apiDef = ac.ApiDefId == null ? null : Queries.getApiDef(ac.ApiDefId.Value, store);
                     string device = apiDef == null || !store.Systems.TryGetValue(apiDef.Value.ParentId, out var sys) ? "" : sys.Name;
-                    string label = apiDef == null ? "" : device + "." + apiDef.Value.Name;
+                    string label = apiDef == null ? "" : DeviceApiDefLabel.Instance.Invoke(new DeviceApiDefOption(apiDef.Value.Id, device, apiDef.Value.Name));
                     return new CallApiCallPanelItem(ac.Id, ac.Name, ac.ApiDefId, label, ac.InTag, ac.OutTag);
                 }));
             }

@@ -115,16 +115,14 @@ public static class DirectPanelOps
 public static class DirectArrowOps
 {
     /// <summary>Move the source (or target) end of a work or call arrow; false for an unknown arrow.</summary>
-    public static bool tryReconnectArrow(DsStore store, Guid arrowId, bool replaceSource, Guid newEndpointId)
+    public static bool tryReconnectArrow(DsStore store, Guid arrowId, bool replaceSource, Guid newEndpointId) =>
+        reconnect(store, store.ArrowWorks, arrowId, replaceSource, newEndpointId) || reconnect(store, store.ArrowCalls, arrowId, replaceSource, newEndpointId);
+
+    static bool reconnect<T>(DsStore store, Dictionary<Guid, T> arrows, Guid arrowId, bool replaceSource, Guid newEndpointId) where T : ArrowBase
     {
-        if (DsQuery.getArrowWork(arrowId, store) != null)
-            StoreAuthoring.trackMutate(store, store.ArrowWorks, arrowId, FuncConvert.FromAction<ArrowBetweenWorks>(a =>
-                { if (replaceSource) a.SourceId = newEndpointId; else a.TargetId = newEndpointId; }));
-        else if (DsQuery.getArrowCall(arrowId, store) != null)
-            StoreAuthoring.trackMutate(store, store.ArrowCalls, arrowId, FuncConvert.FromAction<ArrowBetweenCalls>(a =>
-                { if (replaceSource) a.SourceId = newEndpointId; else a.TargetId = newEndpointId; }));
-        else
-            return false;
+        if (!arrows.ContainsKey(arrowId)) return false;
+        StoreAuthoring.trackMutate(store, arrows, arrowId, FuncConvert.FromAction<T>(a =>
+            { if (replaceSource) a.SourceId = newEndpointId; else a.TargetId = newEndpointId; }));
         return true;
     }
 }
