@@ -154,7 +154,7 @@ internal static class RecordHelpers
 
     /// <summary>The tag is folded into the item's hash, as WorkSubmodelProperty does.</summary>
     internal static int HashSystemSubmodelProperty(IEqualityComparer comp, SystemSubmodelProperty x, Unit _) =>
-        -1640531527 + (Hash(comp, CaseItem(x)) + ((x.Tag << 6) + (x.Tag >> 2)));
+        RecordSupport.Mix(x.Tag, Hash(comp, CaseItem(x)));
 
     internal static bool EqualsSystemSubmodelPropertyWithComparer(SystemSubmodelProperty x, SystemSubmodelProperty y, IEqualityComparer comp, Unit _) =>
         Eq(comp, CaseItem(x), CaseItem(y));
@@ -163,7 +163,7 @@ internal static class RecordHelpers
         object.Equals(CaseItem(x), CaseItem(y));
 
     internal static int HashFlowSubmodelProperty(IEqualityComparer comp, FlowSubmodelProperty x, Unit _) =>
-        -1640531527 + (Hash(comp, CaseItem(x)) + ((x.Tag << 6) + (x.Tag >> 2)));
+        RecordSupport.Mix(x.Tag, Hash(comp, CaseItem(x)));
 
     internal static bool EqualsFlowSubmodelPropertyWithComparer(FlowSubmodelProperty x, FlowSubmodelProperty y, IEqualityComparer comp, Unit _) =>
         Eq(comp, CaseItem(x), CaseItem(y));

@@ -87,8 +87,8 @@ public abstract class ImportPlanOperation : IEquatable<ImportPlanOperation>, ISt
         int num = 0;
         var fields = caseFields();
         for (int i = fields.Length - 1; i >= 0; i--)
-            num = -1640531527 + ((fields[i] == null ? 0 : comp.GetHashCode(fields[i])) + ((num << 6) + (num >> 2)));
-        return -1640531527 + (_tag + ((num << 6) + (num >> 2)));
+            num = RecordSupport.Mix(num, fields[i] == null ? 0 : comp.GetHashCode(fields[i]));
+        return RecordSupport.Mix(num, _tag);
     }
 
     internal bool equalFields(ImportPlanOperation obj, IEqualityComparer comp)

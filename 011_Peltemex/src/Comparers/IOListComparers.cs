@@ -1,3 +1,4 @@
+using Peltemex.Core;
 using Peltemex.IOList;
 using System.Collections;
 using Microsoft.FSharp.Collections;
@@ -42,13 +43,13 @@ internal static class IOListComparers
     internal static int HashGenerationContext(IEqualityComparer comp, GenerationContext @this, Unit unitVar)
     {
         int hash = 0;
-        hash = Combine(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.outputDataType));
-        hash = Combine(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.inputDataType));
-        hash = Combine(hash, @this.hasOutputTag ? 1 : 0);
-        hash = Combine(hash, @this.hasInputTag ? 1 : 0);
+        hash = RecordSupport.Mix(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.outputDataType));
+        hash = RecordSupport.Mix(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.inputDataType));
+        hash = RecordSupport.Mix(hash, @this.hasOutputTag ? 1 : 0);
+        hash = RecordSupport.Mix(hash, @this.hasInputTag ? 1 : 0);
         foreach (var s in new[] { @this.deviceAlias, @this.callName, @this.workName, @this.flowName, @this.systemType, @this.apiDefName })
-            hash = Combine(hash, s == null ? 0 : s.GetHashCode());
-        return Combine(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.apiCallId));
+            hash = RecordSupport.Mix(hash, s == null ? 0 : s.GetHashCode());
+        return RecordSupport.Mix(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.apiCallId));
     }
 
     /// The fields after SystemType; the two data types go through the supplied comparer.
@@ -109,14 +110,14 @@ internal static class IOListComparers
     internal static int HashMacroTemplate(IEqualityComparer comp, MacroTemplate @this, Unit unitVar)
     {
         int hash = 0;
-        hash = Combine(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.memorySlotList));
-        hash = Combine(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.outputSlotList));
-        hash = Combine(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.inputSlotList));
-        hash = Combine(hash, @this.mwBaseOffset);
-        hash = Combine(hash, @this.qwBaseOffset);
-        hash = Combine(hash, @this.iwBaseOffset);
-        hash = Combine(hash, @this.categoryName == null ? 0 : @this.categoryName.GetHashCode());
-        return Combine(hash, @this.systemTypeName == null ? 0 : @this.systemTypeName.GetHashCode());
+        hash = RecordSupport.Mix(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.memorySlotList));
+        hash = RecordSupport.Mix(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.outputSlotList));
+        hash = RecordSupport.Mix(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.inputSlotList));
+        hash = RecordSupport.Mix(hash, @this.mwBaseOffset);
+        hash = RecordSupport.Mix(hash, @this.qwBaseOffset);
+        hash = RecordSupport.Mix(hash, @this.iwBaseOffset);
+        hash = RecordSupport.Mix(hash, @this.categoryName == null ? 0 : @this.categoryName.GetHashCode());
+        return RecordSupport.Mix(hash, @this.systemTypeName == null ? 0 : @this.systemTypeName.GetHashCode());
     }
 
     internal static bool EqualsMacroTemplateWithComparer(MacroTemplate @this, MacroTemplate obj, IEqualityComparer comp, Unit unitVar) =>
@@ -129,5 +130,4 @@ internal static class IOListComparers
         && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, @this.outputSlotList, obj.outputSlotList)
         && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, @this.memorySlotList, obj.memorySlotList);
 
-    private static int Combine(int hash, int valueHash) => -1640531527 + (valueHash + ((hash << 6) + (hash >> 2)));
 }

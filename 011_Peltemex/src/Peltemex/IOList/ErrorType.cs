@@ -55,7 +55,7 @@ public sealed class ErrorType : IEquatable<ErrorType>, IStructuralEquatable, ICo
   }
 
   public int GetHashCode(IEqualityComparer comp) =>
-      -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, item) + ((Tag << 6) + (Tag >> 2)));
+      Peltemex.Core.RecordSupport.Mix(Tag, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, item));
 
   public sealed override int GetHashCode() =>
       GetHashCode(LanguagePrimitives.GenericEqualityComparer);

@@ -65,8 +65,8 @@ public sealed class SignalRecord : IEquatable<SignalRecord>, IStructuralEquatabl
     int hash = 0;
     // Fields are folded from last to first, as in the other records of this part.
     foreach (var s in new[] { dataType, symbol, address, apiName, deviceName, flowName })
-      hash = -1640531527 + ((s == null ? 0 : s.GetHashCode()) + ((hash << 6) + (hash >> 2)));
-    return -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, apiCallId) + ((hash << 6) + (hash >> 2)));
+      hash = Peltemex.Core.RecordSupport.Mix(hash, s == null ? 0 : s.GetHashCode());
+    return Peltemex.Core.RecordSupport.Mix(hash, LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, apiCallId));
   }
 
   public sealed override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
