@@ -53,9 +53,10 @@ namespace Peltemex.LightHouse.Extractors
 
         public int Tag => _tag;
 
-        public override string ToString() =>
-            ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<XlsxSheetRole, string>>(
-                new PrintfFormat<FSharpFunc<XlsxSheetRole, string>, Unit, string, string, XlsxSheetRole>("%+A")).Invoke(this);
+        private static readonly string[] Names = { "NO", "SYM", "TASK", "START", "DURATION", "CUMULATIVE", "SCORE", "GRADE" };
+
+        /// <summary>The case name. (A "%+A" print needs F#'s union marks, which this class lacks.)</summary>
+        public override string ToString() => Names[_tag];
 
         public int CompareTo(XlsxSheetRole obj) => obj == null ? 1 : _tag - obj._tag;
 
