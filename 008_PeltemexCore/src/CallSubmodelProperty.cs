@@ -12,6 +12,7 @@ namespace Peltemex.Core;
 /// </summary>
 [Serializable]
 [DebuggerDisplay("{DebugDisplay(),nq}")]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, IStructuralEquatable
 {
     /// <summary>
@@ -47,27 +48,35 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
 
     public bool IsCostAnalysisCall => Tag == 7;
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static CallSubmodelProperty NewSimulationCall(SimulationCallProperties item) =>
         new SimulationCall(item);
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static CallSubmodelProperty NewControlCall(ControlCallProperties item) =>
         new ControlCall(item);
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static CallSubmodelProperty NewMonitoringCall(MonitoringCallProperties item) =>
         new MonitoringCall(item);
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
     public static CallSubmodelProperty NewLoggingCall(LoggingCallProperties item) =>
         new LoggingCall(item);
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
     public static CallSubmodelProperty NewMaintenanceCall(MaintenanceCallProperties item) =>
         new MaintenanceCall(item);
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
     public static CallSubmodelProperty NewHmiCall(HMICallProperties item) =>
         new HmiCall(item);
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
     public static CallSubmodelProperty NewQualityCall(QualityCallProperties item) =>
         new QualityCall(item);
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
     public static CallSubmodelProperty NewCostAnalysisCall(CostAnalysisCallProperties item) =>
         new CostAnalysisCall(item);
 
@@ -184,6 +193,7 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
         public SimulationCallProperties Item => item;
     }
 
@@ -198,6 +208,7 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
         public ControlCallProperties Item => item;
     }
 
@@ -212,6 +223,7 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
         public MonitoringCallProperties Item => item;
     }
 
@@ -226,6 +238,7 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
         public LoggingCallProperties Item => item;
     }
 
@@ -240,6 +253,7 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
         public MaintenanceCallProperties Item => item;
     }
 
@@ -254,6 +268,7 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
         public HMICallProperties Item => item;
     }
 
@@ -268,6 +283,7 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
         public QualityCallProperties Item => item;
     }
 
@@ -282,6 +298,7 @@ public abstract class CallSubmodelProperty : IEquatable<CallSubmodelProperty>, I
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
         public CostAnalysisCallProperties Item => item;
     }
 }

@@ -17,6 +17,14 @@ public sealed class McpPermission : IEquatable<McpPermission>, IStructuralEquata
     /// </summary>
     internal readonly int _tag;
 
+    public static class Tags
+    {
+        public const int ReadOnly = 0;
+        public const int ReadWrite = 1;
+        public const int ReadWriteDelete = 2;
+        public const int Admin = 3;
+    }
+
     /// <summary>
     /// One shared instance per case; the public properties always return these, so there are only
     /// four values unless the internal constructor is called with another tag.
@@ -31,9 +39,13 @@ public sealed class McpPermission : IEquatable<McpPermission>, IStructuralEquata
         _tag = tag;
     }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static McpPermission ReadOnly => McpPermission._unique_ReadOnly;
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static McpPermission ReadWrite => McpPermission._unique_ReadWrite;
+    [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static McpPermission ReadWriteDelete => McpPermission._unique_ReadWriteDelete;
+    [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
     public static McpPermission Admin => McpPermission._unique_Admin;
 
     public bool IsReadOnly => Tag == 0;
@@ -122,6 +134,13 @@ public sealed class McpContractKind : IEquatable<McpContractKind>, IStructuralEq
     /// </summary>
     internal readonly int _tag;
 
+    public static class Tags
+    {
+        public const int ToolContract = 0;
+        public const int ResourceContract = 1;
+        public const int PromptContract = 2;
+    }
+
     internal static readonly McpContractKind _unique_ToolContract = new McpContractKind(0);
     internal static readonly McpContractKind _unique_ResourceContract = new McpContractKind(1);
     internal static readonly McpContractKind _unique_PromptContract = new McpContractKind(2);
@@ -131,8 +150,11 @@ public sealed class McpContractKind : IEquatable<McpContractKind>, IStructuralEq
         _tag = tag;
     }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static McpContractKind ToolContract => McpContractKind._unique_ToolContract;
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static McpContractKind ResourceContract => McpContractKind._unique_ResourceContract;
+    [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static McpContractKind PromptContract => McpContractKind._unique_PromptContract;
 
     public bool IsToolContract => Tag == 0;

@@ -11,13 +11,20 @@ namespace Peltemex.Core
     /// only when every field matches.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class ErrorSummary : IEquatable<ErrorSummary>, IStructuralEquatable, IComparable<ErrorSummary>, IComparable, IStructuralComparable
     {
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public string Period { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public int TotalErrors { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public int CriticalErrors { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public double ErrorRate { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public FSharpOption<string> MostFrequentError { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public int DevicesAffected { get; }
 
         /// <summary>

@@ -8,14 +8,22 @@ using Microsoft.FSharp.Collections;
 namespace Peltemex.Core;
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class RunningWorkInfo : IEquatable<RunningWorkInfo>, IComparable<RunningWorkInfo>, IComparable, IStructuralEquatable, IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string WorkName { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string FlowName { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public FSharpOption<string> CallName { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public string State { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public FSharpOption<DateTime> StartedAt { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public FSharpOption<double> ElapsedMs { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public double Progress { get; }
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(RunningWorkInfo))]
     public RunningWorkInfo(string workName, string flowName, FSharpOption<string> callName, string state, FSharpOption<DateTime> startedAt, FSharpOption<double> elapsedMs, double progress) { WorkName = workName; FlowName = flowName; CallName = callName; State = state; StartedAt = startedAt; ElapsedMs = elapsedMs; Progress = progress; }
@@ -32,13 +40,20 @@ public sealed class RunningWorkInfo : IEquatable<RunningWorkInfo>, IComparable<R
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class FlowCurrentState : IEquatable<FlowCurrentState>, IComparable<FlowCurrentState>, IComparable, IStructuralEquatable, IStructuralComparable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string FlowName { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string State { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public int CurrentCycle { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public FSharpList<RunningCallInfo> RunningCalls { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public FSharpList<RunningWorkInfo> RunningWorks { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public DateTime LastUpdated { get; }
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(FlowCurrentState))]
     public FlowCurrentState(string flowName, string state, int currentCycle, FSharpList<RunningCallInfo> runningCalls, FSharpList<RunningWorkInfo> runningWorks, DateTime lastUpdated) { FlowName = flowName; State = state; CurrentCycle = currentCycle; RunningCalls = runningCalls; RunningWorks = runningWorks; LastUpdated = lastUpdated; }

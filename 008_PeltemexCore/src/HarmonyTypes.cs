@@ -10,6 +10,7 @@ namespace Peltemex.Core
     /// </summary>
     [Serializable]
     [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class ConstraintType
         : IEquatable<ConstraintType>
         , System.Collections.IStructuralEquatable
@@ -23,6 +24,14 @@ namespace Peltemex.Core
         /// </summary>
         internal readonly int _tag;
 
+        public static class Tags
+        {
+            public const int TimeConstraint = 0;
+            public const int QuantityConstraint = 1;
+            public const int QualityConstraint = 2;
+            public const int CapabilityConstraint = 3;
+        }
+
         /// <summary>
         /// The constructor is internal, so code outside this assembly can only reach the four
         /// shared instances and tags stay within 0 to 3 there.
@@ -31,24 +40,28 @@ namespace Peltemex.Core
 
         internal static readonly ConstraintType _unique_TimeConstraint = new ConstraintType(0);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static ConstraintType TimeConstraint { get { return _unique_TimeConstraint; } }
 
         public bool IsTimeConstraint { get { return _tag == 0; } }
 
         internal static readonly ConstraintType _unique_QuantityConstraint = new ConstraintType(1);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static ConstraintType QuantityConstraint { get { return _unique_QuantityConstraint; } }
 
         public bool IsQuantityConstraint { get { return _tag == 1; } }
 
         internal static readonly ConstraintType _unique_QualityConstraint = new ConstraintType(2);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static ConstraintType QualityConstraint { get { return _unique_QualityConstraint; } }
 
         public bool IsQualityConstraint { get { return _tag == 2; } }
 
         internal static readonly ConstraintType _unique_CapabilityConstraint = new ConstraintType(3);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static ConstraintType CapabilityConstraint { get { return _unique_CapabilityConstraint; } }
 
         public bool IsCapabilityConstraint { get { return _tag == 3; } }
@@ -109,6 +122,7 @@ namespace Peltemex.Core
     /// </summary>
     [Serializable]
     [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class BottleneckSeverity
         : IEquatable<BottleneckSeverity>
         , System.Collections.IStructuralEquatable
@@ -122,6 +136,15 @@ namespace Peltemex.Core
         /// </summary>
         internal readonly int _tag;
 
+        public static class Tags
+        {
+            public const int NoBottleneck = 0;
+            public const int MinorBottleneck = 1;
+            public const int ModerateBottleneck = 2;
+            public const int MajorBottleneck = 3;
+            public const int CriticalBottleneck = 4;
+        }
+
         /// <summary>
         /// Internal, so outside callers can only use the five shared instances.
         /// </summary>
@@ -129,30 +152,35 @@ namespace Peltemex.Core
 
         internal static readonly BottleneckSeverity _unique_NoBottleneck = new BottleneckSeverity(0);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static BottleneckSeverity NoBottleneck { get { return _unique_NoBottleneck; } }
 
         public bool IsNoBottleneck { get { return _tag == 0; } }
 
         internal static readonly BottleneckSeverity _unique_MinorBottleneck = new BottleneckSeverity(1);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static BottleneckSeverity MinorBottleneck { get { return _unique_MinorBottleneck; } }
 
         public bool IsMinorBottleneck { get { return _tag == 1; } }
 
         internal static readonly BottleneckSeverity _unique_ModerateBottleneck = new BottleneckSeverity(2);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static BottleneckSeverity ModerateBottleneck { get { return _unique_ModerateBottleneck; } }
 
         public bool IsModerateBottleneck { get { return _tag == 2; } }
 
         internal static readonly BottleneckSeverity _unique_MajorBottleneck = new BottleneckSeverity(3);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static BottleneckSeverity MajorBottleneck { get { return _unique_MajorBottleneck; } }
 
         public bool IsMajorBottleneck { get { return _tag == 3; } }
 
         internal static readonly BottleneckSeverity _unique_CriticalBottleneck = new BottleneckSeverity(4);
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
         public static BottleneckSeverity CriticalBottleneck { get { return _unique_CriticalBottleneck; } }
 
         public bool IsCriticalBottleneck { get { return _tag == 4; } }

@@ -21,6 +21,13 @@ public sealed class SimulationMode : IEquatable<SimulationMode>, IComparable<Sim
     /// </summary>
     internal readonly int _tag;
 
+    public static class Tags
+    {
+        public const int EventDriven = 0;
+        public const int TimeStep = 1;
+        public const int Hybrid = 2;
+    }
+
     /// <summary>
     /// Only the three shared instances below are created inside this library. Equality still
     /// compares tags rather than references, so any other instance with a matching tag counts as
@@ -28,14 +35,17 @@ public sealed class SimulationMode : IEquatable<SimulationMode>, IComparable<Sim
     /// </summary>
     internal SimulationMode(int _tag) { this._tag = _tag; }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static SimulationMode EventDriven => _unique_EventDriven;
 
     public bool IsEventDriven => _tag == 0;
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static SimulationMode TimeStep => _unique_TimeStep;
 
     public bool IsTimeStep => _tag == 1;
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static SimulationMode Hybrid => _unique_Hybrid;
 
     public bool IsHybrid => _tag == 2;
@@ -199,16 +209,26 @@ public sealed class CapacityHorizon : IEquatable<CapacityHorizon>, IComparable<C
     /// </summary>
     internal readonly int _tag;
 
+    public static class Tags
+    {
+        public const int ShortTerm = 0;
+        public const int MediumTerm = 1;
+        public const int LongTerm = 2;
+    }
+
     internal CapacityHorizon(int _tag) { this._tag = _tag; }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static CapacityHorizon ShortTerm => _unique_ShortTerm;
 
     public bool IsShortTerm => _tag == 0;
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static CapacityHorizon MediumTerm => _unique_MediumTerm;
 
     public bool IsMediumTerm => _tag == 1;
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static CapacityHorizon LongTerm => _unique_LongTerm;
 
     public bool IsLongTerm => _tag == 2;
@@ -358,16 +378,26 @@ public sealed class CapacityStrategy : IEquatable<CapacityStrategy>, IComparable
     /// </summary>
     internal readonly int _tag;
 
+    public static class Tags
+    {
+        public const int LevelStrategy = 0;
+        public const int ChaseStrategy = 1;
+        public const int MixedStrategy = 2;
+    }
+
     internal CapacityStrategy(int _tag) { this._tag = _tag; }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static CapacityStrategy LevelStrategy => _unique_LevelStrategy;
 
     public bool IsLevelStrategy => _tag == 0;
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static CapacityStrategy ChaseStrategy => _unique_ChaseStrategy;
 
     public bool IsChaseStrategy => _tag == 1;
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static CapacityStrategy MixedStrategy => _unique_MixedStrategy;
 
     public bool IsMixedStrategy => _tag == 2;

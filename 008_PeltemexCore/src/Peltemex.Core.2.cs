@@ -196,6 +196,14 @@ namespace Peltemex.Core
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal readonly int _tag;
 
+        public static class Tags
+        {
+            public const int CallTransition = 0;
+            public const int TimeoutElapsed = 1;
+            public const int ManualClear = 2;
+            public const int Custom = 3;
+        }
+
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static readonly LatchResetTrigger _unique_CallTransition = new LatchResetTrigger(0);
 

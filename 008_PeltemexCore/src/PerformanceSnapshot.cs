@@ -8,12 +8,19 @@ namespace Peltemex.Core {
   /// Point-in-time snapshot of performance metrics.
   /// </summary>
   [Serializable]
+  [CompilationMapping(SourceConstructFlags.RecordType)]
   public readonly struct PerformanceSnapshot: IEquatable<PerformanceSnapshot>, IStructuralEquatable, IComparable<PerformanceSnapshot>, IComparable, IStructuralComparable {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public DateTime Timestamp { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public double CycleTime { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public double Throughput { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public double Utilization { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public double Quality { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public double OEE { get; }
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(PerformanceSnapshot))]

@@ -9,19 +9,23 @@ namespace Peltemex.Core
     /// PLC communication event carrying a batch of tag data.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct PlcCommunicationEvent : IEquatable<PlcCommunicationEvent>, IStructuralEquatable, IComparable<PlcCommunicationEvent>, IComparable, IStructuralComparable
     {
         /// <summary>
         /// Timestamp of when the batch was fired.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTime BatchTimestamp { get; }
         /// <summary>
         /// Collection of PLC tags included in the batch.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public PlcTagData[] Tags { get; }
         /// <summary>
         /// Name of the PLC that fired this batch.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public string PlcName { get; }
 
         /// <summary>

@@ -40,46 +40,55 @@ namespace Peltemex.Core
     /// Key Performance Indicators for equipment operation
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public struct FlowKPI : IEquatable<FlowKPI>, IStructuralEquatable, IComparable<FlowKPI>, IComparable, IStructuralComparable
     {
         /// <summary>
         /// Total number of cycles analyzed
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public int TotalCycles { get; }
 
         /// <summary>
         /// Average total cycle time (MT + WT)
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public double AverageCycleTime { get; }
 
         /// <summary>
         /// Average machine time (VALUE 1 - moving time)
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public double AverageMT { get; }
 
         /// <summary>
         /// Average wait time (DOC 1 + gap time during steady state)
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public double AverageWT { get; }
 
         /// <summary>
         /// Equipment utilization rate (MT / CycleTime)
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public double UtilizationRate { get; }
 
         /// <summary>
         /// Throughput in parts per minute
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public double ThroughputPerMinute { get; }
 
         /// <summary>
         /// Number of detected bottlenecks
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public int BottleneckCount { get; }
 
         /// <summary>
         /// Number of unexpected long gaps
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public int LongGapCount { get; }
 
         /// <summary>

@@ -20,6 +20,14 @@ public sealed class SafetyState : IEquatable<SafetyState>, IComparable<SafetySta
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly int _tag;
 
+    public static class Tags
+    {
+        public const int Safe = 0;
+        public const int Warning = 1;
+        public const int Fault = 2;
+        public const int Emergency = 3;
+    }
+
     /// <summary>
     /// Each level has one shared instance and the public properties always return it. Equality
     /// still compares tags, so another instance with the same tag also counts as equal.

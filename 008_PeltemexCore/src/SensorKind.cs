@@ -21,6 +21,22 @@ namespace Peltemex.Core
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal readonly int _tag;
 
+        public static class Tags
+        {
+            public const int Vibration = 0;
+            public const int Temperature = 1;
+            public const int Current = 2;
+            public const int Voltage = 3;
+            public const int Pressure = 4;
+            public const int FlowRate = 5;
+            public const int Speed = 6;
+            public const int Torque = 7;
+            public const int Counter = 8;
+            public const int RunTime = 9;
+            public const int ErrorTagRef = 10;
+            public const int UserDefined = 11;
+        }
+
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         [DebuggerNonUserCode]
         [CompilationMapping(SourceConstructFlags.UnionCase, 0)]

@@ -9,6 +9,7 @@ namespace Peltemex.Core
     /// fields, including the contents of both string arrays.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public struct SimCapacityAnalysis : IEquatable<SimCapacityAnalysis>, IStructuralEquatable, IComparable<SimCapacityAnalysis>, IComparable, IStructuralComparable
     {
         /// <summary>
@@ -33,19 +34,33 @@ namespace Peltemex.Core
             CapacityStrategy = capacityStrategy;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public Guid AnalysisId { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public DateTime AnalysisDate { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public double DesignCapacity { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public double EffectiveCapacity { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public double ActualCapacity { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public double PlannedCapacity { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public double DesignUtilization { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public double EffectiveUtilization { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 8)]
         public double CapacityUtilization { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 9)]
         public double CapacityGap { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 10)]
         public string[] Bottlenecks { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 11)]
         public string[] RecommendedActions { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 12)]
         public CapacityHorizon CapacityHorizon { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 13)]
         public CapacityStrategy CapacityStrategy { get; }
 
         public override string ToString()

@@ -8,27 +8,41 @@ namespace Peltemex.Core
     /// Análise de gargalo para um recurso específico
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public struct SimConstraintAnalysis : IEquatable<SimConstraintAnalysis>, IStructuralEquatable, IComparable<SimConstraintAnalysis>, IComparable, IStructuralComparable
     {
         private const int HashSeed = -1640531527;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public Guid ConstraintId { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public DateTime AnalysisDate { get; }
 
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public string ResourceName { get; }
 
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public ConstraintType ConstraintType { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public double CurrentLoad { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public double MaxCapacity { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public double RemainingCapacity { get; }
 
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public bool IsConstraining { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 8)]
         public BottleneckSeverity Severity { get; }
 
+        [CompilationMapping(SourceConstructFlags.Field, 9)]
         public double ImpactOnThroughput { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 10)]
         public double EstimatedGainIfResolved { get; }
 
+        [CompilationMapping(SourceConstructFlags.Field, 11)]
         public TocStep CurrentTocStep { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 12)]
         public string[] RecommendedActions { get; }
 
         public SimConstraintAnalysis(Guid constraintId, DateTime analysisDate, string resourceName, ConstraintType constraintType, double currentLoad, double maxCapacity, double remainingCapacity, bool isConstraining, BottleneckSeverity severity, double impactOnThroughput, double estimatedGainIfResolved, TocStep currentTocStep, string[] recommendedActions)

@@ -17,6 +17,7 @@ using Microsoft.FSharp.Core;
 /// null strings.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public struct SimDbrSystemState : IEquatable<SimDbrSystemState>, IStructuralEquatable, IComparable<SimDbrSystemState>, IComparable, IStructuralComparable
 {
     private const int HashSeed = -1640531527;
@@ -34,17 +35,29 @@ public struct SimDbrSystemState : IEquatable<SimDbrSystemState>, IStructuralEqua
     internal double _wipReduction;
     internal double _leadTimeReduction;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public readonly Guid DrumWorkId => _drumWorkId;
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public readonly string DrumWorkName => _drumWorkName;
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public readonly double DrumUtilizationRate => _drumUtilizationRate;
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public readonly string BufferType => _bufferType;
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public readonly double BufferSize => _bufferSize;
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public readonly string BufferLocation => _bufferLocation;
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public readonly double CurrentBufferLevel => _currentBufferLevel;
+    [CompilationMapping(SourceConstructFlags.Field, 7)]
     public readonly string BufferZone => _bufferZone;
+    [CompilationMapping(SourceConstructFlags.Field, 8)]
     public readonly double RopeReleaseRate => _ropeReleaseRate;
+    [CompilationMapping(SourceConstructFlags.Field, 9)]
     public readonly bool IsRopeSynchronized => _isRopeSynchronized;
+    [CompilationMapping(SourceConstructFlags.Field, 10)]
     public readonly double WipReduction => _wipReduction;
+    [CompilationMapping(SourceConstructFlags.Field, 11)]
     public readonly double LeadTimeReduction => _leadTimeReduction;
 
     /// <summary>

@@ -14,6 +14,14 @@ namespace Peltemex.Core
     public sealed class SimSkillLevel : global::System.IEquatable<SimSkillLevel>, global::System.Collections.IStructuralEquatable, global::System.IComparable<SimSkillLevel>, global::System.IComparable, global::System.Collections.IStructuralComparable {
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         internal readonly int _tag;
+
+        public static class Tags
+        {
+            public const int Novice = 0;
+            public const int Intermediate = 1;
+            public const int Advanced = 2;
+            public const int Expert = 3;
+        }
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         internal static readonly SimSkillLevel _unique_Novice = new SimSkillLevel(0);
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]

@@ -8,6 +8,7 @@ namespace Peltemex.Core
     /// スループットシミュレーションの結果
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public readonly struct SimThroughputResult : IEquatable<SimThroughputResult>, IStructuralEquatable, IComparable<SimThroughputResult>, IComparable, IStructuralComparable
     {
         /// <summary>
@@ -15,24 +16,39 @@ namespace Peltemex.Core
         /// </summary>
         private const int HashSeed = -1640531527;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DateTime StartTime { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public DateTime EndTime { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public TimeSpan ElapsedTime { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public int TotalUnitsProduced { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public double ThroughputPerHour { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public double ThroughputPerDay { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public double ThroughputPerWeek { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public double ThroughputPerMonth { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 8)]
         public double TaktTime { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 9)]
         public double AverageCycleTime { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 10)]
         public double CycleTimeMargin { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 11)]
         public double TargetThroughput { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 12)]
         public double AchievementRate { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 13)]
         public double EfficiencyRate { get; }
         /// <summary>
         /// The array is stored by reference, so changing its elements after construction changes
         /// this value's equality, ordering and hash.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 14)]
         public Tuple<int, double>[] HourlyThroughput { get; }
 
         public SimThroughputResult(DateTime startTime, DateTime endTime, TimeSpan elapsedTime, int totalUnitsProduced, double throughputPerHour, double throughputPerDay, double throughputPerWeek, double throughputPerMonth, double taktTime, double averageCycleTime, double cycleTimeMargin, double targetThroughput, double achievementRate, double efficiencyRate, Tuple<int, double>[] hourlyThroughput)

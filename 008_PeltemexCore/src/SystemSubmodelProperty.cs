@@ -15,6 +15,7 @@ using System.Collections;
 /// </summary>
 [Serializable]
 [DebuggerDisplay("{__DebugDisplay(),nq}")]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty>, IStructuralEquatable
 {
       /// <summary>
@@ -22,6 +23,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       /// or null check.
       /// </summary>
       [DebuggerNonUserCode]
+      [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
       public static SystemSubmodelProperty NewSimulationSystem(SimulationSystemProperties item)
       {
             return new SystemSubmodelProperty.SimulationSystem(item);
@@ -43,6 +45,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       }
 
       [DebuggerNonUserCode]
+      [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
       public static SystemSubmodelProperty NewControlSystem(ControlSystemProperties item)
       {
             return new SystemSubmodelProperty.ControlSystem(item);
@@ -60,6 +63,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       }
 
       [DebuggerNonUserCode]
+      [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
       public static SystemSubmodelProperty NewMonitoringSystem(MonitoringSystemProperties item)
       {
             return new SystemSubmodelProperty.MonitoringSystem(item);
@@ -77,6 +81,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       }
 
       [DebuggerNonUserCode]
+      [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
       public static SystemSubmodelProperty NewLoggingSystem(LoggingSystemProperties item)
       {
             return new SystemSubmodelProperty.LoggingSystem(item);
@@ -94,6 +99,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       }
 
       [DebuggerNonUserCode]
+      [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
       public static SystemSubmodelProperty NewMaintenanceSystem(MaintenanceSystemProperties item)
       {
             return new SystemSubmodelProperty.MaintenanceSystem(item);
@@ -111,6 +117,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       }
 
       [DebuggerNonUserCode]
+      [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
       public static SystemSubmodelProperty NewHmiSystem(HMISystemProperties item)
       {
             return new SystemSubmodelProperty.HmiSystem(item);
@@ -128,6 +135,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       }
 
       [DebuggerNonUserCode]
+      [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
       public static SystemSubmodelProperty NewQualitySystem(QualitySystemProperties item)
       {
             return new SystemSubmodelProperty.QualitySystem(item);
@@ -145,6 +153,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
       }
 
       [DebuggerNonUserCode]
+      [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
       public static SystemSubmodelProperty NewCostAnalysisSystem(CostAnalysisSystemProperties item)
       {
             return new SystemSubmodelProperty.CostAnalysisSystem(item);
@@ -312,6 +321,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             public SimulationSystemProperties Item
             {
                   [DebuggerNonUserCode]
@@ -342,6 +352,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public ControlSystemProperties Item
             {
                   [DebuggerNonUserCode]
@@ -371,6 +382,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
             public MonitoringSystemProperties Item
             {
                   [DebuggerNonUserCode]
@@ -400,6 +412,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
             public LoggingSystemProperties Item
             {
                   [DebuggerNonUserCode]
@@ -429,6 +442,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
             public MaintenanceSystemProperties Item
             {
                   [DebuggerNonUserCode]
@@ -459,6 +473,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
             public HMISystemProperties Item
             {
                   [DebuggerNonUserCode]
@@ -488,6 +503,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
             public QualitySystemProperties Item
             {
                   [DebuggerNonUserCode]
@@ -517,6 +533,7 @@ public abstract class SystemSubmodelProperty : IEquatable<SystemSubmodelProperty
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
             public CostAnalysisSystemProperties Item
             {
                   [DebuggerNonUserCode]

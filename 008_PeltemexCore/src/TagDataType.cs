@@ -14,11 +14,21 @@ namespace Peltemex.Core;
 [Serializable]
 [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
 [DebuggerDisplay("{__DebugDisplay(),nq}")]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public sealed class TagDataType : IEquatable<TagDataType>, IStructuralEquatable, IComparable<TagDataType>, IComparable, IStructuralComparable
 {
     // Internal tag value representing the union case
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal readonly int _tag;
+
+    public static class Tags
+    {
+        public const int Bool = 0;
+        public const int Int16 = 1;
+        public const int Int32 = 2;
+        public const int Real = 3;
+        public const int String = 4;
+    }
 
     // Unique instance for singleton union cases
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -52,6 +62,7 @@ public sealed class TagDataType : IEquatable<TagDataType>, IStructuralEquatable,
     // Property for Bool case
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static TagDataType Bool => _unique_Bool;
 
     // Property to check if the current instance is Bool
@@ -66,6 +77,7 @@ public sealed class TagDataType : IEquatable<TagDataType>, IStructuralEquatable,
     // Property for Int16 case
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static TagDataType Int16 => _unique_Int16;
 
     // Property to check if the current instance is Int16
@@ -80,6 +92,7 @@ public sealed class TagDataType : IEquatable<TagDataType>, IStructuralEquatable,
     // Property for Int32 case
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static TagDataType Int32 => _unique_Int32;
 
     // Property to check if the current instance is Int32
@@ -94,6 +107,7 @@ public sealed class TagDataType : IEquatable<TagDataType>, IStructuralEquatable,
     // Property for Real case
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
     public static TagDataType Real => _unique_Real;
 
     // Property to check if the current instance is Real
@@ -108,6 +122,7 @@ public sealed class TagDataType : IEquatable<TagDataType>, IStructuralEquatable,
     // Property for String case
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
     public static TagDataType String => _unique_String;
 
     // Property to check if the current instance is String

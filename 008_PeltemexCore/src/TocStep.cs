@@ -14,6 +14,15 @@ namespace Peltemex.Core
     public sealed class TocStep : global::System.IEquatable<TocStep>, global::System.Collections.IStructuralEquatable, global::System.IComparable<TocStep>, global::System.IComparable, global::System.Collections.IStructuralComparable {
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         internal readonly int _tag;
+
+        public static class Tags
+        {
+            public const int Identify = 0;
+            public const int Exploit = 1;
+            public const int Subordinate = 2;
+            public const int Elevate = 3;
+            public const int Repeat = 4;
+        }
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         internal static readonly TocStep _unique_Identify = new TocStep(0);
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]

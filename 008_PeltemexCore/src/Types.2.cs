@@ -11,15 +11,24 @@ namespace Peltemex.Core
     /// Reference-typed class with structural equality and comparison.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class KanbanItem : IEquatable<KanbanItem>, IStructuralEquatable, IComparable<KanbanItem>, IComparable, IStructuralComparable
     {
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public string CallName { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string FlowName { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public Status4 State { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public FSharpOption<string> WorkName { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public FSharpOption<string> Device { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public FSharpOption<DateTime> StartedAt { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public int Priority { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public FSharpList<string> Tags { get; }
         public KanbanItem(string callName, string flowName, Status4 state,
                           FSharpOption<string> workName, FSharpOption<string> device,
@@ -171,13 +180,20 @@ namespace Peltemex.Core
     /// Reference-typed class with structural equality.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class DashboardTile : IEquatable<DashboardTile>, IStructuralEquatable
     {
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public string Title { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public object Value { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public FSharpOption<string> Unit { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public FSharpOption<string> Trend { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public string ColorClass { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public DateTime LastUpdated { get; }
         /// <summary>
         /// No argument is checked. Null strings and null options are stored as given, and the hash

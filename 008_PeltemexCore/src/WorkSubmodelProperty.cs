@@ -9,6 +9,7 @@ namespace Peltemex.Core
     /// each case holds one immutable Item.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public abstract class WorkSubmodelProperty : IEquatable<WorkSubmodelProperty>, IStructuralEquatable
     {
         public int Tag { get; }
@@ -24,6 +25,7 @@ namespace Peltemex.Core
 
         // ----- Static factory methods for each case -----
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static WorkSubmodelProperty NewSimulationWork(SimulationWorkProperties item) =>
             new SimulationWork(item);
 
@@ -33,36 +35,43 @@ namespace Peltemex.Core
         /// </summary>
         public bool IsSimulationWork => Tag == 0;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static WorkSubmodelProperty NewControlWork(ControlWorkProperties item) =>
             new ControlWork(item);
 
         public bool IsControlWork => Tag == 1;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static WorkSubmodelProperty NewMonitoringWork(MonitoringWorkProperties item) =>
             new MonitoringWork(item);
 
         public bool IsMonitoringWork => Tag == 2;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static WorkSubmodelProperty NewLoggingWork(LoggingWorkProperties item) =>
             new LoggingWork(item);
 
         public bool IsLoggingWork => Tag == 3;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
         public static WorkSubmodelProperty NewMaintenanceWork(MaintenanceWorkProperties item) =>
             new MaintenanceWork(item);
 
         public bool IsMaintenanceWork => Tag == 4;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
         public static WorkSubmodelProperty NewHmiWork(HMIWorkProperties item) =>
             new HmiWork(item);
 
         public bool IsHmiWork => Tag == 5;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
         public static WorkSubmodelProperty NewQualityWork(QualityWorkProperties item) =>
             new QualityWork(item);
 
         public bool IsQualityWork => Tag == 6;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
         public static WorkSubmodelProperty NewCostAnalysisWork(CostAnalysisWorkProperties item) =>
             new CostAnalysisWork(item);
 
@@ -137,6 +146,7 @@ namespace Peltemex.Core
         [Serializable]
         public class SimulationWork : WorkSubmodelProperty
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             public SimulationWorkProperties Item { get; }
             internal SimulationWork(SimulationWorkProperties item) : base(0) => Item = item;
         }
@@ -144,6 +154,7 @@ namespace Peltemex.Core
         [Serializable]
         public class ControlWork : WorkSubmodelProperty
         {
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public ControlWorkProperties Item { get; }
             internal ControlWork(ControlWorkProperties item) : base(1) => Item = item;
         }
@@ -151,6 +162,7 @@ namespace Peltemex.Core
         [Serializable]
         public class MonitoringWork : WorkSubmodelProperty
         {
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
             public MonitoringWorkProperties Item { get; }
             internal MonitoringWork(MonitoringWorkProperties item) : base(2) => Item = item;
         }
@@ -158,6 +170,7 @@ namespace Peltemex.Core
         [Serializable]
         public class LoggingWork : WorkSubmodelProperty
         {
+            [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
             public LoggingWorkProperties Item { get; }
             internal LoggingWork(LoggingWorkProperties item) : base(3) => Item = item;
         }
@@ -165,6 +178,7 @@ namespace Peltemex.Core
         [Serializable]
         public class MaintenanceWork : WorkSubmodelProperty
         {
+            [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
             public MaintenanceWorkProperties Item { get; }
             internal MaintenanceWork(MaintenanceWorkProperties item) : base(4) => Item = item;
         }
@@ -172,6 +186,7 @@ namespace Peltemex.Core
         [Serializable]
         public class HmiWork : WorkSubmodelProperty
         {
+            [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
             public HMIWorkProperties Item { get; }
             internal HmiWork(HMIWorkProperties item) : base(5) => Item = item;
         }
@@ -179,6 +194,7 @@ namespace Peltemex.Core
         [Serializable]
         public class QualityWork : WorkSubmodelProperty
         {
+            [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
             public QualityWorkProperties Item { get; }
             internal QualityWork(QualityWorkProperties item) : base(6) => Item = item;
         }
@@ -186,6 +202,7 @@ namespace Peltemex.Core
         [Serializable]
         public class CostAnalysisWork : WorkSubmodelProperty
         {
+            [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
             public CostAnalysisWorkProperties Item { get; }
             internal CostAnalysisWork(CostAnalysisWorkProperties item) : base(7) => Item = item;
         }

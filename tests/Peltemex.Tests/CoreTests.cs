@@ -262,3 +262,26 @@ public class CoreTests
     public void ConceptDescription_IsValidId(string id, bool expected) =>
         Assert.Equal(expected, ConceptDescription.isValidId(new SemanticId(id)));
 }
+
+public class PrintTests
+{
+    // Every library type that overrides ToString prints an instance: union cases through their
+    // makers, other types as a blank instance. A "%A" print without the F# marks recurses and kills
+    // the process.
+    [Fact]
+    public void Every_ToString_override_prints()
+    {
+        const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.DeclaredOnly;
+        var asm = typeof(DsChild).Assembly;
+        object Arg(Type p) => p == typeof(string) ? "" : p.IsValueType ? Activator.CreateInstance(p) : null;
+        foreach (var t in asm.GetTypes().Where(t => !t.ContainsGenericParameters && !t.IsInterface && t.DeclaringType != t.BaseType
+                     && t.GetMethod("ToString", Type.EmptyTypes).DeclaringType.Assembly == asm))
+        {
+            var cases = t.GetProperties(flags).Where(p => p.PropertyType == t && p.GetIndexParameters().Length == 0).Select(p => p.GetValue(null))
+                .Concat(t.GetMethods(flags).Where(m => m.ReturnType == t && m.Name.StartsWith("New"))
+                    .Select(m => m.Invoke(null, m.GetParameters().Select(p => Arg(p.ParameterType)).ToArray()))).ToList();
+            if (cases.Count == 0 && !t.IsAbstract) cases.Add(System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t));
+            foreach (var o in cases) o.ToString();
+        }
+    }
+}
