@@ -115,6 +115,19 @@ public class EditorCommandTests
     }
 
     [Fact]
+    public void Adding_an_ApiCall_already_in_the_store_or_removing_one_the_call_lacks_changes_nothing()
+    {
+        var m = new EditorModel();
+        var c2 = new Call { Name = "C2", ParentId = m.W1.Id };
+        m.Store.Calls.Add(c2.Id, c2);
+        Assert.Throws<ArgumentException>(() => EditorCommands.addApiCall(m.Store, c2, m.AC1));
+        Assert.Equal(m.C1.Id, m.AC1.ParentId);
+        EditorCommands.removeApiCall(m.Store, c2, m.AC1.Id);
+        Assert.Same(m.AC1, m.Store.ApiCalls[m.AC1.Id]);
+        Assert.False(m.Store.CanUndo);
+    }
+
+    [Fact]
     public void A_calls_ApiCalls_as_panel_items()
     {
         var m = new EditorModel();
@@ -138,11 +151,11 @@ public class EditorCommandTests
     }
 
     [Fact]
-    public void Delete_a_mixed_list_of_arrows_ignoring_unknown_ids_and_undo_it()
+    public void Delete_a_mixed_list_of_arrows_ignoring_unknown_and_repeated_ids_and_undo_it()
     {
         var m = new EditorModel();
         var (wa, ca, _) = Arrows(m);
-        Assert.Equal(2, EditorCommands.deleteArrows(m.Store, new[] { wa.Id, Guid.NewGuid(), ca.Id }));
+        Assert.Equal(2, EditorCommands.deleteArrows(m.Store, new[] { wa.Id, Guid.NewGuid(), ca.Id, wa.Id }));
         Assert.Empty(m.Store.ArrowWorks);
         Assert.Empty(m.Store.ArrowCalls);
         m.Store.Undo();

@@ -140,6 +140,7 @@ public class EditorTests
         Assert.Empty(PanelUserTagOps.userTagRowsOf(m.Line));
         Assert.Equal(0, PanelUserTagOps.addUserTag(m.Store, m.Line.Id, "Temp", "Warning", "D100", "Int16"));
         Assert.Equal(1, PanelUserTagOps.addUserTag(m.Store, m.Line.Id, "Door", "Error", "M10", "Bit"));
+        Assert.Equal(-1, PanelUserTagOps.addUserTag(m.Store, Guid.NewGuid(), "Temp", "Warning", "D100", "Int16"));
         var rows = PanelUserTagOps.projectUserTagRows(m.Project, m.Store);
         Assert.Equal(new[] { "Temp", "Door" }, rows.Select(r => r.Name));
         Assert.Equal(new ProjectUserTagRow(m.Line.Id, "Line", 0, "Temp", "Warning", "D100", "Int16"), rows.Head);
@@ -264,6 +265,10 @@ public class EditorTests
         Assert.Empty(PanelUserTagOps.userTagRowsOf(m.Line));
         m.Store.Undo();
         Assert.Single(PanelUserTagOps.userTagRowsOf(m.Line));
+        var unknown = Guid.NewGuid();
+        Assert.False(EditorCSharpHelpers.addUserTag(m.Store, unknown, "T", "Warning", "D1", "Word", "Gt", "10"));
+        Assert.False(EditorCSharpHelpers.replaceAllUserTags(m.Store, unknown, entries));
+        Assert.False(EditorCSharpHelpers.clearUserTags(m.Store, unknown));
     }
 
     [Theory]

@@ -65,10 +65,10 @@ public static class EditorCommands
 
     // --- arrows (Callbacks.ArrowOperationClosures) ---
 
-    /// <summary>Delete the listed work and call arrows; unknown ids are ignored. Returns how many were deleted.</summary>
+    /// <summary>Delete the listed work and call arrows; unknown and repeated ids are ignored. Returns how many were deleted.</summary>
     public static int deleteArrows(DsStore store, IEnumerable<Guid> arrowIds)
     {
-        var toRemove = ListModule.Choose(new ArrowOperationClosures.ResolveArrowKind(store), ListModule.OfSeq(arrowIds));
+        var toRemove = ListModule.Choose(new ArrowOperationClosures.ResolveArrowKind(store), ListModule.Distinct(ListModule.OfSeq(arrowIds)));
         store.WithTransaction("Delete arrows", new ArrowOperationClosures.RemoveArrowsAction(store, toRemove));
         return toRemove.Length;
     }
@@ -232,9 +232,11 @@ public static class EditorCSharpHelpers
     public static FSharpList<TokenSpec> tokenSpecsOfWork(DsStore store, Project project, Guid workId) =>
         ListModule.OfSeq(project.TokenSpecs.Where(new PanelQueryFunctions.CanonicalMatchFunc(store, DsQuery.resolveOriginalWorkId(workId, store)).Invoke));
 
-    // Runs the tag mutation on the system as one recorded change and maps its result to success.
+    // Runs the tag mutation on the system as one recorded change and maps its result to success;
+    // an unknown system is a failure.
     static bool mutateTags<T>(DsStore store, Guid systemId, string label, FSharpFunc<DsSystem, T> mutate, FSharpFunc<T, bool> ok)
     {
+        if (!store.Systems.ContainsKey(systemId)) return false;
         var result = new FSharpRef<T>(default(T));
         store.WithTransaction(label, new UserTagFunctions.TrackedMutation<T>(store, systemId, mutate, result));
         return ok.Invoke(result.contents);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Callbacks;
+using Closures;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Peltemex.Core;
@@ -99,15 +101,17 @@ public static class DirectPanelOps
     /// <summary>Add the ApiCall to the store and to the Call's list (the same object in both).</summary>
     public static void addApiCallToStore(DsStore store, Call call, ApiCall apiCall)
     {
-        apiCall.ParentId = call.Id;
         StoreAuthoring.trackAdd(store, store.ApiCalls, apiCall);
+        apiCall.ParentId = call.Id;
         StoreAuthoring.trackMutate(store, store.Calls, call.Id, FuncConvert.FromAction<Call>(c => c.ApiCalls.Add(apiCall)));
     }
 
-    /// <summary>Remove the ApiCall from the store and from the Call's list.</summary>
+    /// <summary>Remove the ApiCall from the store and from the Call's list; an id the Call does not hold changes nothing.</summary>
     public static void removeApiCallFromStore(DsStore store, Call call, Guid apiCallId)
     {
-        StoreAuthoring.trackMutate(store, store.Calls, call.Id, FuncConvert.FromAction<Call>(c => c.ApiCalls.RemoveAll(a => a.Id == apiCallId)));
+        var held = new PanelClosures.ApiCallIdMatcher(apiCallId);
+        if (!call.ApiCalls.Exists(held.Invoke)) return;
+        StoreAuthoring.trackMutate(store, store.Calls, call.Id, FuncConvert.FromAction<Call>(c => c.ApiCalls.RemoveAll(held.Invoke)));
         StoreAuthoring.trackRemove(store, store.ApiCalls, apiCallId);
     }
 }
@@ -153,7 +157,7 @@ public static class DirectPasteOps
                        : copiedEntityKind == EntityKind.Work ? EntityKind.Flow : EntityKind.Work;
         FSharpOption<Guid> parent =
             targetEntityKind == parentKind ? FSharpOption<Guid>.Some(targetEntityId)
-            : targetEntityKind == copiedEntityKind ? StoreHierarchyQueries.parentIdOf(store, targetEntityKind, targetEntityId)
+            : targetEntityKind == copiedEntityKind ? new PasteClosures.SelectionParentLookup(store).Invoke(new SelectionKey(targetEntityId, targetEntityKind))
             : null;
         if (parent == null) return FSharpList<Guid>.Empty;
         var pasted = new List<Guid>();
