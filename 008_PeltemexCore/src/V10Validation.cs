@@ -129,7 +129,7 @@ namespace Peltemex.Core
         /// `ApiCall.OutTag` 가 실제 결합 증거 → ApiCall 단위 검증.
         public static FSharpOption<ValidationIssue> validateApiCallV1(ApiDef apiDef, ApiCall apiCall)
         {
-            if (apiDef.ActionType.IsVirtual)
+            if (apiDef.ActionType is { IsVirtual: true })
                 return FSharpOption<ValidationIssue>.None;
             if (apiCall.OutTag == null)
                 return FSharpOption<ValidationIssue>.Some(

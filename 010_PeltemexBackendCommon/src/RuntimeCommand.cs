@@ -93,7 +93,8 @@ public sealed record RuntimeCommandEnvelope : IComparable<RuntimeCommandEnvelope
     /// <summary>
     /// The comparers are not needed because every field is a string or an int.
     /// </summary>
-    public int CompareTo(object obj, IComparer comp) => this.CompareTo(obj);
+    public int CompareTo(object obj, IComparer comp) =>
+        obj is null ? 1 : RecordComparison.CompareRuntimeCommandEnvelopeDirect(this, (RuntimeCommandEnvelope)obj, null);
 
     public int GetHashCode(IEqualityComparer comp) => this.GetHashCode();
 

@@ -175,6 +175,7 @@ public class CoreTests
         var bare = new ApiCall { Name = "c1" };
         Assert.Equal("V1", V10Validation.validateApiCallV1(def, bare).Value.Rule);
         Assert.Equal("V2", V10Validation.validateApiCallV2(def, bare).Value.Rule);
+        Assert.Equal("V1", V10Validation.validateApiCallV1(new ApiDef(), bare).Value.Rule);
 
         var tag = new IOTag("T", "%IX0.0", "") { DataType = IOTagDataType.BOOL };
         var wired = new ApiCall

@@ -80,6 +80,8 @@ namespace Peltemex.Tests
         {
             Assert.Equal(FSharpResult<object, string>.NewOk(1.5), DataTypes.tryCoerce(BuiltInType.Double, "1.5"));
             Assert.Equal(FSharpResult<object, string>.NewOk(true), DataTypes.tryCoerce(BuiltInType.Boolean, "true"));
+            var g = Guid.NewGuid();
+            Assert.Equal(FSharpResult<object, string>.NewOk(g), DataTypes.tryCoerce(BuiltInType.Guid, g.ToString()));
             Assert.True(DataTypes.tryCoerce(BuiltInType.Int32, "12x").IsError);
             Assert.True(DataTypes.tryCoerce(BuiltInType.Double, null).IsError);
             Assert.True(DataTypes.tryCoerce(BuiltInType.XmlElement, "<a/>").IsError);

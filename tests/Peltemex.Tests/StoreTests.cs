@@ -226,9 +226,14 @@ public class StoreTests
         Assert.Throws<InvalidOperationException>(() => st.WithTransaction("fails", FuncConvert.FromAction<Unit>(_ =>
         {
             StoreAuthoring.trackRemove<Work>(st, st.Works, f.W2.Id);
-            throw new InvalidOperationException();
+            StoreAuthoring.trackMutate<Work>(st, st.Works, f.W1.Id, FuncConvert.FromAction<Work>(w =>
+            {
+                w.Name = "half";
+                throw new InvalidOperationException();
+            }));
         })));
         Assert.True(st.Works.ContainsKey(f.W2.Id));
+        Assert.Equal("W1", f.W1.Name);
         Assert.False(st.CanUndo);
     }
 

@@ -123,7 +123,7 @@ namespace Peltemex.OpcUa.Server.Server
       {
         return FSharpResult<object, string>.NewError("unsupported built-in type " + target);
       }
-      return FSharpResult<object, string>.NewOk(Convert.ChangeType(value, zero.GetType(), culture));
+      return FSharpResult<object, string>.NewOk(zero is Guid && value is string text ? Guid.Parse(text) : Convert.ChangeType(value, zero.GetType(), culture));
     }
   }
 }

@@ -35,7 +35,8 @@ public static class StoreAuthoring
     /// <summary>
     /// Runs mutate on the entity with this id (an unknown id runs nothing). Undo puts back the
     /// state the entity and the objects it holds had before, in the same objects, so references
-    /// held elsewhere (a Call's ApiCalls and store.ApiCalls) stay shared.
+    /// held elsewhere (a Call's ApiCalls and store.ApiCalls) stay shared. A mutate that throws
+    /// leaves that state put back and records nothing.
     /// </summary>
     public static void trackMutate<T>(DsStore store, Dictionary<Guid, T> dict, Guid id, FSharpFunc<T, Unit> mutate)
     {
@@ -43,7 +44,8 @@ public static class StoreAuthoring
             return;
         var before = new Dictionary<object, object[]>(ReferenceEqualityComparer.Instance);
         capture(entity, before);
-        mutate.Invoke(entity);
+        try { mutate.Invoke(entity); }
+        catch { restore(before); throw; }
         store.Record(() => restore(before));
     }
 
