@@ -71,17 +71,14 @@ namespace Ev2.PLC.Common
             public override bool Equals(object obj) => obj is PlcDataType other && Equals(other);
         }
 
-        /// <summary>A value read from or written to a PLC, with the data type it is held as.</summary>
+        /// <summary>A value read from or written to a PLC.</summary>
         [Serializable]
         public sealed class PlcValue
         {
-            public PlcValue(PlcDataType dataType, object value)
+            public PlcValue(object value)
             {
-                DataType = dataType;
                 Value = value;
             }
-
-            public PlcDataType DataType { get; }
 
             public object Value { get; }
         }

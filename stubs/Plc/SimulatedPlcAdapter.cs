@@ -61,7 +61,7 @@ namespace Peltemex.Backend.Plc
             return FSharpResult<Unit, string>.NewOk(null);
         }
 
-        private static PlcValue zeroOf(PlcDataType t) => new PlcValue(t,
+        private static PlcValue zeroOf(PlcDataType t) => new PlcValue(
             t.IsBool ? false : t.IsInt8 ? (sbyte)0 : t.IsUInt8 ? (byte)0 : t.IsInt16 ? (short)0 : t.IsUInt16 ? (ushort)0
             : t.IsInt32 ? 0 : t.IsUInt32 ? 0u : t.IsInt64 ? 0L : t.IsUInt64 ? 0UL : t.IsFloat32 ? 0f : (object)0.0);
     }

@@ -137,7 +137,7 @@ namespace Peltemex.Tests
             var adapter = Adapter.create(Conn("M", PlcVendor.Mitsubishi, PlcTransport.Tcp, null));
 
             Assert.True(await adapter.ConnectAsync());
-            Assert.True(adapter.WriteTag(d100, new PlcValue(PlcDataTypes.Int16, (short)42)).IsOk);
+            Assert.True(adapter.WriteTag(d100, new PlcValue((short)42)).IsOk);
             Assert.Equal("42", PlcValueIo.toHubString(adapter.ReadTag(d100).ResultValue));
 
             var many = adapter.ReadTags(ListModule.OfArray(new[] { d100, d101 })).Value.ResultValue;
@@ -169,7 +169,7 @@ namespace Peltemex.Tests
             var changes = new List<PlcTagChange>();
             var count = new FSharpRef<int>(0);
             void Scan(bool value, bool resyncRequested, bool isResync) =>
-                PlcGateway.AddChangeIfNeeded(gw, changes, cfg, resyncRequested, isResync, count, tag, new PlcValue(PlcDataTypes.Bool, value));
+                PlcGateway.AddChangeIfNeeded(gw, changes, cfg, resyncRequested, isResync, count, tag, new PlcValue(value));
 
             Scan(true, false, false);   // first read
             Scan(true, false, false);   // unchanged: nothing

@@ -58,7 +58,7 @@ public class EditorCommandTests
     {
         var m = new EditorModel();
         Assert.ThrowsAny<Exception>(() => EditorCommands.updateApiCallIOTags(m.Store, m.C1.Id, Guid.NewGuid(), "a", "b", "c", "d"));
-        Assert.False(m.Store.CanUndo);
+        Assert.False(m.Store.Undo());
     }
 
     [Fact]
@@ -149,7 +149,7 @@ public class EditorCommandTests
         Assert.Same(wa, m.Store.ArrowWorks[wa.Id]);
         Assert.Same(ca, m.Store.ArrowCalls[ca.Id]);
         Assert.Equal(0, EditorCommands.deleteArrows(m.Store, new[] { Guid.NewGuid() }));
-        Assert.False(m.Store.CanUndo);
+        Assert.False(m.Store.Undo());
     }
 
     [Fact]
@@ -290,7 +290,7 @@ public class EditorCommandTests
         Assert.Empty(EditorCommands.pasteSelection(m.Store, new[] { new SelectionKey(m.Run.Id, EntityKind.ApiDef) }, EntityKind.System, m.Device.Id, 0));
         Assert.Empty(EditorCommands.pasteSelection(m.Store, new[] { new SelectionKey(m.W1.Id, EntityKind.Work) }, EntityKind.System, m.Line.Id, 0));
         Assert.Equal(3, m.Store.Works.Count);
-        Assert.False(m.Store.CanUndo);
+        Assert.False(m.Store.Undo());
     }
 
     // --- bulk editors ---
@@ -324,7 +324,7 @@ public class EditorCommandTests
         Assert.False(m.W1.Properties.IsFinished);
         Assert.True(m.W3.Properties.IsFinished);
         Assert.Empty(EditorCommands.applyWorkFinished(m.Store, new[] { (m.W2.Id, false) }));
-        Assert.False(m.Store.CanUndo);
+        Assert.False(m.Store.Undo());
     }
 
     [Fact]

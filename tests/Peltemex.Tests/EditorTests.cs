@@ -102,7 +102,7 @@ public class EditorTests
             Authoring.setCallTimeout(Guid.NewGuid(), m.Store, Ms(10));
         });
         Assert.DoesNotContain(events, e => e == EditorEvent.NewWorkPropsChanged(m.W2.Id));
-        Assert.False(m.Store.CanUndo);
+        Assert.False(m.Store.Undo());
     }
 
     [Fact]

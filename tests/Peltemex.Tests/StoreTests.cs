@@ -201,7 +201,7 @@ public class StoreTests
         Assert.True(st.ArrowWorks.ContainsKey(arrow.Id));
         st.Undo();
         Assert.Equal(new[] { f.AW.Id }, st.ArrowWorks.Keys);
-        Assert.False(st.CanUndo);
+        Assert.False(st.Undo());
     }
 
     [Fact]
@@ -221,7 +221,7 @@ public class StoreTests
         Assert.Same(f.AC, f.C1.ApiCalls[0]);
         Assert.Equal("x", f.AC.InTag.Value.Name);
         Assert.True(st.Calls.ContainsKey(f.C1Copy.Id));
-        Assert.False(st.CanUndo);
+        Assert.False(st.Undo());
 
         Assert.Throws<InvalidOperationException>(() => st.WithTransaction("fails", FuncConvert.FromAction<Unit>(_ =>
         {
@@ -229,7 +229,7 @@ public class StoreTests
             throw new InvalidOperationException();
         })));
         Assert.True(st.Works.ContainsKey(f.W2.Id));
-        Assert.False(st.CanUndo);
+        Assert.False(st.Undo());
     }
 
     [Theory]

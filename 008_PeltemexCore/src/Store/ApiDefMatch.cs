@@ -12,19 +12,6 @@ public sealed class ApiDefMatch
     internal string apiDefName;
     internal Guid apiDefId;
 
-    public ApiDefMatch(string systemName, Guid systemId, string apiDefName, Guid apiDefId)
-    {
-        this.systemName = systemName;
-        this.systemId = systemId;
-        this.apiDefName = apiDefName;
-        this.apiDefId = apiDefId;
-    }
-
-    public string SystemName => systemName;
-    public Guid SystemId => systemId;
-    public string ApiDefName => apiDefName;
-    public Guid ApiDefId => apiDefId;
-
     /// <summary>
     /// Shown as the system name, a dot, then the API name: "Pump" and "Start" give "Pump.Start".
     /// </summary>

@@ -84,8 +84,6 @@ public class DsStore
             undoStack.Add(steps);
     }
 
-    public bool CanUndo => undoStack.Count > 0;
-
     /// <summary>Reverses the last recorded change. Returns false when there is none.</summary>
     public bool Undo()
     {
