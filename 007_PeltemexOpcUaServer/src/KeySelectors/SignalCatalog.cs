@@ -41,6 +41,12 @@ namespace KeySelectors
       return;
     }
 
+    static SignalCatalog()
+    {
+      Peltemex.OpcUa.Server.Server.EmbeddedUaServer.log = LogManager.GetLogger("EmbeddedUaServer");
+      Peltemex.OpcUa.Server.Server.EmbeddedUaServer.dj = 12;
+    }
+
     internal static FSharpOption<string> dq(FSharpOption<Guid> guid)
     {
       return guid != null ? FSharpOption<string>.Some(guid.Value.ToString()) : null;

@@ -13,9 +13,9 @@ namespace Peltemex.OpcUa.Server.Server
   /// </summary>
   internal sealed class EmbeddedUaServer
   {
-    internal static ILog log = LogManager.GetLogger("EmbeddedUaServer");
+    internal static ILog log;
 
-    internal static int dj = 12;
+    internal static int dj;
 
     /// <summary>
     /// Adds a signal under the folder once per signal id; such signals carry no policy.

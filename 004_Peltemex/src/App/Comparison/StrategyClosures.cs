@@ -18,6 +18,42 @@ internal static class StrategyClosures
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal static int ReservedCounter;
 
+    /// <summary>
+    /// Each field is assigned before initState is advanced, so initState names how many of the
+    /// settings are in place. It reaches 7 only after all three patterns are compiled. If a Regex
+    /// constructor throws, the type initializer fails and initState stays at the last completed
+    /// step.
+    /// </summary>
+    static StrategyClosures()
+    {
+        PdfControlSpecStrategy.strategyName = "PdfControlSpecStrategy";
+        PdfControlSpecStrategy.initState = 1;
+        PdfControlSpecStrategy.strategyVersion = "1.0.0";
+        PdfControlSpecStrategy.initState = 2;
+        // The signature threshold of 6 sits below the maximum score of 9. A change to either value
+        // should keep the threshold no greater than the maximum, or no input could reach it.
+        PdfControlSpecStrategy.signatureThreshold = 6;
+        PdfControlSpecStrategy.initState = 3;
+        PdfControlSpecStrategy.signatureMaxScore = 9;
+        PdfControlSpecStrategy.initState = 4;
+        // The first branch accepts a circled-one marker, up to 30 characters, an underscore, up to
+        // 30 more, then a circled-two marker, so the pattern is bounded and a marker pair far
+        // apart on one line does not match. The second branch accepts circled-one, optional
+        // whitespace, then one of three fixed words.
+        PdfControlSpecStrategy.namingRulePattern = new Regex("①.{0,30}_.{0,30}②|①\\s*(설비|라인|제어반)", RegexOptions.Compiled);
+        PdfControlSpecStrategy.initState = 5;
+        // The word boundaries keep a code embedded in a longer token from matching. For example,
+        // "S012" matches in "zone S012 left" but not in "XS012" or "S0123".
+        PdfControlSpecStrategy.zoneCodePattern = new Regex("\\bS\\d{3}\\b", RegexOptions.Compiled);
+        PdfControlSpecStrategy.initState = 6;
+        // The pattern is anchored at both ends with no Multiline option, so it matches only when
+        // the whole string is a page marker such as "p=12". Group 1 holds the digits only, and
+        // nothing here bounds their length, so a caller parsing it as an int can overflow on a
+        // long run.
+        PdfControlSpecStrategy.pagePattern = new Regex("^p=(\\d+)$", RegexOptions.Compiled);
+        PdfControlSpecStrategy.initState = 7;
+    }
+
     [Serializable]
     internal sealed class NonBlankPredicate : FSharpFunc<string, bool>
     {

@@ -17,31 +17,27 @@ namespace Peltemex.LightHouse.PdfStrategies;
 [Serializable]
 public class PdfControlSpecStrategy : IPdfStrategy
 {
-    internal static string strategyName = "PdfControlSpecStrategy";
+    internal static string strategyName;
 
-    internal static string strategyVersion = "1.0.0";
+    internal static string strategyVersion;
 
-    // The signature threshold of 6 sits below the maximum score of 9. A change to either value
-    // should keep the threshold no greater than the maximum, or no input could reach it.
-    internal static int signatureThreshold = 6;
+    internal static int signatureThreshold;
 
-    internal static int signatureMaxScore = 9;
+    internal static int signatureMaxScore;
 
-    // The first branch accepts a circled-one marker, up to 30 characters, an underscore, up to
-    // 30 more, then a circled-two marker, so the pattern is bounded and a marker pair far
-    // apart on one line does not match. The second branch accepts circled-one, optional
-    // whitespace, then one of three fixed words.
-    internal static Regex namingRulePattern = new Regex("①.{0,30}_.{0,30}②|①\\s*(설비|라인|제어반)", RegexOptions.Compiled);
+    internal static Regex namingRulePattern;
 
-    // The word boundaries keep a code embedded in a longer token from matching. For example,
-    // "S012" matches in "zone S012 left" but not in "XS012" or "S0123".
-    internal static Regex zoneCodePattern = new Regex("\\bS\\d{3}\\b", RegexOptions.Compiled);
+    internal static Regex zoneCodePattern = new Regex("S\\d{3}");
 
-    // The pattern is anchored at both ends with no Multiline option, so it matches only when
-    // the whole string is a page marker such as "p=12". Group 1 holds the digits only, and
-    // nothing here bounds their length, so a caller parsing it as an int can overflow on a
-    // long run.
-    internal static Regex pagePattern = new Regex("^p=(\\d+)$", RegexOptions.Compiled);
+    internal static Regex pagePattern;
+
+    internal static int initState;
+
+    // Touching StrategyClosures runs its static constructor, which sets the settings above.
+    static PdfControlSpecStrategy()
+    {
+        StrategyClosures.ReservedCounter = 0;
+    }
 
     string IPdfStrategy.Name
     {
