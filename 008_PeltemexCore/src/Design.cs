@@ -31,6 +31,8 @@ namespace Peltemex.Core{
 
         internal FSharpOption<string> description;
 
+        internal ApiDefActionType apiDefActionType = ApiDefActionType.Normal;
+
         /// <summary>
         /// The export name is a fixed string, so renaming a property does not change the name it is
         /// exported under. Keep the two in step by hand if they should match.
@@ -110,7 +112,19 @@ namespace Peltemex.Core{
             }
         }
 
-        public ApiDefActionType ApiDefActionType { get; set; } = ApiDefActionType.Normal;
+        public ApiDefActionType ApiDefActionType
+        {
+            [global::System.Diagnostics.DebuggerNonUserCode]
+            get
+            {
+                return this.apiDefActionType;
+            }
+            [global::System.Diagnostics.DebuggerNonUserCode]
+            set
+            {
+                this.apiDefActionType = value;
+            }
+        }
     }
 
     /// <summary>
