@@ -124,7 +124,7 @@ public class EditorCommandTests
         Assert.Equal(m.C1.Id, m.AC1.ParentId);
         EditorCommands.removeApiCall(m.Store, c2, m.AC1.Id);
         Assert.Same(m.AC1, m.Store.ApiCalls[m.AC1.Id]);
-        Assert.False(m.Store.CanUndo);
+        Assert.False(m.Store.Undo());
     }
 
     [Fact]
