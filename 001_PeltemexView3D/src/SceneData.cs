@@ -14,6 +14,7 @@ internal static class RecordHash
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class FlowZone : IEquatable<FlowZone>, IStructuralEquatable, IComparable<FlowZone>, IComparable, IStructuralComparable
 {
     public FlowZone(string flowName, double centerX, double centerZ, double sizeX, double sizeZ, string color)
@@ -26,11 +27,17 @@ public sealed class FlowZone : IEquatable<FlowZone>, IStructuralEquatable, IComp
         Color = color;
     }
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string FlowName { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public double CenterX { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public double CenterZ { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public double SizeX { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public double SizeZ { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public string Color { get; }
 
     public override string ToString()
@@ -106,6 +113,7 @@ public sealed class FlowZone : IEquatable<FlowZone>, IStructuralEquatable, IComp
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class SceneData : IEquatable<SceneData>, IStructuralEquatable, IComparable<SceneData>, IComparable, IStructuralComparable
 {
     public SceneData(FSharpList<DeviceInfo> devices, FSharpList<FlowZone> flowZones)
@@ -114,7 +122,9 @@ public sealed class SceneData : IEquatable<SceneData>, IStructuralEquatable, ICo
         FlowZones = flowZones;
     }
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public FSharpList<DeviceInfo> Devices { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public FSharpList<FlowZone> FlowZones { get; }
 
     public override string ToString()
@@ -168,6 +178,7 @@ public sealed class SceneData : IEquatable<SceneData>, IStructuralEquatable, ICo
 }
 
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed class ConnectionItem : IEquatable<ConnectionItem>, IStructuralEquatable, IComparable<ConnectionItem>, IComparable, IStructuralComparable
 {
     public ConnectionItem(string deviceName, string apiDefName, string direction)
@@ -177,8 +188,11 @@ public sealed class ConnectionItem : IEquatable<ConnectionItem>, IStructuralEqua
         Direction = direction;
     }
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string DeviceName { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public string ApiDefName { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public string Direction { get; }
 
     public string Display => $"{DeviceName}.{ApiDefName}";

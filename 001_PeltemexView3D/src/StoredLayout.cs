@@ -11,12 +11,17 @@ namespace Peltemex.View3D;
 /// definitions.
 /// </summary>
 [Serializable]
+[CompilationMapping(SourceConstructFlags.RecordType)]
 public sealed record class StoredLayout
     : IComparable<StoredLayout>, IComparable, IStructuralComparable, IStructuralEquatable
 {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public Guid ProjectId { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public FSharpMap<Guid, Position> Positions { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public FSharpMap<string, FlowZone> FlowZones { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public int Version { get; }
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields

@@ -6,6 +6,7 @@ namespace Peltemex.LightHouse;
 
 #pragma warning disable CS8618 // Non-nullable field is uninitialized. Consider declaring as nullable.
 [Serializable]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public abstract class CaptionResult : IEquatable<CaptionResult>, IStructuralEquatable, IComparable<CaptionResult>,
     IComparable, IStructuralComparable
 {
@@ -16,6 +17,7 @@ public abstract class CaptionResult : IEquatable<CaptionResult>, IStructuralEqua
     {
     }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static CaptionResult NewCaptioned(string _text, string _model)
     {
         return new Captioned(_text, _model);
@@ -26,6 +28,7 @@ public abstract class CaptionResult : IEquatable<CaptionResult>, IStructuralEqua
         get => this is Captioned;
     }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static CaptionResult NewSkippedCaption(string _reason)
     {
         return new SkippedCaption(_reason);
@@ -36,6 +39,7 @@ public abstract class CaptionResult : IEquatable<CaptionResult>, IStructuralEqua
         get => this is SkippedCaption;
     }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
     public static CaptionResult NewFailedCaption(string _reason)
     {
         return new FailedCaption(_reason);
@@ -186,11 +190,13 @@ public abstract class CaptionResult : IEquatable<CaptionResult>, IStructuralEqua
             this._model = _model;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
         public string text
         {
             get => _text;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0, 1)]
         public string model
         {
             get => _model;
@@ -207,6 +213,7 @@ public abstract class CaptionResult : IEquatable<CaptionResult>, IStructuralEqua
             this._reason = _reason;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
         public string reason
         {
             get => _reason;
@@ -223,6 +230,7 @@ public abstract class CaptionResult : IEquatable<CaptionResult>, IStructuralEqua
             this._reason = _reason;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
         public string reason
         {
             get => _reason;

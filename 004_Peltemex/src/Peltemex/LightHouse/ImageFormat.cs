@@ -7,6 +7,7 @@ namespace Peltemex.LightHouse;
 /// </summary>
 [global::System.Diagnostics.DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
 [global::System.Serializable]
+[global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
 public sealed class ImageFormat : global::System.IEquatable<global::Peltemex.LightHouse.ImageFormat>, global::System.IComparable<global::Peltemex.LightHouse.ImageFormat>, global::System.IComparable, global::System.Collections.IStructuralEquatable, global::System.Collections.IStructuralComparable
 {
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -21,6 +22,7 @@ public sealed class ImageFormat : global::System.IEquatable<global::Peltemex.Lig
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     public static global::Peltemex.LightHouse.ImageFormat Png
     {
+        [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0)]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         get
         {
@@ -45,6 +47,7 @@ public sealed class ImageFormat : global::System.IEquatable<global::Peltemex.Lig
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     public static global::Peltemex.LightHouse.ImageFormat Jpeg
     {
+        [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1)]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         get
         {
@@ -68,6 +71,7 @@ public sealed class ImageFormat : global::System.IEquatable<global::Peltemex.Lig
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     public static global::Peltemex.LightHouse.ImageFormat Gif
     {
+        [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 2)]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         get
         {
@@ -91,6 +95,7 @@ public sealed class ImageFormat : global::System.IEquatable<global::Peltemex.Lig
     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
     public static global::Peltemex.LightHouse.ImageFormat Webp
     {
+        [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 3)]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
         get
         {

@@ -6,6 +6,7 @@ namespace Peltemex.LightHouse
 {
     /// <summary>Result of keyword extraction from a document</summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class KeywordExtractionResult : IEquatable<KeywordExtractionResult>, IStructuralEquatable, IComparable<KeywordExtractionResult>, IComparable, IStructuralComparable
     {
         internal FSharpOption<string> topicText;
@@ -17,8 +18,10 @@ namespace Peltemex.LightHouse
             keywordList = keywords;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public FSharpOption<string> Topic => topicText;
 
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string[] Keywords => keywordList;
 
         public override string ToString()

@@ -11,6 +11,7 @@ namespace Peltemex.LightHouse
 	/// Immutable value record for a source file plus its display text. Equality, hashing and
 	/// ordering all use both fields, with FileName first.
 	/// </summary>
+	[CompilationMapping(SourceConstructFlags.RecordType)]
 	public sealed class Citation : IEquatable<Citation>, IStructuralEquatable, IComparable<Citation>, IComparable, IStructuralComparable
 	{
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -19,6 +20,7 @@ namespace Peltemex.LightHouse
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		internal string display;
 
+		[CompilationMapping(SourceConstructFlags.Field, 0)]
 		public string FileName
 		{
 			[DebuggerNonUserCode]
@@ -28,6 +30,7 @@ namespace Peltemex.LightHouse
 			}
 		}
 
+		[CompilationMapping(SourceConstructFlags.Field, 1)]
 		public string Display
 		{
 			[DebuggerNonUserCode]
@@ -213,6 +216,7 @@ namespace Peltemex.LightHouse.Diagnostics
 	/// the object and fill it property by property.
 	/// </summary>
 	[CLIMutable]
+	[CompilationMapping(SourceConstructFlags.RecordType)]
 	public sealed class RejectedEntry : IEquatable<RejectedEntry>, IStructuralEquatable, IComparable<RejectedEntry>, IComparable, IStructuralComparable
 	{
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -231,6 +235,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		internal DateTime rejectedAt;
 
 		[JsonProperty("file")]
+		[CompilationMapping(SourceConstructFlags.Field, 0)]
 		public string File
 		{
 			[DebuggerNonUserCode]
@@ -250,6 +255,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		/// as null.
 		/// </summary>
 		[JsonProperty("sheet", NullValueHandling = NullValueHandling.Ignore)]
+		[CompilationMapping(SourceConstructFlags.Field, 1)]
 		public string Sheet
 		{
 			[DebuggerNonUserCode]
@@ -265,6 +271,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		}
 
 		[JsonProperty("reason")]
+		[CompilationMapping(SourceConstructFlags.Field, 2)]
 		public string Reason
 		{
 			[DebuggerNonUserCode]
@@ -280,6 +287,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		}
 
 		[JsonProperty("strategy")]
+		[CompilationMapping(SourceConstructFlags.Field, 3)]
 		public string Strategy
 		{
 			[DebuggerNonUserCode]
@@ -295,6 +303,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		}
 
 		[JsonProperty("rejectedAt")]
+		[CompilationMapping(SourceConstructFlags.Field, 4)]
 		public DateTime RejectedAt
 		{
 			[DebuggerNonUserCode]
@@ -484,6 +493,7 @@ namespace Peltemex.LightHouse.Diagnostics
 	/// Records a candidate strategy whose score fell short of its threshold. Score and threshold
 	/// are kept together so the gap can be read back later.
 	/// </summary>
+	[CompilationMapping(SourceConstructFlags.RecordType)]
 	public sealed class NearMissEntry : IEquatable<NearMissEntry>, IStructuralEquatable, IComparable<NearMissEntry>, IComparable, IStructuralComparable
 	{
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -505,6 +515,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		internal DateTime detectedAt;
 
 		[JsonProperty("file")]
+		[CompilationMapping(SourceConstructFlags.Field, 0)]
 		public string File
 		{
 			[DebuggerNonUserCode]
@@ -515,6 +526,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		}
 
 		[JsonProperty("candidateStrategy")]
+		[CompilationMapping(SourceConstructFlags.Field, 1)]
 		public string CandidateStrategy
 		{
 			[DebuggerNonUserCode]
@@ -525,6 +537,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		}
 
 		[JsonProperty("score")]
+		[CompilationMapping(SourceConstructFlags.Field, 2)]
 		public int Score
 		{
 			[DebuggerNonUserCode]
@@ -535,6 +548,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		}
 
 		[JsonProperty("threshold")]
+		[CompilationMapping(SourceConstructFlags.Field, 3)]
 		public int Threshold
 		{
 			[DebuggerNonUserCode]
@@ -545,6 +559,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		}
 
 		[JsonProperty("detail")]
+		[CompilationMapping(SourceConstructFlags.Field, 4)]
 		public string Detail
 		{
 			[DebuggerNonUserCode]
@@ -555,6 +570,7 @@ namespace Peltemex.LightHouse.Diagnostics
 		}
 
 		[JsonProperty("detectedAt")]
+		[CompilationMapping(SourceConstructFlags.Field, 5)]
 		public DateTime DetectedAt
 		{
 			[DebuggerNonUserCode]

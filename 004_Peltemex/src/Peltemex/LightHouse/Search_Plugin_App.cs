@@ -12,14 +12,18 @@ namespace Peltemex.LightHouse
     /// Ordinal and Caption match, and instances order by Hash, then Ordinal, then Caption.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class SearchHitImage : IEquatable<SearchHitImage>, IStructuralEquatable, IComparable<SearchHitImage>, IComparable, IStructuralComparable
     {
         internal string HashValue;
         internal int OrdinalValue;
         internal FSharpOption<string> CaptionValue;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public string Hash { get { return HashValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public int Ordinal { get { return OrdinalValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public FSharpOption<string> Caption { get { return CaptionValue; } }
 
         public SearchHitImage(string hash, int ordinal, FSharpOption<string> caption)
@@ -129,6 +133,7 @@ namespace Peltemex.LightHouse
     /// new field must be added there too, or it will be ignored by Equals and GetHashCode.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class SearchHit : IEquatable<SearchHit>, IStructuralEquatable, IComparable<SearchHit>, IComparable, IStructuralComparable
     {
         internal string FileIdValue;
@@ -141,14 +146,23 @@ namespace Peltemex.LightHouse
         internal bool HasImagesValue;
         internal SearchHitImage[] ImagesValue;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public string FileId { get { return FileIdValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string FileName { get { return FileNameValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public string Ref { get { return RefValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public string OutlinePath { get { return OutlinePathValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public double Score { get { return ScoreValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public string Excerpt { get { return ExcerptValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public int TokenCount { get { return TokenCountValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public bool HasImages { get { return HasImagesValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 8)]
         public SearchHitImage[] Images { get { return ImagesValue; } }
 
         public SearchHit(string fileId, string fileName, string @ref, string outlinePath,
@@ -235,14 +249,18 @@ namespace Peltemex.LightHouse
     /// when there is nothing to add.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class SearchResults : IEquatable<SearchResults>, IStructuralEquatable, IComparable<SearchResults>, IComparable, IStructuralComparable
     {
         internal SearchHit[] ResultsValue;
         internal bool MoreAvailableValue;
         internal FSharpOption<string> HintValue;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public SearchHit[] Results { get { return ResultsValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public bool MoreAvailable { get { return MoreAvailableValue; } }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public FSharpOption<string> Hint { get { return HintValue; } }
 
         public SearchResults(SearchHit[] results, bool moreAvailable, FSharpOption<string> hint)

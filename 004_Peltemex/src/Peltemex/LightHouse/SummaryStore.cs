@@ -8,6 +8,7 @@ namespace Peltemex.LightHouse
     {
         /// <summary>Lightweight record used to hand pending summaries to the summarizer loop.</summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class SummaryPendingRecord : IEquatable<SummaryPendingRecord>, IStructuralEquatable, IComparable<SummaryPendingRecord>, IComparable, IStructuralComparable
         {
             internal long documentId;
@@ -24,10 +25,13 @@ namespace Peltemex.LightHouse
                 dumpPath = textDumpPath;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public long DocId => documentId;
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public string OriginalPath => sourcePath;
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public string TextDumpPath => dumpPath;
 
             public override string ToString()

@@ -6,9 +6,19 @@ using Microsoft.FSharp.Core;
 namespace Peltemex.LightHouse
 {
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class OutlineNodeType : IEquatable<OutlineNodeType>, IStructuralEquatable, IComparable<OutlineNodeType>, IComparable, IStructuralComparable
     {
         internal readonly int _tag;
+
+        public static class Tags
+        {
+            public const int Section = 0;
+            public const int Page = 1;
+            public const int Sheet = 2;
+            public const int Slide = 3;
+            public const int Heading = 4;
+        }
 
         /// <summary>
         /// One shared instance per case; the constructor is internal so code outside the assembly
@@ -25,18 +35,23 @@ namespace Peltemex.LightHouse
             this._tag = _tag;
         }
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static OutlineNodeType Section => _unique_Section;
         public bool IsSection => Tag == 0;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static OutlineNodeType Page => _unique_Page;
         public bool IsPage => Tag == 1;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static OutlineNodeType Sheet => _unique_Sheet;
         public bool IsSheet => Tag == 2;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static OutlineNodeType Slide => _unique_Slide;
         public bool IsSlide => Tag == 3;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
         public static OutlineNodeType Heading => _unique_Heading;
         public bool IsHeading => Tag == 4;
 
@@ -110,6 +125,7 @@ namespace Peltemex.LightHouse
     }
 
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class Document : IEquatable<Document>, IStructuralEquatable, IComparable<Document>, IComparable, IStructuralComparable
     {
         internal long documentId;
@@ -126,15 +142,25 @@ namespace Peltemex.LightHouse
         internal string indexerVersionValue;
         internal DateTime ingestedTime;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public long Id => documentId;
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string FileHash => fileHashValue;
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public string OriginalPath => originalPathValue;
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public FileKind DocType => docKind;
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public long SizeBytes => sizeInBytes;
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public FSharpOption<int> PageOrSheetCnt => pageOrSheetCount;
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public FSharpOption<string> Title => titleValue;
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public FSharpOption<string> SummaryText => summaryValue;
+        [CompilationMapping(SourceConstructFlags.Field, 8)]
         public string IndexerVersion => indexerVersionValue;
+        [CompilationMapping(SourceConstructFlags.Field, 9)]
         public DateTime IngestedAt => ingestedTime;
 
         /// <summary>

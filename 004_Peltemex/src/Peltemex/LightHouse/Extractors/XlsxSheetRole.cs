@@ -9,9 +9,22 @@ namespace Peltemex.LightHouse.Extractors
     /// declared here.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     internal sealed class XlsxSheetRole : IEquatable<XlsxSheetRole>, IComparable<XlsxSheetRole>, IComparable
     {
         internal readonly int _tag;
+
+        public static class Tags
+        {
+            public const int NO = 0;
+            public const int SYM = 1;
+            public const int TASK = 2;
+            public const int START = 3;
+            public const int DURATION = 4;
+            public const int CUMULATIVE = 5;
+            public const int SCORE = 6;
+            public const int GRADE = 7;
+        }
 
         internal static readonly XlsxSheetRole _unique_NO = new XlsxSheetRole(0);
         internal static readonly XlsxSheetRole _unique_SYM = new XlsxSheetRole(1);
@@ -27,36 +40,43 @@ namespace Peltemex.LightHouse.Extractors
             this._tag = _tag;
         }
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
         public static XlsxSheetRole NO => _unique_NO;
         public bool IsNO => Tag == 0;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
         public static XlsxSheetRole SYM => _unique_SYM;
         public bool IsSYM => Tag == 1;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
         public static XlsxSheetRole TASK => _unique_TASK;
         public bool IsTASK => Tag == 2;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
         public static XlsxSheetRole START => _unique_START;
         public bool IsSTART => Tag == 3;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
         public static XlsxSheetRole DURATION => _unique_DURATION;
         public bool IsDURATION => Tag == 4;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
         public static XlsxSheetRole CUMULATIVE => _unique_CUMULATIVE;
         public bool IsCUMULATIVE => Tag == 5;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
         public static XlsxSheetRole SCORE => _unique_SCORE;
         public bool IsSCORE => Tag == 6;
 
+        [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
         public static XlsxSheetRole GRADE => _unique_GRADE;
         public bool IsGRADE => Tag == 7;
 
         public int Tag => _tag;
 
-        private static readonly string[] Names = { "NO", "SYM", "TASK", "START", "DURATION", "CUMULATIVE", "SCORE", "GRADE" };
-
-        /// <summary>The case name. (A "%+A" print needs F#'s union marks, which this class lacks.)</summary>
-        public override string ToString() => Names[_tag];
+        public override string ToString() =>
+            ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<XlsxSheetRole, string>>(
+                new PrintfFormat<FSharpFunc<XlsxSheetRole, string>, Unit, string, string, XlsxSheetRole>("%+A")).Invoke(this);
 
         public int CompareTo(XlsxSheetRole obj) => obj == null ? 1 : _tag - obj._tag;
 

@@ -57,16 +57,20 @@ public static class SignatureClassifierHelpers
     /// plain functions.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class StrategyDispatch
     {
         internal string strategyName;
         internal FSharpFunc<ExtractedDocument, SignatureResult> signatureFunc;
         internal FSharpFunc<Tuple<string, ExtractedDocument, SignatureResult>, StrategyOutcome> buildFunc;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public string Name => strategyName;
 
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public FSharpFunc<ExtractedDocument, SignatureResult> EvaluateSignature => signatureFunc;
 
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public FSharpFunc<Tuple<string, ExtractedDocument, SignatureResult>, StrategyOutcome> Build => buildFunc;
 
         public StrategyDispatch(

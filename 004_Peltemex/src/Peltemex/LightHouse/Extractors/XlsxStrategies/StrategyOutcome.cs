@@ -12,6 +12,7 @@ namespace Peltemex.LightHouse.Extractors.XlsxStrategies;
 /// </summary>
 [Serializable]
 [DebuggerDisplay("{__DebugDisplay(),nq}")]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public abstract class StrategyOutcome : IEquatable<StrategyOutcome>, IStructuralEquatable, IComparable<StrategyOutcome>, IComparable, IStructuralComparable
 {
     /// <summary>
@@ -22,8 +23,10 @@ public abstract class StrategyOutcome : IEquatable<StrategyOutcome>, IStructural
     {
     }
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static StrategyOutcome NewBuilt(string _markdown) => new Built(_markdown);
 
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static StrategyOutcome NewRejected(Peltemex.LightHouse.Diagnostics.RejectedEntry item) => new Rejected(item);
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -163,6 +166,7 @@ public abstract class StrategyOutcome : IEquatable<StrategyOutcome>, IStructural
             this._markdown = _markdown;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
         public string markdown => _markdown;
     }
 
@@ -179,6 +183,7 @@ public abstract class StrategyOutcome : IEquatable<StrategyOutcome>, IStructural
             this.item = item;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
         public Peltemex.LightHouse.Diagnostics.RejectedEntry Item => item;
     }
 
