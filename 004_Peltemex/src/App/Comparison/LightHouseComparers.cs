@@ -107,14 +107,14 @@ namespace App.Comparison
         }
 
         /// <summary>
-        /// n carries the result of an earlier comparison made by the caller. A positive n is
-        /// returned as is, and any other value lets the comparison go on to the locator, ordinal,
+        /// n carries the result of an earlier comparison made by the caller. A nonzero n is
+        /// returned as is, and only 0 lets the comparison go on to the locator, ordinal,
         /// token count and text.
         /// </summary>
         internal static int CompareChunk(global::Peltemex.LightHouse.Chunk @this, global::Peltemex.LightHouse.Chunk obj, int n, Unit unitVar)
         {
-            // Only a positive n ends the comparison early. A negative n falls through just like 0.
-            if (n > 0)
+            // Any nonzero n ends the comparison early. Only 0 falls through.
+            if (n != 0)
             {
                 return n;
             }
@@ -255,12 +255,12 @@ namespace App.Comparison
         }
 
         /// <summary>
-        /// This mirrors CompareChunk for extracted chunks: a positive n from the caller wins, and
+        /// This mirrors CompareChunk for extracted chunks: a nonzero n from the caller wins, and
         /// otherwise the fields are compared in the same order.
         /// </summary>
         internal static int CompareExtractedChunk(global::Peltemex.LightHouse.ExtractedChunk @this, global::Peltemex.LightHouse.ExtractedChunk obj, int n, Unit unitVar)
         {
-            if (n > 0)
+            if (n != 0)
             {
                 return n;
             }
