@@ -94,13 +94,13 @@ namespace App.Comparison
         }
 
         /// <summary>
-        /// n carries the result of a comparison made earlier in the chain. Any positive n is
-        /// returned as it is, while zero or negative values go on to compare the remaining fields,
-        /// so a negative n is dropped. The candidateStrategy field is not compared here.
+        /// n carries the result of a comparison made earlier in the chain. Any nonzero n is
+        /// returned as it is, while zero goes on to compare the remaining fields.
+        /// The candidateStrategy field is not compared here.
         /// </summary>
         internal static int CompareNearMissEntryChained(NearMissEntry @this, NearMissEntry obj, int n, Unit unitVar)
         {
-            if (n > 0)
+            if (n != 0)
             {
                 return n;
             }
