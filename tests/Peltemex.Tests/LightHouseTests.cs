@@ -76,6 +76,8 @@ namespace Peltemex.Tests
             Assert.Contains("## S003", matched.markdown);
             Assert.Contains("| W10 | Input | TAG_S003_10 | BOOL | %IW2.1.0 | SYM10 |", matched.markdown);
             Assert.Contains("<!-- signature: io-list-v1:9/9 -->", matched.markdown);
+            // The heading takes the first line of the first sheet, not the whole sheet.
+            Assert.Contains("# IO List — SIDE OUTER I/O LIST\n\n", matched.markdown.Replace("\r\n", "\n"));
         }
 
         [Fact]

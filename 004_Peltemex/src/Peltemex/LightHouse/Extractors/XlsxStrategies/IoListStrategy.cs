@@ -302,13 +302,13 @@ namespace Peltemex.LightHouse.Extractors.XlsxStrategies
             {
                 if (seg.text != null && seg.text.Length > 0)
                 {
-                    fromFirstSegment = seg.text;
+                    fromFirstSegment = seg.text.Split('\n')[0].TrimEnd('\r').Trim();
                     break;
                 }
             }
 
-            // The whole text of the first non-empty segment is returned, not just its first line;
-            // the file name is used only when every segment text is null or empty.
+            // Only the first line of the first non-empty segment is returned; the file name is used
+            // when every segment text is null or empty, or that first line is blank.
             if (fromFirstSegment != null && fromFirstSegment.Length > 0) return fromFirstSegment;
             return Path.GetFileNameWithoutExtension(sourcePath);
         }
