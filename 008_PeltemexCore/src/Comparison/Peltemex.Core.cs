@@ -15,8 +15,8 @@ namespace Peltemex.Core.Comparison
     internal static class RecordComparison
     {
         /// <summary>
-        /// Continues a comparison begun by the caller. A positive n passes straight through, but a
-        /// negative n does not and falls into the field chain.
+        /// Continues a comparison begun by the caller. A nonzero n passes straight through, and
+        /// only a zero n falls into the field chain.
         /// </summary>
         internal static int compareCallStateTransitionEventRest(
 
@@ -28,7 +28,7 @@ namespace Peltemex.Core.Comparison
 
           Unit unitVar)
         {
-            if (n > 0)
+            if (n != 0)
             {
                 return n;
             }
@@ -768,7 +768,7 @@ namespace Peltemex.Core.Comparison
 
 
         /// <summary>
-        /// Continues a flow-state comparison. A positive n from the earlier fields is returned as
+        /// Continues a flow-state comparison. A nonzero n from the earlier fields is returned as
         /// is, and otherwise the chain goes through call count, calls, works and the update time.
         /// </summary>
         internal static int compareFlowCurrentStateRest(
@@ -781,7 +781,7 @@ namespace Peltemex.Core.Comparison
 
           Unit unitVar)
         {
-            if (n > 0)
+            if (n != 0)
             {
                 return n;
             }
@@ -866,7 +866,7 @@ namespace Peltemex.Core.Comparison
 
           Unit unitVar)
         {
-            if (n > 0)
+            if (n != 0)
             {
                 return n;
             }
