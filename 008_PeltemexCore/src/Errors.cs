@@ -226,6 +226,10 @@ namespace Peltemex.Core
                 return byAddress;
             }
             // Ties on name and address fall back to the value type's tag order.
+            if (_valueType == null)
+            {
+                return other._valueType == null ? 0 : -1;
+            }
             return _valueType.CompareTo((object)other._valueType, comp);
         }
 
@@ -235,7 +239,7 @@ namespace Peltemex.Core
             // Mixes valueType first, then address, then name; reordering changes every hash.
             // string.GetHashCode is randomized per process in .NET, so these hashes must not be
             // stored or compared across runs.
-            hash = -1640531527 + (_valueType.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + ((_valueType == null ? 0 : _valueType.GetHashCode(comp)) + ((hash << 6) + (hash >> 2)));
             hash = -1640531527 + ((_tagAddress == null ? 0 : _tagAddress.GetHashCode()) + ((hash << 6) + (hash >> 2)));
             hash = -1640531527 + ((_name == null ? 0 : _name.GetHashCode()) + ((hash << 6) + (hash >> 2)));
             return hash;
@@ -254,7 +258,7 @@ namespace Peltemex.Core
             }
             return string.Equals(_name, obj._name)
                 && string.Equals(_tagAddress, obj._tagAddress)
-                && _valueType.Equals(obj._valueType, comp);
+                && (_valueType == null ? obj._valueType == null : _valueType.Equals(obj._valueType, comp));
         }
 
         public bool Equals(object obj, IEqualityComparer comp)
@@ -275,7 +279,7 @@ namespace Peltemex.Core
             }
             return string.Equals(_name, obj._name)
                 && string.Equals(_tagAddress, obj._tagAddress)
-                && _valueType.Equals(obj._valueType);
+                && (_valueType == null ? obj._valueType == null : _valueType.Equals(obj._valueType));
         }
 
         public override bool Equals(object obj)
