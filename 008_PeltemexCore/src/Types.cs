@@ -54,8 +54,9 @@ public readonly struct GlobalAssetId : System.IComparable
     internal readonly string? raw;
 
     /// <summary>
-    /// Unlike SignalId and SemanticId, this constructor has no JsonConstructor attribute.
+    /// Like SignalId and SemanticId, this constructor has the JsonConstructor attribute.
     /// </summary>
+    [JsonConstructor]
     public GlobalAssetId(string value) { this.raw = value; }
 
     /// <summary>

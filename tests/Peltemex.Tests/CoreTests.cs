@@ -251,6 +251,7 @@ public class CoreTests
         Assert.Equal(value.Items, back.Items);
         Assert.Equal("hi", back.Note.Value);
         Assert.Null(back.Missing);
+        Assert.Equal("g1", JsonSerializer.Deserialize<GlobalAssetId>(JsonSerializer.Serialize(new GlobalAssetId("g1"))).Value);
     }
 
     // ---- ConceptDescription ----
