@@ -21,9 +21,9 @@ internal static class IOListComparers
     internal static int CompareGenerationContexts(GenerationContext @this, GenerationContext obj, Unit unitVar) =>
         CompareGenerationContextTail(LanguagePrimitives.GenericComparer, @this, obj);
 
-    /// A positive name result stands; otherwise the fields after ApiDefName decide.
+    /// A nonzero name result stands; otherwise the fields after ApiDefName decide.
     internal static int CompareGenerationContextsWithComparer(IComparer comp, GenerationContext @this, GenerationContext obj, int n, Unit unitVar) =>
-        n > 0 ? n : CompareGenerationContextTail(comp, @this, obj);
+        n != 0 ? n : CompareGenerationContextTail(comp, @this, obj);
 
     private static int CompareGenerationContextTail(IComparer comp, GenerationContext @this, GenerationContext obj)
     {

@@ -78,11 +78,11 @@ namespace Comparers
 		}
 
 		/// <summary>
-		/// Only a positive n is returned as is; otherwise the string keys below decide the order.
+		/// A nonzero n is returned as is; otherwise the string keys below decide the order.
 		/// </summary>
 		internal static int CompareRowHeadKeys(CsIoBatchRow @this, CsIoBatchRow obj, int n, Microsoft.FSharp.Core.Unit unitVar)
 		{
-			if (n > 0)
+			if (n != 0)
 			{
 				return n;
 			}
@@ -142,7 +142,7 @@ namespace Comparers
 		/// </summary>
 		internal static int CompareRowHeadKeysDirect(CsIoBatchRow @this, CsIoBatchRow objTemp, int n, Microsoft.FSharp.Core.Unit unitVar)
 		{
-			if (n > 0)
+			if (n != 0)
 			{
 				return n;
 			}
