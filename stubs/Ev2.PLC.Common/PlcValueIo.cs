@@ -1,5 +1,5 @@
 // Stands in for the value text codec of the in-house PLC library Ev2.PLC.Common: the text a PLC
-// value is sent to the hub as. Only toHubString, the member part 006 calls.
+// value is sent to the hub as. Only toHubString, the member the PLC back end calls.
 using System;
 using System.Globalization;
 using Microsoft.FSharp.Core;

@@ -1,5 +1,5 @@
 // Stand-in for Opc.Ua.BuiltInType of the OPC UA .NET stack (not served by the package registry here).
-// Only the cases that 007 uses, with the stack's numbering.
+// Only the cases that the OPC UA server uses, with the stack's numbering.
 namespace Opc.Ua
 {
     public enum BuiltInType

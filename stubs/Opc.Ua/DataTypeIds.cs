@@ -1,5 +1,5 @@
 // Stand-in for Opc.Ua.DataTypeIds of the OPC UA .NET stack (not served by the package registry here).
-// Only the ids that 007 uses, with the standard numbers of namespace 0.
+// Only the ids that the OPC UA server uses, with the standard numbers of namespace 0.
 namespace Opc.Ua
 {
     public static class DataTypeIds
