@@ -35,7 +35,7 @@ public static class PlcGatewayConfigModule
                 lst.Add(new TagAddressOwner(connection.Name, connection.SystemId));
             }
         }
-        // HashSet.GetHashCode 는 인스턴스마다 시드가 달라 열거 순서가 런마다 달라지는데(findings #70),
+        // HashSet.GetHashCode 는 인스턴스마다 시드가 달라 열거 순서가 런마다 달라지는데,
         // 운영 경고의 동률 노드 목록을 결정적으로 고정하려 순서 있는 FSharpList로 굳혀 넘깁니다.
         var d = new Dictionary<string, FSharpList<TagAddressOwner>>(StringComparer.Ordinal);
         // The list keeps insertion order, so owners appear in connection order, then tag order.
@@ -44,7 +44,7 @@ public static class PlcGatewayConfigModule
     }
 
     /// <summary>
-    /// 태그 주소 하나의 읽기 연고를 판정합니다(이슈 #40).<br/>
+    /// 태그 주소 하나의 읽기 연고를 판정합니다.<br/>
     /// Ok (Some gu) = 단일 연고, Ok None = 미매치(비파일 주소 그대로 통과), Error = 런타임 다중 연고(진단용).
     /// </summary>
     public static FSharpResult<FSharpOption<FSharpOption<Guid>>, FSharpList<TagAddressOwner>> resolveSoleOwner(
