@@ -38,8 +38,8 @@ public static class PlcAddressInfer
             case var v when v.IsMitsubishi:
                 // Only the first letter decides; an empty address defaults to 'M', which gives
                 // Bool.
-                var q = upper.Length > 0 ? upper[0] : 'M';
-                switch (q)
+                var deviceLetter = upper.Length > 0 ? upper[0] : 'M';
+                switch (deviceLetter)
                 {
                     case 'D':
                     case 'R':
