@@ -74,7 +74,7 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
                 if(num > 0) return num;
                 var genericComparer2 = LanguagePrimitives.GenericComparer;
                 // Value is compared only when addresses are equal. A negative result returns here,
-                // while zero or positive is passed on to compareTagWrite as num2.
+                // while zero or positive is passed on to CompareTagWriteRest as num2.
                 int num2 = string.CompareOrdinal(Value, obj.Value);
                 if(num2 < 0) return num2;
                 return RecordComparison.CompareTagWriteRest(this, obj, num2, null);
@@ -112,7 +112,7 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
     }
 
     /// <summary>
-    /// The IEqualityComparer argument is not passed on; hashing always goes through hashTagWrite.
+    /// The IEqualityComparer argument is not passed on; hashing always goes through HashTagWrite.
     /// </summary>
     public int GetHashCode(IEqualityComparer comp) => this is null ? 0 : RecordComparison.HashTagWrite(this, null);
 
@@ -207,7 +207,7 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
 
     public int CompareTo(PlcConnectionStatus obj)
     {
-        // Comparison for connection status is left entirely to compareConnStatus once both sides
+        // Comparison for connection status is left entirely to ComparePlcConnectionStatus once both sides
         // are non-null.
         if(this is not null) return obj is not null ? RecordComparison.ComparePlcConnectionStatus(this, obj, null) : 1;
         if(obj is not null) return -1;
@@ -219,7 +219,7 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
     public int CompareTo(object obj, IComparer comp)
     {
         var conn = (PlcConnectionStatus)obj;
-        // obj goes to compareConnStatusWith both raw and cast, so a wrong type fails at the cast
+        // obj goes to ComparePlcConnectionStatusObject both raw and cast, so a wrong type fails at the cast
         // before the call.
         if(this is not null) return RecordComparison.ComparePlcConnectionStatusObject(this, obj, conn, null);
         if((PlcConnectionStatus)obj is not null) return -1;
@@ -227,15 +227,15 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
     }
 
     /// <summary>
-    /// Unlike TagWrite, this passes the caller's comparer through to hashConnStatus.
+    /// Unlike TagWrite, this passes the caller's comparer through to HashPlcConnectionStatus.
     /// </summary>
     public int GetHashCode(IEqualityComparer comp) => this is null ? 0 : RecordComparison.HashPlcConnectionStatus(comp, this, null);
 
     public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
 
     /// <summary>
-    /// The comparer-taking Equals and the plain Equals call different helpers, equalsConnStatus and
-    /// equalsConnStatusStrict. Callers should not assume the two agree.
+    /// The comparer-taking Equals and the plain Equals call different helpers, EqualsPlcConnectionStatusFields and
+    /// EqualsPlcConnectionStatus. Callers should not assume the two agree.
     /// </summary>
     public bool Equals(PlcConnectionStatus obj, IEqualityComparer comp) => 
         this is not null ? obj is not null && RecordComparison.EqualsPlcConnectionStatusFields(this, obj, null) : obj is null;
