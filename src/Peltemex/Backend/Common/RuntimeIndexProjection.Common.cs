@@ -4,9 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
-using RuntimeGuidNameV3 = Peltemex.Backend.Common.RuntimeGuidName;
-using RuntimeGuidRefV3 = Peltemex.Backend.Common.RuntimeGuidRef;
-using RuntimeGuidListV3 = Peltemex.Backend.Common.RuntimeGuidList;
 
 public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProjection>, System.Collections.IStructuralEquatable, IComparable<RuntimeIndexProjection>, System.IComparable, System.Collections.IStructuralComparable
 {

@@ -5,9 +5,6 @@ using System.Diagnostics;
 using System.Collections;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
-using RuntimeGuidNameV3 = Peltemex.Backend.Common.RuntimeGuidName;
-using RuntimeGuidRefV3 = Peltemex.Backend.Common.RuntimeGuidRef;
-using RuntimeGuidListV3 = Peltemex.Backend.Common.RuntimeGuidList;
 
 [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 [global::Microsoft.FSharp.Core.CLIMutable]
@@ -51,34 +48,34 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
     /// equality and hashing.
     /// </summary>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidNameV3[] workNames;
+    internal RuntimeGuidName[] workNames;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 4)]
-    public RuntimeGuidNameV3[] WorkNames { [DebuggerNonUserCode] get => this.workNames; [DebuggerNonUserCode] set => this.workNames = value; }
+    public RuntimeGuidName[] WorkNames { [DebuggerNonUserCode] get => this.workNames; [DebuggerNonUserCode] set => this.workNames = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidNameV3[] workSystemNames;
+    internal RuntimeGuidName[] workSystemNames;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 5)]
-    public RuntimeGuidNameV3[] WorkSystemNames { [DebuggerNonUserCode] get => this.workSystemNames; [DebuggerNonUserCode] set => this.workSystemNames = value; }
+    public RuntimeGuidName[] WorkSystemNames { [DebuggerNonUserCode] get => this.workSystemNames; [DebuggerNonUserCode] set => this.workSystemNames = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidRefV3[] workFlowGuids;
+    internal RuntimeGuidRef[] workFlowGuids;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 6)]
-    public RuntimeGuidRefV3[] WorkFlowGuids { [DebuggerNonUserCode] get => this.workFlowGuids; [DebuggerNonUserCode] set => this.workFlowGuids = value; }
+    public RuntimeGuidRef[] WorkFlowGuids { [DebuggerNonUserCode] get => this.workFlowGuids; [DebuggerNonUserCode] set => this.workFlowGuids = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidRefV3[] callWorkGuids;
+    internal RuntimeGuidRef[] callWorkGuids;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 7)]
-    public RuntimeGuidRefV3[] CallWorkGuids { [DebuggerNonUserCode] get => this.callWorkGuids; [DebuggerNonUserCode] set => this.callWorkGuids = value; }
+    public RuntimeGuidRef[] CallWorkGuids { [DebuggerNonUserCode] get => this.callWorkGuids; [DebuggerNonUserCode] set => this.callWorkGuids = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidListV3[] workCallGuids;
+    internal RuntimeGuidList[] workCallGuids;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 8)]
-    public RuntimeGuidListV3[] WorkCallGuids { [DebuggerNonUserCode] get => this.workCallGuids; [DebuggerNonUserCode] set => this.workCallGuids = value; }
+    public RuntimeGuidList[] WorkCallGuids { [DebuggerNonUserCode] get => this.workCallGuids; [DebuggerNonUserCode] set => this.workCallGuids = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal string[] tokenSourceGuids;

@@ -4,9 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
-using RuntimeGuidStatusV3 = Peltemex.Backend.Common.RuntimeGuidStatus;
-using RuntimeGuidFlowTagV3 = Peltemex.Backend.Common.RuntimeGuidFlowTag;
-using RuntimeGuidStringV3 = Peltemex.Backend.Common.RuntimeGuidString;
 
 public sealed partial class RuntimeStateSnapshot : IEquatable<RuntimeStateSnapshot>, System.Collections.IStructuralEquatable
 {

@@ -5,9 +5,6 @@ using System.Diagnostics;
 using System.Collections;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
-using RuntimeGuidStatusV3 = Peltemex.Backend.Common.RuntimeGuidStatus;
-using RuntimeGuidFlowTagV3 = Peltemex.Backend.Common.RuntimeGuidFlowTag;
-using RuntimeGuidStringV3 = Peltemex.Backend.Common.RuntimeGuidString;
 
 [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 [global::Microsoft.FSharp.Core.CLIMutable]
@@ -84,32 +81,32 @@ public sealed partial class RuntimeStateSnapshot : IEquatable<RuntimeStateSnapsh
     public long? NextEventTimeMs { [DebuggerNonUserCode] get => this.nextEventTimeMs; [DebuggerNonUserCode] set => this.nextEventTimeMs = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidStatusV3[] workStates;
+    internal RuntimeGuidStatus[] workStates;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 9)]
-    public RuntimeGuidStatusV3[] WorkStates { [DebuggerNonUserCode] get => this.workStates; [DebuggerNonUserCode] set => this.workStates = value; }
+    public RuntimeGuidStatus[] WorkStates { [DebuggerNonUserCode] get => this.workStates; [DebuggerNonUserCode] set => this.workStates = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidStatusV3[] callStates;
+    internal RuntimeGuidStatus[] callStates;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 10)]
-    public RuntimeGuidStatusV3[] CallStates { [DebuggerNonUserCode] get => this.callStates; [DebuggerNonUserCode] set => this.callStates = value; }
+    public RuntimeGuidStatus[] CallStates { [DebuggerNonUserCode] get => this.callStates; [DebuggerNonUserCode] set => this.callStates = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidFlowTagV3[] flowStates;
+    internal RuntimeGuidFlowTag[] flowStates;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 11)]
-    public RuntimeGuidFlowTagV3[] FlowStates { [DebuggerNonUserCode] get => this.flowStates; [DebuggerNonUserCode] set => this.flowStates = value; }
+    public RuntimeGuidFlowTag[] FlowStates { [DebuggerNonUserCode] get => this.flowStates; [DebuggerNonUserCode] set => this.flowStates = value; }
 
     /// <summary>
     /// The property is named IOValues while the constructor parameter is iOValues; both map to this
     /// field.
     /// </summary>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal RuntimeGuidStringV3[] ioValues;
+    internal RuntimeGuidString[] ioValues;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 12)]
-    public RuntimeGuidStringV3[] IOValues { [DebuggerNonUserCode] get => this.ioValues; [DebuggerNonUserCode] set => this.ioValues = value; }
+    public RuntimeGuidString[] IOValues { [DebuggerNonUserCode] get => this.ioValues; [DebuggerNonUserCode] set => this.ioValues = value; }
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal bool hasStartableWork;
