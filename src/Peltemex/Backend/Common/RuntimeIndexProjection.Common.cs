@@ -13,7 +13,7 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
     /// </summary>
     public override string ToString()
     {
-        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>>((global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>, global::Microsoft.FSharp.Core.Unit, string, string>)(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>, global::Microsoft.FSharp.Core.Unit, string, string, RuntimeIndexProjection>("%+A"))).Invoke(this);
+        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>, global::Microsoft.FSharp.Core.Unit, string, string, RuntimeIndexProjection>("%+A")).Invoke(this);
     }
     public int CompareTo(RuntimeIndexProjection obj)
     {

@@ -13,7 +13,7 @@ public sealed partial class RuntimeStateSnapshot : IEquatable<RuntimeStateSnapsh
     /// </summary>
     public override string ToString()
     {
-        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeStateSnapshot, string>>((global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeStateSnapshot, string>, global::Microsoft.FSharp.Core.Unit, string, string>)(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeStateSnapshot, string>, global::Microsoft.FSharp.Core.Unit, string, string, RuntimeStateSnapshot>("%+A"))).Invoke(this);
+        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeStateSnapshot, string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeStateSnapshot, string>, global::Microsoft.FSharp.Core.Unit, string, string, RuntimeStateSnapshot>("%+A")).Invoke(this);
     }
     public int GetHashCode(System.Collections.IEqualityComparer comp)
     {
