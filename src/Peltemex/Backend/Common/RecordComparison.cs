@@ -146,10 +146,7 @@ namespace Peltemex.Backend.Common {
     internal static int ComparePlcConnectionStatus( PlcConnectionStatus left, PlcConnectionStatus right, Unit unit ) {
       int result = string.CompareOrdinal( left.Name, right.Name );
       if ( result != 0 ) return result;
-      // Runs once, before first use of any member. Each flag keeps the result of Add, which is
-      // false when that name was already in the set.
       result = string.CompareOrdinal( left.Vendor, right.Vendor );
-      // This set ignores case under ordinal rules, so "PLC" and "plc" count as one entry.
       if ( result != 0 ) return result;
       result = string.CompareOrdinal( left.IpAddress, right.IpAddress );
       if ( result != 0 ) return result;
@@ -160,10 +157,6 @@ namespace Peltemex.Backend.Common {
       return ComparePlcConnectionStatusRest( left, right, null );
     }
 
-    /// <summary>
-    /// Lists a subset of the registered names: "monitoring" and "web" are registered above but left
-    /// out here.
-    /// </summary>
     internal static int ComparePlcConnectionStatusRestDirect( PlcConnectionStatus left, PlcConnectionStatus right, Unit unit ) {
       int result = string.CompareOrdinal( left.Endpoint, right.Endpoint );
       if ( result != 0 ) return result;
@@ -1306,6 +1299,9 @@ namespace Peltemex.Backend.Common {
     }
 
     static RecordComparison() {
+      // Runs once, before first use of any member. Each flag keeps the result of Add, which is
+      // false when that name was already in the set.
+      // This set ignores case under ordinal rules, so "PLC" and "plc" count as one entry.
       KnownSourceSet = new HashSet<string>( StringComparer.OrdinalIgnoreCase );
       ControlAdded = KnownSourceSet.Add( "control" );
       VirtualPlantAdded = KnownSourceSet.Add( "virtualplant" );
@@ -1314,6 +1310,8 @@ namespace Peltemex.Backend.Common {
       WebAdded = KnownSourceSet.Add( "web" );
       ResyncAdded = KnownSourceSet.Add( "resync" );
       KnownSources = KnownSourceSet;
+      // Lists a subset of the registered names: "monitoring" and "web" are registered above but left
+      // out here.
       CoreSources = new string[] { "control", "virtualplant", "plc", "resync" };
     }
   }
