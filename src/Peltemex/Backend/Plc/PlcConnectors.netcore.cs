@@ -21,15 +21,13 @@ namespace Peltemex.Backend.Plc
             case PlcVendor.Tags.Mitsubishi:
                 if (transport.Tag == PlcTransport.Tags.Usb)
                 {
-                    string message = "[" + cfg.Name + "] Mitsubishi USB 수집은 지원하지 않습니다 — Ethernet(TCP/UDP) 을 사용하세요.";
-                    throw new InvalidOperationException(message);
+                    throw new InvalidOperationException("[" + cfg.Name + "] Mitsubishi USB 수집은 지원하지 않습니다 — Ethernet(TCP/UDP) 을 사용하세요.");
                 }
                 return global::Peltemex.Backend.Plc.MxAdapter.create(cfg);
             case PlcVendor.Tags.MicrexSx:
                 if (transport.Tag == PlcTransport.Tags.Usb)
                 {
-                    string message2 = "[" + cfg.Name + "] MICREX-SX 는 USB 수집을 지원하지 않습니다 — 로더 포트(TCP) 를 사용하세요.";
-                    throw new InvalidOperationException(message2);
+                    throw new InvalidOperationException("[" + cfg.Name + "] MICREX-SX 는 USB 수집을 지원하지 않습니다 — 로더 포트(TCP) 를 사용하세요.");
                 }
                 return global::Peltemex.Backend.Plc.SxAdapter.create(cfg);
             // Any vendor not matched above, not only one named one, lands here.

@@ -71,9 +71,7 @@ namespace Peltemex.Backend.Plc
             {
                 return $"{o.ConnectionName}(system 미상)";
             }
-            FSharpOption<Guid> systemId = o.SystemId;
-            Guid value = systemId.Value;
-            return $"{o.ConnectionName}(system {value})";
+            return $"{o.ConnectionName}(system {o.SystemId.Value})";
         }
 
         internal static int IncrementWriteCount(string key, int old)
@@ -83,8 +81,7 @@ namespace Peltemex.Backend.Plc
 
         internal static FSharpOption<TimeSpan> MinScanIntervalOf(Tuple<PlcConnectionConfig, IPlcConnectorAdapter> entry)
         {
-            PlcConnectionConfig item = entry.Item1;
-            return item.ScanInterval;
+            return entry.Item1.ScanInterval;
         }
 
         /// <summary>
