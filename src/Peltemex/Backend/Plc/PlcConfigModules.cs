@@ -16,15 +16,15 @@ public static class PlcGatewayConfigModule
         // Addresses are grouped by normalized key, so spellings that normalize alike share one
         // owner list.
         var acc = new Dictionary<string, List<TagAddressOwner>>(StringComparer.Ordinal);
-        var cl = cfg.Connections;
-        for (; !cl.IsEmpty; cl = cl.Tail)
+        var connections = cfg.Connections;
+        for (; !connections.IsEmpty; connections = connections.Tail)
         {
-            var connection = cl.Head;
-            var tl = connection.Tags;
-            for (; !tl.IsEmpty; tl = tl.Tail)
+            var connection = connections.Head;
+            var tags = connection.Tags;
+            for (; !tags.IsEmpty; tags = tags.Tail)
             {
-                var td = tl.Head;
-                var key = TagKeyModule.normalize(td.HubAddress);
+                var tag = tags.Head;
+                var key = TagKeyModule.normalize(tag.HubAddress);
                 if (!acc.TryGetValue(key, out var lst))
                 {
                     lst = new List<TagAddressOwner>();
@@ -49,12 +49,12 @@ public static class PlcGatewayConfigModule
     /// </summary>
     public static FSharpResult<FSharpOption<FSharpOption<Guid>>, FSharpList<TagAddressOwner>> resolveSoleOwner(
         IReadOnlyDictionary<string, FSharpList<TagAddressOwner>> owners, string address) =>
-        owners.TryGetValue(TagKeyModule.normalize(address), out var os)
-            ? os.Length == 1
+        owners.TryGetValue(TagKeyModule.normalize(address), out var ownerList)
+            ? ownerList.Length == 1
                 ? FSharpResult<FSharpOption<FSharpOption<Guid>>, FSharpList<TagAddressOwner>>.NewOk(
-                      FSharpOption<FSharpOption<Guid>>.Some(os.Head.SystemId))
-                : os.Length > 1
-                    ? FSharpResult<FSharpOption<FSharpOption<Guid>>, FSharpList<TagAddressOwner>>.NewError(os)
+                      FSharpOption<FSharpOption<Guid>>.Some(ownerList.Head.SystemId))
+                : ownerList.Length > 1
+                    ? FSharpResult<FSharpOption<FSharpOption<Guid>>, FSharpList<TagAddressOwner>>.NewError(ownerList)
                     : FSharpResult<FSharpOption<FSharpOption<Guid>>, FSharpList<TagAddressOwner>>.NewOk(null)
             : FSharpResult<FSharpOption<FSharpOption<Guid>>, FSharpList<TagAddressOwner>>.NewOk(null);
 }
