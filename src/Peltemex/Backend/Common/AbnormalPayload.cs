@@ -179,7 +179,7 @@ public sealed class AbnormalPayload : IEquatable<AbnormalPayload>, IStructuralEq
         AbnormalPayload abnormalPayload = (AbnormalPayload)obj;
         if (this != null)
         {
-            if ((AbnormalPayload)obj != null)
+            if (obj != null)
             {
                 int result = string.CompareOrdinal(Kind, abnormalPayload.Kind);
                 if (result != 0)
@@ -230,7 +230,7 @@ public sealed class AbnormalPayload : IEquatable<AbnormalPayload>, IStructuralEq
             }
             return 1;
         }
-        if ((AbnormalPayload)obj != null)
+        if (obj != null)
         {
             return -1;
         }

@@ -101,7 +101,7 @@ public sealed class CollectorTagConfig : IEquatable<CollectorTagConfig>, IStruct
         CollectorTagConfig collectorTagConfig = (CollectorTagConfig)obj;
         if (this != null)
         {
-            if ((CollectorTagConfig)obj != null)
+            if (obj != null)
             {
                 int result = string.CompareOrdinal(Hub, collectorTagConfig.Hub);
                 if (result != 0)
@@ -117,7 +117,7 @@ public sealed class CollectorTagConfig : IEquatable<CollectorTagConfig>, IStruct
             }
             return 1;
         }
-        if ((CollectorTagConfig)obj != null)
+        if (obj != null)
         {
             return -1;
         }

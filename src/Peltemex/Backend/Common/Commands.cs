@@ -171,7 +171,7 @@ public sealed class RuntimeIOAddressCommand
         RuntimeIOAddressCommand runtimeIOAddressCommand = (RuntimeIOAddressCommand)obj;
         if (this != null)
         {
-            if ((RuntimeIOAddressCommand)obj != null)
+            if (obj != null)
             {
                 int num;
                 RuntimeCommandEnvelope runtimeCommandEnvelope = _envelope;
@@ -198,7 +198,7 @@ public sealed class RuntimeIOAddressCommand
             }
             return 1;
         }
-        if ((RuntimeIOAddressCommand)obj != null)
+        if (obj != null)
         {
             return -1;
         }
@@ -464,7 +464,7 @@ public sealed class RuntimeIOAddressBatchCommand
         RuntimeIOAddressBatchCommand runtimeIOAddressBatchCommand = (RuntimeIOAddressBatchCommand)obj;
         if (this != null)
         {
-            if ((RuntimeIOAddressBatchCommand)obj != null)
+            if (obj != null)
             {
                 int num;
                 RuntimeCommandEnvelope runtimeCommandEnvelope = _envelope;
@@ -485,7 +485,7 @@ public sealed class RuntimeIOAddressBatchCommand
             }
             return 1;
         }
-        if ((RuntimeIOAddressBatchCommand)obj != null)
+        if (obj != null)
         {
             return -1;
         }
@@ -751,7 +751,7 @@ public sealed class RuntimeTokenCommand
         RuntimeTokenCommand runtimeTokenCommand = (RuntimeTokenCommand)obj;
         if (this != null)
         {
-            if ((RuntimeTokenCommand)obj != null)
+            if (obj != null)
             {
                 int num;
                 RuntimeCommandEnvelope runtimeCommandEnvelope = _envelope;
@@ -788,7 +788,7 @@ public sealed class RuntimeTokenCommand
             }
             return 1;
         }
-        if ((RuntimeTokenCommand)obj != null)
+        if (obj != null)
         {
             return -1;
         }

@@ -117,7 +117,7 @@ public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>,
         LearnedDurationPayload learnedDurationPayload = (LearnedDurationPayload)obj;
         if (this != null)
         {
-            if ((LearnedDurationPayload)obj != null)
+            if (obj != null)
             {
                 int result = string.CompareOrdinal(WorkId, learnedDurationPayload.WorkId);
                 if (result != 0)
@@ -143,7 +143,7 @@ public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>,
             }
             return 1;
         }
-        if ((LearnedDurationPayload)obj != null)
+        if (obj != null)
         {
             return -1;
         }

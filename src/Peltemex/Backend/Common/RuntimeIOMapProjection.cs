@@ -197,7 +197,7 @@ public sealed class RuntimeIOMapMappingProjection : IEquatable<RuntimeIOMapMappi
 		{
 			// The argument has already been cast, so a null argument reaches here and sorts before
 			// this instance.
-			if ((RuntimeIOMapMappingProjection)obj != null)
+			if (obj != null)
 			{
 				int num = string.CompareOrdinal(_apiCallId, runtimeIOMapMappingProjection._apiCallId);
 				if (num < 0)
@@ -212,7 +212,7 @@ public sealed class RuntimeIOMapMappingProjection : IEquatable<RuntimeIOMapMappi
 			}
 			return 1;
 		}
-		if ((RuntimeIOMapMappingProjection)obj != null)
+		if (obj != null)
 		{
 			return -1;
 		}
@@ -539,7 +539,7 @@ public sealed class RuntimeIOMapProjection : IEquatable<RuntimeIOMapProjection>,
 		RuntimeIOMapProjection runtimeIOMapProjection = (RuntimeIOMapProjection)obj;
 		if (this != null)
 		{
-			if ((RuntimeIOMapProjection)obj != null)
+			if (obj != null)
 			{
 				int num2 = string.CompareOrdinal(_sessionId, runtimeIOMapProjection._sessionId);
 				if (num2 < 0)
@@ -566,7 +566,7 @@ public sealed class RuntimeIOMapProjection : IEquatable<RuntimeIOMapProjection>,
 			}
 			return 1;
 		}
-		if ((RuntimeIOMapProjection)obj != null)
+		if (obj != null)
 		{
 			return -1;
 		}

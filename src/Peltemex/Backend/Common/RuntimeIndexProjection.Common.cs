@@ -32,11 +32,11 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
         RuntimeIndexProjection obj2 = (RuntimeIndexProjection)obj;
         if (this == null)
         {
-            return ((RuntimeIndexProjection)obj == null) ? 0 : -1;
+            return (obj == null) ? 0 : -1;
         }
         // Same null rule as the typed CompareTo, but the supplied comparer is passed on so nested
         // values follow the caller's ordering.
-        return ((RuntimeIndexProjection)obj == null) ? 1 : RecordComparison.CompareRuntimeIndexProjectionWith(comp, this, obj2, null);
+        return (obj == null) ? 1 : RecordComparison.CompareRuntimeIndexProjectionWith(comp, this, obj2, null);
     }
     public int GetHashCode(System.Collections.IEqualityComparer comp)
     {

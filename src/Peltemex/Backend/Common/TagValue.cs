@@ -96,7 +96,7 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
         var tagWrite = (TagWrite)obj;
         if(this is not null)
         {
-            if((TagWrite)obj is not null)
+            if(obj is not null)
             {
                 int num;
                 // Like the typed CompareTo, this orders by ordinal Address first. The IComparer
@@ -107,7 +107,7 @@ public sealed class TagWrite : IEquatable<TagWrite>, IStructuralEquatable, IComp
             }
             return 1;
         }
-        if((TagWrite)obj is not null) return -1;
+        if(obj is not null) return -1;
         return 0;
     }
 
@@ -222,7 +222,7 @@ public sealed class PlcConnectionStatus : IEquatable<PlcConnectionStatus>, IStru
         // obj goes to ComparePlcConnectionStatusObject both raw and cast, so a wrong type fails at the cast
         // before the call.
         if(this is not null) return RecordComparison.ComparePlcConnectionStatusObject(this, obj, conn, null);
-        if((PlcConnectionStatus)obj is not null) return -1;
+        if(obj is not null) return -1;
         return 0;
     }
 

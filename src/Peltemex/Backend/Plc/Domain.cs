@@ -117,7 +117,7 @@ public sealed class TagKey : IEquatable<TagKey>, IStructuralEquatable, IComparab
 
         if (this != null)
         {
-            if ((TagKey)obj != null)
+            if (obj != null)
             {
                 // The supplied comparer is passed to the option comparison, but Address always
                 // uses ordinal comparison whatever comparer is given.
@@ -141,7 +141,7 @@ public sealed class TagKey : IEquatable<TagKey>, IStructuralEquatable, IComparab
                 return 1;
             }
         }
-        else if ((TagKey)obj != null)
+        else if (obj != null)
         {
             return -1;
         }
@@ -371,7 +371,7 @@ public sealed class TagAddressOwner : IEquatable<TagAddressOwner>, IStructuralEq
 
         if (this != null)
         {
-            if ((TagAddressOwner)obj != null)
+            if (obj != null)
             {
                 int result = string.CompareOrdinal(_connectionName, other._connectionName);
 
@@ -393,7 +393,7 @@ public sealed class TagAddressOwner : IEquatable<TagAddressOwner>, IStructuralEq
                 return 1;
             }
         }
-        else if ((TagAddressOwner)obj != null)
+        else if (obj != null)
         {
             return -1;
         }
@@ -671,7 +671,7 @@ public sealed class TagAddressConflict : IEquatable<TagAddressConflict>, IStruct
 
         if (this != null)
         {
-            if ((TagAddressConflict)obj != null)
+            if (obj != null)
             {
                 int tag = _tag;
 
@@ -691,7 +691,7 @@ public sealed class TagAddressConflict : IEquatable<TagAddressConflict>, IStruct
                 return 1;
             }
         }
-        else if ((TagAddressConflict)obj != null)
+        else if (obj != null)
         {
             return -1;
         }
@@ -938,7 +938,7 @@ public sealed class TagAddressDuplicate : IEquatable<TagAddressDuplicate>, IStru
 
         if (this != null)
         {
-            if ((TagAddressDuplicate)obj != null)
+            if (obj != null)
             {
                 int result = string.CompareOrdinal(_address, other._address);
 
@@ -983,7 +983,7 @@ public sealed class TagAddressDuplicate : IEquatable<TagAddressDuplicate>, IStru
                 return 1;
             }
         }
-        else if ((TagAddressDuplicate)obj != null)
+        else if (obj != null)
         {
             return -1;
         }
