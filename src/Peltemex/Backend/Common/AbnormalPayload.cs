@@ -299,7 +299,7 @@ public sealed class AbnormalPayload : IEquatable<AbnormalPayload>, IStructuralEq
             return false;
         }
         // A null instance equals only a null argument.
-        return ((object)obj) == null;
+        return obj == null;
     }
 
     /// <summary>
@@ -338,7 +338,7 @@ public sealed class AbnormalPayload : IEquatable<AbnormalPayload>, IStructuralEq
             }
             return false;
         }
-        return ((object)obj) == null;
+        return obj == null;
     }
 
     public sealed override bool Equals(object? obj)

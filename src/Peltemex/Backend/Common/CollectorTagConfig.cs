@@ -207,7 +207,7 @@ public sealed class CollectorTagConfig : IEquatable<CollectorTagConfig>, IStruct
             }
             return false;
         }
-        return ((object)obj) == null;
+        return obj == null;
     }
 
     /// <summary>
@@ -241,7 +241,7 @@ public sealed class CollectorTagConfig : IEquatable<CollectorTagConfig>, IStruct
             }
             return false;
         }
-        return ((object)obj) == null;
+        return obj == null;
     }
 
     public sealed override bool Equals(object? obj)

@@ -229,7 +229,7 @@ public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>,
             return false;
         }
         // A null instance equals only a null argument.
-        return ((object)obj) == null;
+        return obj == null;
     }
 
     /// <summary>
@@ -271,7 +271,7 @@ public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>,
             }
             return false;
         }
-        return ((object)obj) == null;
+        return obj == null;
     }
 
     public sealed override bool Equals(object? obj)

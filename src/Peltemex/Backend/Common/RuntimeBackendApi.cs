@@ -38,7 +38,7 @@ public sealed class RuntimeAdvanceSimulationCommand : IEquatable<RuntimeAdvanceS
 
     private int CompareFields(RuntimeAdvanceSimulationCommand other, IComparer comp)
     {
-        int result = Envelope.CompareTo((object)other.Envelope, comp);
+        int result = Envelope.CompareTo(other.Envelope, comp);
         if (result != 0)
         {
             return result;
@@ -152,7 +152,7 @@ public sealed class RuntimeWorkStateCommand : IEquatable<RuntimeWorkStateCommand
 
     private int CompareFields(RuntimeWorkStateCommand other, IComparer comp)
     {
-        int result = Envelope.CompareTo((object)other.Envelope, comp);
+        int result = Envelope.CompareTo(other.Envelope, comp);
         if (result != 0)
         {
             return result;
@@ -283,7 +283,7 @@ public sealed class RuntimeCallStateCommand : IEquatable<RuntimeCallStateCommand
 
     private int CompareFields(RuntimeCallStateCommand other, IComparer comp)
     {
-        int result = Envelope.CompareTo((object)other.Envelope, comp);
+        int result = Envelope.CompareTo(other.Envelope, comp);
         if (result != 0)
         {
             return result;

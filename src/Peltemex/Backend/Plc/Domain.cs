@@ -890,7 +890,7 @@ public sealed class TagAddressDuplicate : IEquatable<TagAddressDuplicate>, IStru
 
                     // Owners is dereferenced without a null check, so a null list throws here.
                     // Only Address is null-tolerant.
-                    ownersResult = owners.CompareTo((object)otherOwners, comparer);
+                    ownersResult = owners.CompareTo(otherOwners, comparer);
 
                     if (ownersResult < 0)
                     {
@@ -908,7 +908,7 @@ public sealed class TagAddressDuplicate : IEquatable<TagAddressDuplicate>, IStru
 
                         // Conflict is dereferenced without a null check, so a record built with a
                         // null conflict throws once Address and Owners match.
-                        return conflict.CompareTo((object)otherConflict, comparer);
+                        return conflict.CompareTo(otherConflict, comparer);
                     }
                 }
             }
@@ -958,7 +958,7 @@ public sealed class TagAddressDuplicate : IEquatable<TagAddressDuplicate>, IStru
 
                     FSharpList<TagAddressOwner> otherOwners = other._owners;
 
-                    ownersResult = owners.CompareTo((object)otherOwners, comp);
+                    ownersResult = owners.CompareTo(otherOwners, comp);
 
                     if (ownersResult < 0)
                     {
@@ -974,7 +974,7 @@ public sealed class TagAddressDuplicate : IEquatable<TagAddressDuplicate>, IStru
 
                         TagAddressConflict otherConflict = other._conflict;
 
-                        return conflict.CompareTo((object)otherConflict, comp);
+                        return conflict.CompareTo(otherConflict, comp);
                     }
                 }
             }
@@ -1043,7 +1043,7 @@ public sealed class TagAddressDuplicate : IEquatable<TagAddressDuplicate>, IStru
 
                     FSharpList<TagAddressOwner> otherOwners = obj._owners;
 
-                    if (owners.Equals((object)otherOwners, comp))
+                    if (owners.Equals(otherOwners, comp))
                     {
                         TagAddressConflict conflict = _conflict;
 

@@ -280,7 +280,7 @@ namespace Peltemex.Backend.Plc
                     {
                         return result;
                     }
-                    result = _vendor.CompareTo((object)obj._vendor, comparer);
+                    result = _vendor.CompareTo(obj._vendor, comparer);
                     if (result != 0)
                     {
                         return result;
@@ -313,7 +313,7 @@ namespace Peltemex.Backend.Plc
                     {
                         return result;
                     }
-                    result = _transport.CompareTo((object)obj._transport, comparer);
+                    result = _transport.CompareTo(obj._transport, comparer);
                     if (result != 0)
                     {
                         return result;
@@ -340,12 +340,12 @@ namespace Peltemex.Backend.Plc
                     }
                     // List comparison is lexicographic: the first differing element decides, and a
                     // shorter list that is a prefix of the other sorts first.
-                    result = _sxWritableAreas.CompareTo((object)obj._sxWritableAreas, comparer);
+                    result = _sxWritableAreas.CompareTo(obj._sxWritableAreas, comparer);
                     if (result != 0)
                     {
                         return result;
                     }
-                    return _tags.CompareTo((object)obj._tags, comparer);
+                    return _tags.CompareTo(obj._tags, comparer);
                 }
                 else
                 {
@@ -389,7 +389,7 @@ namespace Peltemex.Backend.Plc
                     {
                         return result;
                     }
-                    result = _vendor.CompareTo((object)other._vendor, comp);
+                    result = _vendor.CompareTo(other._vendor, comp);
                     if (result != 0)
                     {
                         return result;
@@ -419,7 +419,7 @@ namespace Peltemex.Backend.Plc
                     {
                         return result;
                     }
-                    result = _transport.CompareTo((object)other._transport, comp);
+                    result = _transport.CompareTo(other._transport, comp);
                     if (result != 0)
                     {
                         return result;
@@ -444,12 +444,12 @@ namespace Peltemex.Backend.Plc
                     {
                         return result;
                     }
-                    result = _sxWritableAreas.CompareTo((object)other._sxWritableAreas, comp);
+                    result = _sxWritableAreas.CompareTo(other._sxWritableAreas, comp);
                     if (result != 0)
                     {
                         return result;
                     }
-                    return _tags.CompareTo((object)other._tags, comp);
+                    return _tags.CompareTo(other._tags, comp);
                 }
                 else
                 {
@@ -531,8 +531,8 @@ namespace Peltemex.Backend.Plc
                         && _timeoutMs == obj._timeoutMs
                         && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<TimeSpan>>(comp, _scanInterval, obj._scanInterval)
                         && string.Equals(_sxIoMapPath, obj._sxIoMapPath)
-                        && _sxWritableAreas.Equals((object)obj._sxWritableAreas, comp)
-                        && _tags.Equals((object)obj._tags, comp);
+                        && _sxWritableAreas.Equals(obj._sxWritableAreas, comp)
+                        && _tags.Equals(obj._tags, comp);
                 }
                 else
                 {

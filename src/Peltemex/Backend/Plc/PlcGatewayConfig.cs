@@ -65,7 +65,7 @@ namespace Peltemex.Backend.Plc
                     var comparer = LanguagePrimitives.GenericComparer;
                     var connections = _connections;
                     var otherConnections = obj._connections;
-                    return connections.CompareTo((object)otherConnections, comparer);
+                    return connections.CompareTo(otherConnections, comparer);
                 }
                 else
                 {
@@ -96,7 +96,7 @@ namespace Peltemex.Backend.Plc
                 {
                     var connections = _connections;
                     var otherConnections = other._connections;
-                    return connections.CompareTo((object)otherConnections, comp);
+                    return connections.CompareTo(otherConnections, comp);
                 }
                 else
                 {
@@ -138,7 +138,7 @@ namespace Peltemex.Backend.Plc
                 {
                     var connections = _connections;
                     var otherConnections = obj._connections;
-                    return connections.Equals((object)otherConnections, comp);
+                    return connections.Equals(otherConnections, comp);
                 }
                 else
                 {
