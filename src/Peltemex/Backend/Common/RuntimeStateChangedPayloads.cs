@@ -606,12 +606,12 @@ public sealed class RuntimeCallStateChangedPayload : global::System.IEquatable<g
 
 	/// <summary>
 	/// Unlike the work record, the whole comparison, including a null argument, is left to
-	/// CompareCallState.
+	/// CompareRuntimeCallStateChangedPayload.
 	/// </summary>
 	public int CompareTo(global::Peltemex.Backend.Common.RuntimeCallStateChangedPayload obj) {
 		object obj2 = this;
 		if (obj2 != null) {
-			// CompareCallState receives obj unchecked, so it must handle a null obj itself.
+			// CompareRuntimeCallStateChangedPayload receives obj unchecked, so it must handle a null obj itself.
 			return RecordComparison.CompareRuntimeCallStateChangedPayload(this, obj, null);
 		}
 		if (obj != null) {
@@ -690,7 +690,7 @@ public sealed class RuntimeCallStateChangedPayload : global::System.IEquatable<g
 				if (global::System.String.Equals(_sessionId, obj._sessionId)) {
 					if (global::System.String.Equals(_modelHash, obj._modelHash)) {
 						// Generation is checked inline on the structural path only; the
-						// non-structural Equals leaves it to EqualsCallStateTail.
+						// non-structural Equals leaves it to EqualsRuntimeCallStateChangedPayload.
 						int num = _generation;
 						int num2 = obj._generation;
 						if (num != num2) {
