@@ -90,7 +90,7 @@ public sealed class RuntimeIOAddressCommand
 
     /// <summary>
     /// The parameterless constructor lets serializers create the instance and then fill it through
-    /// the setters. Until then the strings and array stay null and TokenValue stays 0.
+    /// the setters. Until then the envelope and both strings stay null.
     /// </summary>
     public RuntimeIOAddressCommand()
     {
