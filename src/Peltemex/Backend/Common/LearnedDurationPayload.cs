@@ -117,7 +117,7 @@ public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>,
         LearnedDurationPayload learnedDurationPayload = (LearnedDurationPayload)obj;
         if (this != null)
         {
-            if ((LearnedDurationPayload)obj != null)
+            if (obj != null)
             {
                 int result = string.CompareOrdinal(WorkId, learnedDurationPayload.WorkId);
                 if (result != 0)
@@ -143,7 +143,7 @@ public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>,
             }
             return 1;
         }
-        if ((LearnedDurationPayload)obj != null)
+        if (obj != null)
         {
             return -1;
         }
@@ -229,7 +229,7 @@ public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>,
             return false;
         }
         // A null instance equals only a null argument.
-        return ((object)obj) == null;
+        return obj == null;
     }
 
     /// <summary>
@@ -271,7 +271,7 @@ public sealed class LearnedDurationPayload : IEquatable<LearnedDurationPayload>,
             }
             return false;
         }
-        return ((object)obj) == null;
+        return obj == null;
     }
 
     public sealed override bool Equals(object? obj)

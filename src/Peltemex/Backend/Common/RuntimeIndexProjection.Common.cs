@@ -4,9 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Microsoft.FSharp.Core;
-using RuntimeGuidNameV3 = Peltemex.Backend.Common.RuntimeGuidName;
-using RuntimeGuidRefV3 = Peltemex.Backend.Common.RuntimeGuidRef;
-using RuntimeGuidListV3 = Peltemex.Backend.Common.RuntimeGuidList;
 
 public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProjection>, System.Collections.IStructuralEquatable, IComparable<RuntimeIndexProjection>, System.IComparable, System.Collections.IStructuralComparable
 {
@@ -16,7 +13,7 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
     /// </summary>
     public override string ToString()
     {
-        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>>((global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>, global::Microsoft.FSharp.Core.Unit, string, string>)(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>, global::Microsoft.FSharp.Core.Unit, string, string, RuntimeIndexProjection>("%+A"))).Invoke(this);
+        return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<RuntimeIndexProjection, string>, global::Microsoft.FSharp.Core.Unit, string, string, RuntimeIndexProjection>("%+A")).Invoke(this);
     }
     public int CompareTo(RuntimeIndexProjection obj)
     {
@@ -35,11 +32,11 @@ public sealed partial class RuntimeIndexProjection : IEquatable<RuntimeIndexProj
         RuntimeIndexProjection obj2 = (RuntimeIndexProjection)obj;
         if (this == null)
         {
-            return ((RuntimeIndexProjection)obj == null) ? 0 : -1;
+            return (obj == null) ? 0 : -1;
         }
         // Same null rule as the typed CompareTo, but the supplied comparer is passed on so nested
         // values follow the caller's ordering.
-        return ((RuntimeIndexProjection)obj == null) ? 1 : RecordComparison.CompareRuntimeIndexProjectionWith(comp, this, obj2, null);
+        return (obj == null) ? 1 : RecordComparison.CompareRuntimeIndexProjectionWith(comp, this, obj2, null);
     }
     public int GetHashCode(System.Collections.IEqualityComparer comp)
     {
