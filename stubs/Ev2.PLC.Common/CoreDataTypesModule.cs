@@ -1,6 +1,6 @@
 // Stands in for the in-house PLC data-type library Ev2.PLC.Common (not served by any registry):
 // the PLC data-type union PlcDataType, its case values PlcDataTypes, and the PlcValue a PLC read
-// returns. Only the members that the PLC back end and the simulated adapters in src/Peltemex/Backend/Plc call.
+// returns. Only the members that the PLC back end and the simulated adapters in stubs/Plc call.
 using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
