@@ -113,10 +113,10 @@ public sealed class BoundType : IEquatable<BoundType>, System.Collections.IStruc
 [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collections.IStructuralEquatable, IComparable<RangeSegment<T>>, IComparable, System.Collections.IStructuralComparable {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal Microsoft.FSharp.Core.FSharpOption<Tuple<T, BoundType>> bpq;
+    internal Microsoft.FSharp.Core.FSharpOption<Tuple<T, BoundType>> _lower;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal Microsoft.FSharp.Core.FSharpOption<Tuple<T, BoundType>> bpr;
+    internal Microsoft.FSharp.Core.FSharpOption<Tuple<T, BoundType>> _upper;
 
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
     public Microsoft.FSharp.Core.FSharpOption<Tuple<T, BoundType>> Lower
@@ -124,7 +124,7 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
       get
       {
-        return this.bpq;
+        return this._lower;
       }
     }
 
@@ -134,7 +134,7 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
       get
       {
-        return bpr;
+        return _upper;
       }
     }
 
@@ -143,8 +143,8 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
     {
         // Stored as given, including null options. No normalisation is done, so an empty or
         // reversed segment is kept as is.
-        this.bpq = lower;
-        this.bpr = upper;
+        this._lower = lower;
+        this._upper = upper;
     }
 
     public override string ToString()
@@ -162,7 +162,7 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
           // Segments order by Lower first and fall back to Upper only on a tie. Under generic
           // option comparison None sorts before Some, so a segment with no lower end sorts before
           // every segment that has one.
-          var num = Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, this.bpq, obj.bpq);
+          var num = Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, this._lower, obj._lower);
 
           if (num < 0)
           {
@@ -177,7 +177,7 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
             // Upper is reached only when the lower ends compare equal. Inside a Some, the tuple
             // compares T first and BoundType second, so at the same value Open (tag 0) sorts
             // before Closed (tag 1).
-            return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, this.bpr, obj.bpr);
+            return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, this._upper, obj._upper);
           }
 
         }
@@ -211,7 +211,7 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
 
           // Same order as the one-argument CompareTo, but the caller's comparer is passed down to
           // the option and tuple comparison, so a custom IComparer decides how T values compare.
-          var num = Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this.bpq, obj_.bpq);
+          var num = Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this._lower, obj_._lower);
 
           if (num < 0)
           {
@@ -223,7 +223,7 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
           }
           else
           {
-            return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this.bpr, obj_.bpr);
+            return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this._upper, obj_._upper);
           }
 
         }
@@ -249,8 +249,8 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
         // Each step mixes the previous total as value + (num << 6) + (num >> 2), plus a fixed
         // constant, so swapping the two fields changes the hash. Upper is folded first and Lower
         // second, and Equals must stay consistent with this: equal segments always hash equal.
-        num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this.bpr) + ((num << 6) + (num >> 2)));
-        num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this.bpq) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this._upper) + ((num << 6) + (num >> 2)));
+        num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this._lower) + ((num << 6) + (num >> 2)));
         return num;
       }
       else
@@ -276,10 +276,10 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
         {
 
           if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(
-            comp, this.bpq, obj.bpq))
+            comp, this._lower, obj._lower))
           {
             return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.
-              GenericEqualityWithComparerIntrinsic(comp, this.bpr, obj.bpr);
+              GenericEqualityWithComparerIntrinsic(comp, this._upper, obj._upper);
           }
           else
           {
@@ -322,9 +322,9 @@ public sealed class RangeSegment<T> : IEquatable<RangeSegment<T>>, System.Collec
 
           // Uses ER equality semantics for the option contents, which can differ from the PER
           // semantics of the comparer overload for floating-point T such as NaN.
-          if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(this.bpq, obj.bpq))
+          if (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(this._lower, obj._lower))
           {
-            return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(this.bpr, obj.bpr);
+            return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(this._upper, obj._upper);
           }
           else
           {

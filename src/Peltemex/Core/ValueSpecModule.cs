@@ -68,15 +68,15 @@ public static class ValueSpecModule
 
     internal static FSharpFunc<RangeSegment<T>, bool> inRange<T>(T value) =>
         FSharpFunc<RangeSegment<T>, bool>.FromConverter(segment =>
-            (segment.bpq is not null
-                ? segment.bpq.Value.Item2.IsClosed
-                    ? LanguagePrimitives.HashCompare.GenericGreaterOrEqualIntrinsic<T>(value, segment.bpq.Value.Item1)
-                    : LanguagePrimitives.HashCompare.GenericGreaterThanIntrinsic<T>(value, segment.bpq.Value.Item1)
+            (segment._lower is not null
+                ? segment._lower.Value.Item2.IsClosed
+                    ? LanguagePrimitives.HashCompare.GenericGreaterOrEqualIntrinsic<T>(value, segment._lower.Value.Item1)
+                    : LanguagePrimitives.HashCompare.GenericGreaterThanIntrinsic<T>(value, segment._lower.Value.Item1)
                 : true) &&
-            (segment.bpr is not null
-                ? segment.bpr.Value.Item2.IsClosed
-                    ? LanguagePrimitives.HashCompare.GenericLessOrEqualIntrinsic<T>(value, segment.bpr.Value.Item1)
-                    : LanguagePrimitives.HashCompare.GenericLessThanIntrinsic<T>(value, segment.bpr.Value.Item1)
+            (segment._upper is not null
+                ? segment._upper.Value.Item2.IsClosed
+                    ? LanguagePrimitives.HashCompare.GenericLessOrEqualIntrinsic<T>(value, segment._upper.Value.Item1)
+                    : LanguagePrimitives.HashCompare.GenericLessThanIntrinsic<T>(value, segment._upper.Value.Item1)
                 : true));
 
     internal static bool contains<T, TProbe>(T value, TProbe e, FSharpList<T> xs1)
