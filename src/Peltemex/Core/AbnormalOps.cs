@@ -52,7 +52,7 @@ public sealed class AbnormalTarget : IEquatable<AbnormalTarget>, IStructuralEqua
 
     public override string ToString() => RecordSupport.Format(this);
 
-    public int CompareTo(AbnormalTarget obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+    public int CompareTo(AbnormalTarget obj) => CompareTo(obj, LanguagePrimitives.GenericComparer);
 
     public int CompareTo(object obj) => CompareTo((AbnormalTarget)obj);
 
@@ -156,7 +156,7 @@ public sealed class RxTimingRange : IEquatable<RxTimingRange>, IStructuralEquata
 
     public override string ToString() => RecordSupport.Format(this);
 
-    public int CompareTo(RxTimingRange obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+    public int CompareTo(RxTimingRange obj) => CompareTo(obj, LanguagePrimitives.GenericComparer);
 
     public int CompareTo(object obj) => CompareTo((RxTimingRange)obj);
 
@@ -228,7 +228,7 @@ public sealed class AbnormalRecord : IEquatable<AbnormalRecord>, IStructuralEqua
 
     public override string ToString() => RecordSupport.Format(this);
 
-    public int CompareTo(AbnormalRecord obj) => CompareTo((object)obj, LanguagePrimitives.GenericComparer);
+    public int CompareTo(AbnormalRecord obj) => CompareTo(obj, LanguagePrimitives.GenericComparer);
 
     public int CompareTo(object obj) => CompareTo((AbnormalRecord)obj);
 
@@ -254,7 +254,7 @@ public sealed class AbnormalRecord : IEquatable<AbnormalRecord>, IStructuralEqua
 
         // Target is dereferenced without a null check, so a record built with a null target throws
         // here and in the hash and equality methods.
-        result = Target.CompareTo((object)other.Target, comp);
+        result = Target.CompareTo(other.Target, comp);
         if (result != 0)
         {
             return result;

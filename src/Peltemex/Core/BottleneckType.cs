@@ -122,10 +122,10 @@ namespace Peltemex.Core
 
     public int CompareTo(BottleneckType obj)
     {
-      if ((object) this != null)
+      if (this != null)
       {
         // A null argument sorts before any case, so the result is 1.
-        if ((object) obj != null)
+        if (obj != null)
         {
           int tag = this._tag;
           int tag2 = obj._tag;
@@ -137,7 +137,7 @@ namespace Peltemex.Core
           return 1;
       }
       else
-        return (object) obj != null ? -1 : 0;
+        return obj != null ? -1 : 0;
     }
 
     public int CompareTo(object obj)
@@ -153,7 +153,7 @@ namespace Peltemex.Core
     public int CompareTo(object obj, IComparer comp)
     {
       BottleneckType bottleneckType = (BottleneckType) obj;
-      if ((object) this != null)
+      if (this != null)
       {
         if ((BottleneckType) obj != null)
         {
@@ -171,7 +171,7 @@ namespace Peltemex.Core
     public int GetHashCode(IEqualityComparer comp)
     {
       // The hash is the tag itself, 0 to 2, which keeps it stable across runs; comp is unused.
-      return (object) this == null ? 0 : this._tag;
+      return this == null ? 0 : this._tag;
     }
 
     public sealed override int GetHashCode() => this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
@@ -179,7 +179,7 @@ namespace Peltemex.Core
     public bool Equals(BottleneckType obj, IEqualityComparer comp)
     {
       // Null equals only null; otherwise the tags decide.
-      return (object) this == null ? (object) obj == null : (object) obj != null && this._tag == obj._tag;
+      return this == null ? obj == null : obj != null && this._tag == obj._tag;
     }
 
     public bool Equals(object obj, IEqualityComparer comp)
@@ -190,9 +190,9 @@ namespace Peltemex.Core
 
     public bool Equals(BottleneckType obj)
     {
-      if ((object) this != null)
+      if (this != null)
       {
-        if ((object) obj != null)
+        if (obj != null)
         {
           int tag = this._tag;
           int tag2 = obj._tag;
@@ -202,7 +202,7 @@ namespace Peltemex.Core
           return false;
       }
       else
-        return (object) obj == null;
+        return obj == null;
     }
 
     public sealed override bool Equals(object obj)

@@ -230,7 +230,7 @@ namespace Peltemex.Core
             {
                 return other._valueType == null ? 0 : -1;
             }
-            return _valueType.CompareTo((object)other._valueType, comp);
+            return _valueType.CompareTo(other._valueType, comp);
         }
 
         public int GetHashCode(IEqualityComparer comp)

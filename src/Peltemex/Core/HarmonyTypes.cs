@@ -99,7 +99,7 @@ namespace Peltemex.Core
         /// </summary>
         public int GetHashCode(System.Collections.IEqualityComparer comp) { return this == null ? 0 : this._tag; }
 
-        public sealed override int GetHashCode() { return ((System.Collections.IStructuralEquatable)this).GetHashCode(LanguagePrimitives.GenericEqualityComparer); }
+        public sealed override int GetHashCode() { return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer); }
 
         public bool Equals(ConstraintType obj) { if (this == null) { return obj == null; } else if (obj == null) { return false; } else { int tag1 =  this._tag; int tag2 = obj._tag; return tag1 == tag2; } }
 
@@ -215,7 +215,7 @@ namespace Peltemex.Core
         /// </summary>
         public int GetHashCode(System.Collections.IEqualityComparer comp) { return this == null ? 0 : this._tag; }
 
-        public sealed override int GetHashCode() { return ((System.Collections.IStructuralEquatable)this).GetHashCode(LanguagePrimitives.GenericEqualityComparer); }
+        public sealed override int GetHashCode() { return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer); }
 
         public bool Equals(BottleneckSeverity obj) { if (this == null) { return obj == null; } else if (obj == null) { return false; } else { int tag1 =  this._tag; int tag2 = obj._tag; return tag1 == tag2; } }
 

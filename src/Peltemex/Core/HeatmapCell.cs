@@ -158,7 +158,7 @@ namespace Peltemex.Core
                                                     if (valueDiff > 0) return valueDiff;
                                                     else
                                                     {
-                                                        int colorOrder = this.colorClass.CompareTo((object)obj.colorClass, comparer);
+                                                        int colorOrder = this.colorClass.CompareTo(obj.colorClass, comparer);
                                                         {
                                                             var colorDiff = colorOrder;
                                                             if (colorDiff < 0) return colorDiff;
@@ -242,7 +242,7 @@ namespace Peltemex.Core
                                                     if (valueDiff > 0) return valueDiff;
                                                     else
                                                     {
-                                                        int colorOrder = this.colorClass.CompareTo((object)other.colorClass, comp);
+                                                        int colorOrder = this.colorClass.CompareTo(other.colorClass, comp);
                                                         {
                                                             var colorDiff = colorOrder;
                                                             if (colorDiff < 0) return colorDiff;
@@ -565,7 +565,7 @@ namespace Peltemex.Core
                             if (nameDiff > 0) return nameDiff;
                             else
                             {
-                                int logLevelOrder = this.logLevel.CompareTo((object)obj.logLevel, comparer);
+                                int logLevelOrder = this.logLevel.CompareTo(obj.logLevel, comparer);
                                 {
                                     var logLevelDiff = logLevelOrder;
                                     if (logLevelDiff < 0) return logLevelDiff;
@@ -585,7 +585,7 @@ namespace Peltemex.Core
                                                     if (addressDiff > 0) return addressDiff;
                                                     else
                                                     {
-                                                        int valueTypeOrder = this.valueType.CompareTo((object)obj.valueType, comparer);
+                                                        int valueTypeOrder = this.valueType.CompareTo(obj.valueType, comparer);
                                                         {
                                                             var valueTypeDiff = valueTypeOrder;
                                                             if (valueTypeDiff < 0) return valueTypeDiff;
@@ -594,7 +594,7 @@ namespace Peltemex.Core
                                                                 if (valueTypeDiff > 0) return valueTypeDiff;
                                                                 else
                                                                 {
-                                                                    int matchOpOrder = this.matchOp.CompareTo((object)obj.matchOp, comparer);
+                                                                    int matchOpOrder = this.matchOp.CompareTo(obj.matchOp, comparer);
                                                                     {
                                                                         var matchOpDiff = matchOpOrder;
                                                                         if (matchOpDiff < 0) return matchOpDiff;
@@ -658,7 +658,7 @@ namespace Peltemex.Core
                             if (nameDiff > 0) return nameDiff;
                             else
                             {
-                                int logLevelOrder = this.logLevel.CompareTo((object)other.logLevel, comp);
+                                int logLevelOrder = this.logLevel.CompareTo(other.logLevel, comp);
                                 {
                                     var logLevelDiff = logLevelOrder;
                                     if (logLevelDiff < 0) return logLevelDiff;
@@ -676,7 +676,7 @@ namespace Peltemex.Core
                                                     if (addressDiff > 0) return addressDiff;
                                                     else
                                                     {
-                                                        int valueTypeOrder = this.valueType.CompareTo((object)other.valueType, comp);
+                                                        int valueTypeOrder = this.valueType.CompareTo(other.valueType, comp);
                                                         {
                                                             var valueTypeDiff = valueTypeOrder;
                                                             if (valueTypeDiff < 0) return valueTypeDiff;
@@ -685,7 +685,7 @@ namespace Peltemex.Core
                                                                 if (valueTypeDiff > 0) return valueTypeDiff;
                                                                 else
                                                                 {
-                                                                    int matchOpOrder = this.matchOp.CompareTo((object)other.matchOp, comp);
+                                                                    int matchOpOrder = this.matchOp.CompareTo(other.matchOp, comp);
                                                                     {
                                                                         var matchOpDiff = matchOpOrder;
                                                                         if (matchOpDiff < 0) return matchOpDiff;

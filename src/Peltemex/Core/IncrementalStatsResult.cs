@@ -53,7 +53,7 @@ public sealed class IncrementalStatsResult : IEquatable<IncrementalStatsResult>,
     public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<IncrementalStatsResult, string>>(new PrintfFormat<FSharpFunc<IncrementalStatsResult, string>, Unit, string, string, IncrementalStatsResult>("%+A")).Invoke(this);
     public int CompareTo(IncrementalStatsResult obj)
     {
-        if ((object)obj == null)
+        if (obj == null)
         {
             return 1;
         }
@@ -66,7 +66,7 @@ public sealed class IncrementalStatsResult : IEquatable<IncrementalStatsResult>,
     public int CompareTo(object obj, IComparer comp)
     {
         var tmpobj = (IncrementalStatsResult)obj;
-        if ((object)tmpobj == null)
+        if (tmpobj == null)
         {
             return 1;
         }
@@ -125,7 +125,7 @@ public sealed class IncrementalStatsResult : IEquatable<IncrementalStatsResult>,
     {
         // Doubles are checked with ==, so under this overload a record holding NaN is never equal,
         // not even to itself.
-        if ((object)obj != null && count == obj.count && mean == obj.mean && variance == obj.variance && stdDev == obj.stdDev && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, min, obj.min) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, max, obj.max))
+        if (obj != null && count == obj.count && mean == obj.mean && variance == obj.variance && stdDev == obj.stdDev && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, min, obj.min) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, max, obj.max))
         {
             return m2 == obj.m2;
         }
@@ -136,7 +136,7 @@ public sealed class IncrementalStatsResult : IEquatable<IncrementalStatsResult>,
     {
         // Unlike the comparer overload, this treats two NaNs as equal so a record stays equal to
         // itself and works as a dictionary key.
-        return (object)obj != null
+        return obj != null
             && count == obj.count
             && EqualsOrBothNaN(mean, obj.mean)
             && EqualsOrBothNaN(variance, obj.variance)

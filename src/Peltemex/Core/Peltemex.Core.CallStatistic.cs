@@ -131,10 +131,10 @@ public sealed class CallStatsState : IEquatable<CallStatsState?>, System.Collect
       return 1;
     // Stats decides the order; LastStartAt is consulted only when the two Stats values compare as
     // equal, and None sorts before any Some value.
-    int compareTo = this.Stats.CompareTo((object) obj.Stats, (System.Collections.IComparer) Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer);
+    int compareTo = this.Stats.CompareTo(obj.Stats, Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer);
     if (compareTo < 0)
       return compareTo;
-    return compareTo > 0 ? compareTo : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::Microsoft.FSharp.Core.FSharpOption<DateTime>>((System.Collections.IComparer) Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, this.LastStartAt, obj.LastStartAt);
+    return compareTo > 0 ? compareTo : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::Microsoft.FSharp.Core.FSharpOption<DateTime>>(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, this.LastStartAt, obj.LastStartAt);
   }
 
   public int CompareTo(object obj) => this.CompareTo((CallStatsState?) obj);
@@ -144,7 +144,7 @@ public sealed class CallStatsState : IEquatable<CallStatsState?>, System.Collect
       return (CallStatsState?) obj == null ? 0 : -1;
     if ((CallStatsState?) obj == null)
       return 1;
-    int compareTo = this.Stats.CompareTo((object) ((CallStatsState?) obj).Stats, comp);
+    int compareTo = this.Stats.CompareTo(((CallStatsState?) obj).Stats, comp);
     if (compareTo < 0)
       return compareTo;
     return compareTo > 0 ? compareTo : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::Microsoft.FSharp.Core.FSharpOption<DateTime>>(comp, this.LastStartAt, ((CallStatsState?) obj).LastStartAt);
@@ -201,7 +201,7 @@ public sealed class CallExecutionState : IEquatable<CallExecutionState?>, System
       return compareTo;
     // Lists compare element by element, and a shorter list that is a prefix of a longer one sorts
     // first, so [1; 2] precedes [1; 2; 0].
-    compareTo = this.History.CompareTo((object) obj.History, comp);
+    compareTo = this.History.CompareTo(obj.History, comp);
     if (compareTo != 0)
       return compareTo;
     compareTo = this.SessionCount.CompareTo(obj.SessionCount);

@@ -214,7 +214,7 @@ public sealed class SignalPolicy : IEquatable<SignalPolicy>, IStructuralEquatabl
 		if (c != 0) {
 			return c;
 		}
-		c = _acquisitionMode.CompareTo((object)obj._acquisitionMode, comp);
+		c = _acquisitionMode.CompareTo(obj._acquisitionMode, comp);
 		if (c != 0) {
 			return c;
 		}
@@ -252,7 +252,7 @@ public sealed class SignalPolicy : IEquatable<SignalPolicy>, IStructuralEquatabl
 		if (c != 0) {
 			return c;
 		}
-		c = _acquisitionMode.CompareTo((object)other._acquisitionMode, comp);
+		c = _acquisitionMode.CompareTo(other._acquisitionMode, comp);
 		if (c != 0) {
 			return c;
 		}

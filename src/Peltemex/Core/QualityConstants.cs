@@ -17,11 +17,11 @@ internal static class QualityConstants
     static QualityConstants() {
         XbarRConstants =
             MapModule.OfArray<int, Tuple<double, double, double>>(new[] {
-                Entry(2, 1.88, (double)0, 3.267),
-                Entry(3, 1.023, (double)0, 2.574),
-                Entry(4, 0.729, (double)0, 2.282),
-                Entry(5, 0.577, (double)0, 2.114),
-                Entry(6, 0.483, (double)0, 2.004),
+                Entry(2, 1.88, 0, 3.267),
+                Entry(3, 1.023, 0, 2.574),
+                Entry(4, 0.729, 0, 2.282),
+                Entry(5, 0.577, 0, 2.114),
+                Entry(6, 0.483, 0, 2.004),
                 Entry(7, 0.419, 0.076, 1.924),
                 Entry(8, 0.373, 0.136, 1.864),
                 Entry(9, 0.337, 0.184, 1.816),
@@ -29,10 +29,10 @@ internal static class QualityConstants
             });
         XbarSConstants =
             MapModule.OfArray<int, Tuple<double, double, double>>(new[] {
-                Entry(2, 2.659, (double)0, 3.267),
-                Entry(3, 1.954, (double)0, 2.568),
-                Entry(4, 1.628, (double)0, 2.266),
-                Entry(5, 1.427, (double)0, 2.089),
+                Entry(2, 2.659, 0, 3.267),
+                Entry(3, 1.954, 0, 2.568),
+                Entry(4, 1.628, 0, 2.266),
+                Entry(5, 1.427, 0, 2.089),
                 Entry(6, 1.287, 0.03, 1.97),
                 Entry(7, 1.182, 0.118, 1.882),
                 Entry(8, 1.099, 0.185, 1.815),

@@ -25,7 +25,7 @@ public static class QualityHelpers
         // Returning 0 for an empty array avoids the InvalidOperationException that Average throws
         // on an empty sequence.
         if (values.Length == 0) {
-            return (double)0;
+            return 0;
         }
         else {
             return values.Average();
@@ -38,7 +38,7 @@ public static class QualityHelpers
     static double calculateRange(double[] values) {
         // Max and Min throw on an empty sequence, so an empty array gives a range of 0 instead.
         if (values.Length == 0) {
-            return (double)0;
+            return 0;
         }
         else {
             double max = values.Max();
@@ -60,10 +60,10 @@ public static class QualityHelpers
             // This rescales the population variance by n/(n-1) to get the sample variance. For
             // example, values 2 and 4 have mean 3 and mean squared deviation 1; 1 * 2/1 = 2, so
             // the result is about 1.414.
-            return Math.Sqrt(variance * (double)values.Length / (double)(values.Length - 1));
+            return Math.Sqrt(variance * values.Length / (values.Length - 1));
         }
         else {
-            return (double)0;
+            return 0;
         }
     }
     /// <summary>
@@ -199,12 +199,12 @@ public static class QualityHelpers
             // vary. For example, with pBar=0.1 and n=100, sqrt(0.09/100)=0.03, so UCL=0.19 and
             // LCL=0.01.
             double ucl =
-                pBar + ((double)3 * Math.Sqrt(pBar * ((double)1 - pBar) / averageSampleSize));
+                pBar + (3 * Math.Sqrt(pBar * (1 - pBar) / averageSampleSize));
             // A proportion cannot go below zero, so the LCL is clamped at 0. When pBar is 0 or 1,
             // both limits collapse onto pBar.
             double lcl =
-                Math.Max((double)0,
-                         pBar - ((double)3 * Math.Sqrt(pBar * ((double)1 - pBar) / averageSampleSize)));
+                Math.Max(0,
+                         pBar - (3 * Math.Sqrt(pBar * (1 - pBar) / averageSampleSize)));
             return new ControlLimits(ucl,
                                      pBar,
                                      lcl,

@@ -692,7 +692,7 @@ namespace Peltemex.Core
                     // The enum-like type is compared through its own structural CompareTo with the
                     // generic comparer, so its declared order decides ties between equal call
                     // names.
-                    num = _bottleneckType.CompareTo((object)obj._bottleneckType, genericComparer);
+                    num = _bottleneckType.CompareTo(obj._bottleneckType, genericComparer);
                     if (num < 0)
                     {
                         return num;
@@ -776,7 +776,7 @@ namespace Peltemex.Core
                     {
                         return num;
                     }
-                    num = _bottleneckType.CompareTo((object)bottleneckInfo._bottleneckType, comp);
+                    num = _bottleneckType.CompareTo(bottleneckInfo._bottleneckType, comp);
                     if (num < 0)
                     {
                         return num;

@@ -63,7 +63,7 @@ namespace Peltemex.Core
     /// null SamplingPlanType and returns 1.
     /// </summary>
     public int CompareTo(object obj) { return CompareTo((SamplingPlanType)obj); }
-    public int CompareTo(object obj, System.Collections.IComparer comp) { var tupledArg = (SamplingPlanType)obj; return this == null ? ((object)tupledArg == null ? 0 : -1) : (object)tupledArg == null ? 1 : comp.Compare(this._tag, ((SamplingPlanType)obj)._tag); }
+    public int CompareTo(object obj, System.Collections.IComparer comp) { var tupledArg = (SamplingPlanType)obj; return this == null ? (tupledArg == null ? 0 : -1) : tupledArg == null ? 1 : comp.Compare(this._tag, ((SamplingPlanType)obj)._tag); }
     /// <summary>
     /// The hash depends only on the tag, which keeps it consistent with Equals.
     /// </summary>
@@ -132,7 +132,7 @@ namespace Peltemex.Core
     /// Throws InvalidCastException for a non-null argument of another type.
     /// </summary>
     public int CompareTo(object obj) { return CompareTo((ControlChartType)obj); }
-    public int CompareTo(object obj, System.Collections.IComparer comp) { var tupledArg = (ControlChartType)obj; return this == null ? ((object)tupledArg == null ? 0 : -1) : (object)tupledArg == null ? 1 : comp.Compare(this._tag, ((ControlChartType)obj)._tag); }
+    public int CompareTo(object obj, System.Collections.IComparer comp) { var tupledArg = (ControlChartType)obj; return this == null ? (tupledArg == null ? 0 : -1) : tupledArg == null ? 1 : comp.Compare(this._tag, ((ControlChartType)obj)._tag); }
     public int GetHashCode(System.Collections.IEqualityComparer comp) { return this == null ? 0 : comp.GetHashCode(this._tag); }
     /// <summary>
     /// The hash is derived from the tag alone, so equal cases always hash alike.

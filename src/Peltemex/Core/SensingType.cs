@@ -265,8 +265,7 @@ public abstract class SensingType : global::System.IEquatable<SensingType>, glob
     {
         var tmp2 = obj as global::Peltemex.Core.SensingType;
         if (tmp2 != null) {
-            var tmp1 = (global::Peltemex.Core.SensingType)tmp2;
-            return Equals(tmp1, comp);
+            return Equals(tmp2, comp);
         } else {
             return false;
         }
@@ -324,8 +323,7 @@ public abstract class SensingType : global::System.IEquatable<SensingType>, glob
     {
         var tmp2 = obj as global::Peltemex.Core.SensingType;
         if (tmp2 != null) {
-            var tmp1 = (global::Peltemex.Core.SensingType)tmp2;
-            return Equals(tmp1);
+            return Equals(tmp2);
         } else {
             return false;
         }

@@ -184,7 +184,7 @@ namespace Peltemex.Core
             // The comparer argument is not consulted, since a case carries no fields; a
             // non-SensorKind argument throws InvalidCastException from the cast above, while null
             // is accepted.
-            return !ReferenceEquals(this, null) ? (object)obj1 != null ? this._tag - obj1._tag : 1 : (object)obj1 == null ? 0 : -1;
+            return !ReferenceEquals(this, null) ? obj1 != null ? this._tag - obj1._tag : 1 : obj1 == null ? 0 : -1;
         }
 
         /// <summary>

@@ -198,8 +198,8 @@ namespace Peltemex.Core
             // Ordering follows the case tag alone, in declaration order, so inserting a case
             // anywhere but the end reorders every existing value and changes any sorted output or
             // persisted comparison.
-            if (this == null) { return ((object)obj) == null ? 0 : -1; }
-            if (((object)obj) == null) { return 1; }
+            if (this == null) { return obj == null ? 0 : -1; }
+            if (obj == null) { return 1; }
             int tag1S = this._tag;
             int tag2S = obj._tag;
             if (tag1S == tag2S)
@@ -225,8 +225,8 @@ namespace Peltemex.Core
         public int CompareTo(object obj, global::System.Collections.IComparer comp)
         {
             global::Peltemex.Core.SensorDataType y = (global::Peltemex.Core.SensorDataType)obj;
-            if (this == null) { return ((object)obj) == null ? 0 : -1; }
-            if (((object)obj) == null) { return 1; }
+            if (this == null) { return obj == null ? 0 : -1; }
+            if (obj == null) { return 1; }
             int tag1S = this._tag;
             int tag2S = y._tag;
             if (tag1S == tag2S)
@@ -259,8 +259,8 @@ namespace Peltemex.Core
         /// </summary>
         public bool Equals(global::Peltemex.Core.SensorDataType obj, global::System.Collections.IEqualityComparer comp)
         {
-            if (this == null) { return ((object)obj) == null; }
-            if (((object)obj) == null) { return false; }
+            if (this == null) { return obj == null; }
+            if (obj == null) { return false; }
             int tag1 = this._tag;
             int tag2 = obj._tag;
             return tag1 == tag2;
@@ -278,8 +278,8 @@ namespace Peltemex.Core
 
         public bool Equals(global::Peltemex.Core.SensorDataType obj)
         {
-            if (this == null) { return ((object)obj) == null; }
-            if (((object)obj) == null) { return false; }
+            if (this == null) { return obj == null; }
+            if (obj == null) { return false; }
             int tag1 = this._tag;
             int tag2 = obj._tag;
             return tag1 == tag2;
@@ -555,8 +555,8 @@ namespace Peltemex.Core
         /// </summary>
         public int CompareTo(global::Peltemex.Core.MaintenanceActionKind? obj)
         {
-            if (this == null) { return ((object)obj) == null ? 0 : -1; }
-            if (((object)obj) == null) { return 1; }
+            if (this == null) { return obj == null ? 0 : -1; }
+            if (obj == null) { return 1; }
             int tag1S = this._tag;
             int tag2S = obj._tag;
             if (tag1S == tag2S)
@@ -580,8 +580,8 @@ namespace Peltemex.Core
         public int CompareTo(object obj, global::System.Collections.IComparer comp)
         {
             global::Peltemex.Core.MaintenanceActionKind y = (global::Peltemex.Core.MaintenanceActionKind)obj;
-            if (this == null) { return ((object)obj) == null ? 0 : -1; }
-            if (((object)obj) == null) { return 1; }
+            if (this == null) { return obj == null ? 0 : -1; }
+            if (obj == null) { return 1; }
             int tag1S = this._tag;
             int tag2S = y._tag;
             if (tag1S == tag2S)
@@ -609,8 +609,8 @@ namespace Peltemex.Core
         /// </summary>
         public bool Equals(global::Peltemex.Core.MaintenanceActionKind obj, global::System.Collections.IEqualityComparer comp)
         {
-            if (this == null) { return ((object)obj) == null; }
-            if (((object)obj) == null) { return false; }
+            if (this == null) { return obj == null; }
+            if (obj == null) { return false; }
             int tag1 = this._tag;
             int tag2 = obj._tag;
             return tag1 == tag2;
@@ -627,8 +627,8 @@ namespace Peltemex.Core
 
         public bool Equals(global::Peltemex.Core.MaintenanceActionKind obj)
         {
-            if (this == null) { return ((object)obj) == null; }
-            if (((object)obj) == null) { return false; }
+            if (this == null) { return obj == null; }
+            if (obj == null) { return false; }
             int tag1 = this._tag;
             int tag2 = obj._tag;
             return tag1 == tag2;

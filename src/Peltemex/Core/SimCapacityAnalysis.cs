@@ -132,10 +132,10 @@ namespace Peltemex.Core
             result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<string[]>(comp, RecommendedActions, other.RecommendedActions);
             if (result != 0) return result;
 
-            result = CapacityHorizon.CompareTo((object)other.CapacityHorizon, comp);
+            result = CapacityHorizon.CompareTo(other.CapacityHorizon, comp);
             if (result != 0) return result;
 
-            return CapacityStrategy.CompareTo((object)other.CapacityStrategy, comp);
+            return CapacityStrategy.CompareTo(other.CapacityStrategy, comp);
         }
 
         private static int CompareDouble(double x, double y, IComparer comp)

@@ -63,7 +63,7 @@ public sealed class UserTagMatchOp : IEquatable<UserTagMatchOp>, IStructuralEqua
     public int CompareTo(UserTagMatchOp obj)
     {
         // A null argument always sorts before any case, so a non-null instance compares greater.
-        if ((object)obj == null)
+        if (obj == null)
         {
             return 1;
         }
@@ -79,7 +79,7 @@ public sealed class UserTagMatchOp : IEquatable<UserTagMatchOp>, IStructuralEqua
     public int CompareTo(object obj, IComparer comp)
     {
         var tmpobj = (UserTagMatchOp)obj;
-        if ((object)tmpobj == null)
+        if (tmpobj == null)
         {
             return 1;
         }
@@ -91,8 +91,8 @@ public sealed class UserTagMatchOp : IEquatable<UserTagMatchOp>, IStructuralEqua
     /// </summary>
     public int GetHashCode(IEqualityComparer comp) => tag;
     public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
-    public bool Equals(UserTagMatchOp obj, IEqualityComparer comp) => (object)obj != null && tag == obj.tag;
+    public bool Equals(UserTagMatchOp obj, IEqualityComparer comp) => obj != null && tag == obj.tag;
     public bool Equals(object obj, IEqualityComparer comp) => obj is UserTagMatchOp obj2 && Equals(obj2, comp);
-    public bool Equals(UserTagMatchOp obj) => (object)obj != null && tag == obj.tag;
+    public bool Equals(UserTagMatchOp obj) => obj != null && tag == obj.tag;
     public override bool Equals(object obj) => obj is UserTagMatchOp obj2 && Equals(obj2);
 }

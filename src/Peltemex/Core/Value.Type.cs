@@ -116,18 +116,18 @@ public class ValueSpec : IEquatable<ValueSpec>, IStructuralEquatable, IComparabl
         // Tags are equal here, so both sides are the same subclass; the fallback of 0 is reached
         // only when both are undefined.
         return (this, other) switch {
-            (BoolValue a, BoolValue b) => a.item.CompareTo((object)b.item, comp),
-            (Int8Value a, Int8Value b) => a.item.CompareTo((object)b.item, comp),
-            (Int16Value a, Int16Value b) => a.item.CompareTo((object)b.item, comp),
-            (Int32Value a, Int32Value b) => a.item.CompareTo((object)b.item, comp),
-            (Int64Value a, Int64Value b) => a.item.CompareTo((object)b.item, comp),
-            (UInt8Value a, UInt8Value b) => a.item.CompareTo((object)b.item, comp),
-            (UInt16Value a, UInt16Value b) => a.item.CompareTo((object)b.item, comp),
-            (UInt32Value a, UInt32Value b) => a.item.CompareTo((object)b.item, comp),
-            (UInt64Value a, UInt64Value b) => a.item.CompareTo((object)b.item, comp),
-            (Float32Value a, Float32Value b) => a.item.CompareTo((object)b.item, comp),
-            (Float64Value a, Float64Value b) => a.item.CompareTo((object)b.item, comp),
-            (StringValue a, StringValue b) => a.item.CompareTo((object)b.item, comp),
+            (BoolValue a, BoolValue b) => a.item.CompareTo(b.item, comp),
+            (Int8Value a, Int8Value b) => a.item.CompareTo(b.item, comp),
+            (Int16Value a, Int16Value b) => a.item.CompareTo(b.item, comp),
+            (Int32Value a, Int32Value b) => a.item.CompareTo(b.item, comp),
+            (Int64Value a, Int64Value b) => a.item.CompareTo(b.item, comp),
+            (UInt8Value a, UInt8Value b) => a.item.CompareTo(b.item, comp),
+            (UInt16Value a, UInt16Value b) => a.item.CompareTo(b.item, comp),
+            (UInt32Value a, UInt32Value b) => a.item.CompareTo(b.item, comp),
+            (UInt64Value a, UInt64Value b) => a.item.CompareTo(b.item, comp),
+            (Float32Value a, Float32Value b) => a.item.CompareTo(b.item, comp),
+            (Float64Value a, Float64Value b) => a.item.CompareTo(b.item, comp),
+            (StringValue a, StringValue b) => a.item.CompareTo(b.item, comp),
             _ => 0,
         };
     }

@@ -138,7 +138,7 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                                 var y2 = y.item;
                                 // F# lists compare element by element and a shorter prefix sorts
                                 // first, e.g. [1; 2] before [1; 2; 0].
-                                return x2.CompareTo((object)y2, comparer);
+                                return x2.CompareTo(y2, comparer);
                             }
 
                         case 3:
@@ -149,7 +149,7 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                                 var comparer = LanguagePrimitives.GenericComparer;
                                 var x2 = x.item;
                                 var y2 = y.item;
-                                return x2.CompareTo((object)y2, comparer);
+                                return x2.CompareTo(y2, comparer);
                             }
 
                         default:
@@ -232,7 +232,7 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                                 var y = (Multiple)(object)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
-                                return x2.CompareTo((object)y2, comp);
+                                return x2.CompareTo(y2, comp);
                             }
 
                         case 3:
@@ -242,7 +242,7 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                                 var y = (Ranges)(object)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
-                                return x2.CompareTo((object)y2, comp);
+                                return x2.CompareTo(y2, comp);
                             }
 
                         default:

@@ -119,7 +119,7 @@ public sealed class CallCopyContext : global::System.IEquatable<CallCopyContext>
     {
         if (this == null)
         {
-            if (((object)obj) == null)
+            if (obj == null)
             {
                 return 0;
             }
@@ -128,7 +128,7 @@ public sealed class CallCopyContext : global::System.IEquatable<CallCopyContext>
                 return -1;
             }
         }
-        if (((object)obj) == null)
+        if (obj == null)
         {
             return 1;
         }
@@ -159,7 +159,7 @@ public sealed class CallCopyContext : global::System.IEquatable<CallCopyContext>
         CallCopyContext objTyped = ((CallCopyContext)obj);
         if (this == null)
         {
-            if (((object)objTyped) == null)
+            if (objTyped == null)
             {
                 return 0;
             }
@@ -168,7 +168,7 @@ public sealed class CallCopyContext : global::System.IEquatable<CallCopyContext>
                 return -1;
             }
         }
-        if (((object)objTyped) == null)
+        if (objTyped == null)
         {
             return 1;
         }
@@ -211,7 +211,7 @@ public sealed class CallCopyContext : global::System.IEquatable<CallCopyContext>
     {
         if (this == null)
         {
-            if (((object)obj) == null)
+            if (obj == null)
             {
                 return true;
             }
@@ -220,7 +220,7 @@ public sealed class CallCopyContext : global::System.IEquatable<CallCopyContext>
                 return false;
             }
         }
-        if (((object)obj) == null)
+        if (obj == null)
         {
             return false;
         }
@@ -255,7 +255,7 @@ public sealed class CallCopyContext : global::System.IEquatable<CallCopyContext>
     {
         if (this == null)
         {
-            if (((object)obj) == null)
+            if (obj == null)
             {
                 return true;
             }
@@ -264,7 +264,7 @@ public sealed class CallCopyContext : global::System.IEquatable<CallCopyContext>
                 return false;
             }
         }
-        if (((object)obj) == null)
+        if (obj == null)
         {
             return false;
         }

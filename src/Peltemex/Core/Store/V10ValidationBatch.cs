@@ -68,7 +68,7 @@ namespace Peltemex.Core.Store
       // together. A device with no definitions forms no group and is never checked.
       var groupedByDevId = SeqModule.GroupBy(
         FSharpFunc<ApiDef, Guid>.FromConverter(ad => ad.ParentId),
-        (IEnumerable<ApiDef>)store.ApiDefs.Values);
+        store.ApiDefs.Values);
       SeqModule.Iterate(FSharpFunc<Tuple<Guid, IEnumerable<ApiDef>>, Unit>.FromConverter(
         tuple =>
         {
