@@ -59,11 +59,11 @@ namespace Peltemex.Core
             if (c != 0) return c;
             c = string.CompareOrdinal(FlowName, obj.FlowName);
             if (c != 0) return c;
-            var ds = (int)State;
-            var os = (int)obj.State;
+            var thisState = (int)State;
+            var otherState = (int)obj.State;
             // This yields exactly -1, 0 or 1 without subtracting the raw values. For example,
             // states 3 and 1 give (1) - (0) = 1.
-            if (ds != os) return (ds > os ? 1 : 0) - (ds < os ? 1 : 0);
+            if (thisState != otherState) return (thisState > otherState ? 1 : 0) - (thisState < otherState ? 1 : 0);
             // Ordering goes CallName, then FlowName, then State, then the optional and list
             // fields. Earlier keys always win, so items group first by call and then by flow when
             // sorted.
@@ -87,9 +87,9 @@ namespace Peltemex.Core
             if (c != 0) return c;
             c = string.CompareOrdinal(FlowName, o.FlowName);
             if (c != 0) return c;
-            var ds = (int)State;
-            var os = (int)o.State;
-            if (ds != os) return (ds > os ? 1 : 0) - (ds < os ? 1 : 0);
+            var thisState = (int)State;
+            var otherState = (int)o.State;
+            if (thisState != otherState) return (thisState > otherState ? 1 : 0) - (thisState < otherState ? 1 : 0);
             return CompareRemaining(o, comp);
         }
 

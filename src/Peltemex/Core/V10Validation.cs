@@ -170,7 +170,7 @@ namespace Peltemex.Core
         {
             // Action types other than Pulse and Normal carry no time option, so they map to None
             // and pass V3.
-            FSharpOption<int> am = apiDef.ActionType switch
+            FSharpOption<int> actionTimeMs = apiDef.ActionType switch
             {
                 ActionType.Pulse pulse => pulse.timeMs,
                 ActionType.Normal normal => normal.timeMs,
@@ -178,7 +178,7 @@ namespace Peltemex.Core
             };
             // Latch and Virtual always carry a time, so it is wrapped in Some and always checked.
             // The time on Normal is optional.
-            FSharpOption<int> sm = apiDef.SensingType switch
+            FSharpOption<int> sensingTimeMs = apiDef.SensingType switch
             {
                 SensingType.Latch latch => FSharpOption<int>.Some(latch.timeMs),
                 SensingType.Virtual virtualSensing => FSharpOption<int>.Some(virtualSensing.timeMs),
@@ -187,8 +187,8 @@ namespace Peltemex.Core
             };
             var checks = new[]
             {
-                timeMsCheck($"ApiDef '{apiDef.Name}' ActionType", am),
-                timeMsCheck($"ApiDef '{apiDef.Name}' SensingType", sm)
+                timeMsCheck($"ApiDef '{apiDef.Name}' ActionType", actionTimeMs),
+                timeMsCheck($"ApiDef '{apiDef.Name}' SensingType", sensingTimeMs)
             };
             // Yields at most two issues, action first then sensing. An empty list means both times
             // are absent or positive.
