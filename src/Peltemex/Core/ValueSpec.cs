@@ -117,8 +117,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 1:
                             /*ValueSpec.Single*/
                             {
-                                var x = (Single)(object)val1;
-                                var y = (Single)(object)val2;
+                                var x = (Single)val1;
+                                var y = (Single)val2;
                                 var comparer = LanguagePrimitives.GenericComparer;
                                 var x2 = x.item;
                                 var y2 = y.item;
@@ -131,8 +131,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 2:
                             /*ValueSpec.Multiple*/
                             {
-                                var x = (Multiple)(object)val1;
-                                var y = (Multiple)(object)val2;
+                                var x = (Multiple)val1;
+                                var y = (Multiple)val2;
                                 var comparer = LanguagePrimitives.GenericComparer;
                                 var x2 = x.item;
                                 var y2 = y.item;
@@ -144,8 +144,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 3:
                             /*ValueSpec.Ranges*/
                             {
-                                var x = (Ranges)(object)val1;
-                                var y = (Ranges)(object)val2;
+                                var x = (Ranges)val1;
+                                var y = (Ranges)val2;
                                 var comparer = LanguagePrimitives.GenericComparer;
                                 var x2 = x.item;
                                 var y2 = y.item;
@@ -215,8 +215,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 1:
                             /*ValueSpec.Single*/
                             {
-                                var x = (Single)(object)val1;
-                                var y = (Single)(object)val2;
+                                var x = (Single)val1;
+                                var y = (Single)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
                                 // The caller's comparer is passed down to the payload so that
@@ -228,8 +228,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 2:
                             /*ValueSpec.Multiple*/
                             {
-                                var x = (Multiple)(object)val1;
-                                var y = (Multiple)(object)val2;
+                                var x = (Multiple)val1;
+                                var y = (Multiple)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
                                 return x2.CompareTo(y2, comp);
@@ -238,8 +238,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 3:
                             /*ValueSpec.Ranges*/
                             {
-                                var x = (Ranges)(object)val1;
-                                var y = (Ranges)(object)val2;
+                                var x = (Ranges)val1;
+                                var y = (Ranges)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
                                 return x2.CompareTo(y2, comp);
@@ -298,7 +298,7 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                 case 1:
                     /*ValueSpec.Single*/
                     {
-                        var x = (Single)(object)val1;
+                        var x = (Single)val1;
                         i = 1;
                         // -1640531527 is the constant mixed into every case's hash; the tag,
                         // shifted in next, keeps two cases with the same payload hash apart. For
@@ -311,7 +311,7 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                 case 2:
                     /*ValueSpec.Multiple*/
                     {
-                        var x = (Multiple)(object)val1;
+                        var x = (Multiple)val1;
                         i = 2;
                         // The list hash uses the same comparer, so hashing stays consistent with
                         // Equals(object, IEqualityComparer) for that comparer.
@@ -324,7 +324,7 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                 case 3:
                     /*ValueSpec.Ranges*/
                     {
-                        var x = (Ranges)(object)val1;
+                        var x = (Ranges)val1;
                         i = 3;
                         var hc = -1640531527 + x.item.GetHashCode(comp);
                         // For tag 3 the added offset is (3 << 6) + (3 >> 2) = 192 + 0 = 192.
@@ -366,8 +366,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 1:
                             /*ValueSpec.Single*/
                             {
-                                var x = (Single)(object)val1;
-                                var y = (Single)(object)val2;
+                                var x = (Single)val1;
+                                var y = (Single)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
                                 // Equality here goes through the supplied comparer, which may
@@ -379,8 +379,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 2:
                             /*ValueSpec.Multiple*/
                             {
-                                var x = (Multiple)(object)val1;
-                                var y = (Multiple)(object)val2;
+                                var x = (Multiple)val1;
+                                var y = (Multiple)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
                                 return x2.Equals((object)y2, comp);
@@ -389,8 +389,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 3:
                             /*ValueSpec.Ranges*/
                             {
-                                var x = (Ranges)(object)val1;
-                                var y = (Ranges)(object)val2;
+                                var x = (Ranges)val1;
+                                var y = (Ranges)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
                                 return x2.Equals((object)y2, comp);
@@ -470,8 +470,8 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 1:
                             /*ValueSpec.Single*/
                             {
-                                var x = (Single)(object)val1;
-                                var y = (Single)(object)val2;
+                                var x = (Single)val1;
+                                var y = (Single)val2;
                                 var x2 = x.item;
                                 var y2 = y.item;
                                 // ER equality makes NaN equal to NaN, so a Single holding NaN
@@ -482,16 +482,16 @@ public class ValueSpec<T> : IEquatable<ValueSpec<T>>, IStructuralEquatable, ICom
                         case 2:
                             /*ValueSpec.Multiple*/
                             {
-                                var x = (Multiple)(object)val1;
-                                var y = (Multiple)(object)val2;
+                                var x = (Multiple)val1;
+                                var y = (Multiple)val2;
                                 return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(x.item, y.item);
                             }
 
                         case 3:
                             /*ValueSpec.Ranges*/
                             {
-                                var x = (Ranges)(object)val1;
-                                var y = (Ranges)(object)val2;
+                                var x = (Ranges)val1;
+                                var y = (Ranges)val2;
                                 return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(x.item, y.item);
                             }
 
