@@ -17,20 +17,20 @@ namespace Peltemex.Editor;
 /// </summary>
 public static class EditorCommands
 {
-    // --- project and system properties, ApiCall IO tags (g.o.Properties) ---
+    // --- project and system properties, ApiCall IO tags (Peltemex.Editor.Closures.Properties) ---
 
     public static void updateProjectProperties(DsStore store, Project project, string iriPrefix, string globalAssetId, string author,
                                                string version, string description, bool splitDeviceAasx, string[] presetSystemTypes) =>
-        store.WithTransaction("Edit project properties", new g.o.Properties.MutateProjectPropertiesAction(
+        store.WithTransaction("Edit project properties", new Properties.MutateProjectPropertiesAction(
             store, iriPrefix, globalAssetId, author, version, description, splitDeviceAasx, presetSystemTypes, project));
 
     public static void updateSystemType(DsStore store, Guid systemId, string systemType) =>
-        store.WithTransaction("Edit system type", new g.o.Properties.MutateSystemTypeAction(store, systemId, systemType));
+        store.WithTransaction("Edit system type", new Properties.MutateSystemTypeAction(store, systemId, systemType));
 
     /// <summary>Set both IO tags of an ApiCall inside its Call; a blank name or address gives no tag.</summary>
     public static void updateApiCallIOTags(DsStore store, Guid callId, Guid apiCallId, string outName, string outAddress, string inName, string inAddress) =>
         store.WithTransaction("Edit ApiCall IO tags", FuncConvert.FromAction(() => StoreAuthoring.trackMutate(store, store.Calls, callId,
-            new g.o.Properties.ApplyCallApiCallTag(callId, apiCallId, g.o.Properties.TryCreateIOTag(outName, outAddress), g.o.Properties.TryCreateIOTag(inName, inAddress)))));
+            new Properties.ApplyCallApiCallTag(callId, apiCallId, Properties.TryCreateIOTag(outName, outAddress), Properties.TryCreateIOTag(inName, inAddress)))));
 
     // --- ApiDef / ApiCall panel (Closures.PanelClosures) ---
 

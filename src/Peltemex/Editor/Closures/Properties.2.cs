@@ -6,7 +6,7 @@ using Peltemex.Core;
 using Peltemex.Store;
 using Peltemex.Editor;
 
-namespace g.o
+namespace Peltemex.Editor.Closures
 {
     internal static class Properties
     {

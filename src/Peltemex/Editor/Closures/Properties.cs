@@ -1,4 +1,4 @@
-namespace g.o
+namespace Peltemex.Editor.Closures
 {
     using Peltemex.Core;
     using Peltemex.Core.Store;
