@@ -208,11 +208,11 @@ public static class EditorCSharpHelpers
 {
     /// <summary>The original work ids of the selected works (other kinds are skipped).</summary>
     public static FSharpList<Guid> originalWorkIds(DsStore store, IEnumerable<SelectionKey> keys) =>
-        ListModule.Map(new SelectionKeyFunctions.ResolveWorkIdFunc(store), ListModule.Filter(SelectionKeyFunctions.IsEntityKindThreeFunc.Instance, ListModule.OfSeq(keys)));
+        ListModule.Map(new SelectionKeyFunctions.ResolveWorkIdFunc(store), ListModule.Filter(SelectionKeyFunctions.IsWorkKeyFunc.Instance, ListModule.OfSeq(keys)));
 
     /// <summary>The original call ids of the selected calls (other kinds are skipped).</summary>
     public static FSharpList<Guid> originalCallIds(DsStore store, IEnumerable<SelectionKey> keys) =>
-        ListModule.Map(new SelectionKeyFunctions.ResolveCallIdFunc(store), ListModule.Filter(SelectionKeyFunctions.IsEntityKindFourFunc.Instance, ListModule.OfSeq(keys)));
+        ListModule.Map(new SelectionKeyFunctions.ResolveCallIdFunc(store), ListModule.Filter(SelectionKeyFunctions.IsCallKeyFunc.Instance, ListModule.OfSeq(keys)));
 
     /// <summary>Set (turnOn) or clear a token-role flag on the works; returns the changed work ids.</summary>
     public static FSharpList<Guid> setTokenRoleFlag(DsStore store, IEnumerable<Guid> workIds, TokenRole flag, bool turnOn) =>

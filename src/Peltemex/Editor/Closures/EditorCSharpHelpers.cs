@@ -32,11 +32,11 @@ internal static class SelectionKeyFunctions
         }
     }
 
-    internal sealed class IsEntityKindThreeFunc : FSharpFunc<SelectionKey, bool>
+    internal sealed class IsWorkKeyFunc : FSharpFunc<SelectionKey, bool>
     {
-        internal static readonly IsEntityKindThreeFunc Instance = new IsEntityKindThreeFunc();
+        internal static readonly IsWorkKeyFunc Instance = new IsWorkKeyFunc();
 
-        internal IsEntityKindThreeFunc()
+        internal IsWorkKeyFunc()
         {
         }
 
@@ -63,11 +63,11 @@ internal static class SelectionKeyFunctions
         }
     }
 
-    internal sealed class IsEntityKindFourFunc : FSharpFunc<SelectionKey, bool>
+    internal sealed class IsCallKeyFunc : FSharpFunc<SelectionKey, bool>
     {
-        internal static readonly IsEntityKindFourFunc Instance = new IsEntityKindFourFunc();
+        internal static readonly IsCallKeyFunc Instance = new IsCallKeyFunc();
 
-        internal IsEntityKindFourFunc()
+        internal IsCallKeyFunc()
         {
         }
 
