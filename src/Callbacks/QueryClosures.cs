@@ -552,12 +552,12 @@ namespace Callbacks
         }
 
         // Toggle the flag on the work's role; yields the new role only if it changed
-        internal sealed class AddTokenRoleFlag : FSharpFunc<Guid, FSharpOption<ValueTuple<Guid, TokenRole>>>
+        internal sealed class ToggleTokenRoleFlag : FSharpFunc<Guid, FSharpOption<ValueTuple<Guid, TokenRole>>>
         {
             public DsStore store;
             public TokenRole flag;
 
-            internal AddTokenRoleFlag(DsStore store, TokenRole flag)
+            internal ToggleTokenRoleFlag(DsStore store, TokenRole flag)
             {
                 this.store = store;
                 this.flag = flag;

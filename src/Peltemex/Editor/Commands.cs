@@ -184,7 +184,7 @@ public static class EditorCommands
 
     /// <summary>Toggle a token-role flag on the original of each work. Returns the changed work ids.</summary>
     public static FSharpList<Guid> toggleWorkTokenRoleFlag(DsStore store, IEnumerable<Guid> workIds, TokenRole flag) =>
-        applyChanged(store, "Toggle token role", ListModule.Choose(new QueryClosures.AddTokenRoleFlag(store, flag),
+        applyChanged(store, "Toggle token role", ListModule.Choose(new QueryClosures.ToggleTokenRoleFlag(store, flag),
             ListModule.Map(new QueryClosures.ResolveWorkId(store), ListModule.OfSeq(workIds))),
             l => new QueryClosures.ApplyTokenRoleAssignments(store, l), QueryClosures.TupleFirstGuidRole.Instance);
 
