@@ -33,12 +33,12 @@ namespace Callbacks
       {
         // Work arrows are checked first, so an id found in both collections is treated as a work
         // arrow.
-        if ((object)global::Peltemex.Store.DsQuery.getArrowWork(arrowId, store) != null)
+        if (global::Peltemex.Store.DsQuery.getArrowWork(arrowId, store) != null)
         {
           return global::Microsoft.FSharp.Core.FSharpOption<global::System.Tuple<global::System.Guid, bool>>.Some(new global::System.Tuple<global::System.Guid, bool>(arrowId, true));
         }
 
-        if ((object)global::Peltemex.Store.DsQuery.getArrowCall(arrowId, store) != null)
+        if (global::Peltemex.Store.DsQuery.getArrowCall(arrowId, store) != null)
         {
           return global::Microsoft.FSharp.Core.FSharpOption<global::System.Tuple<global::System.Guid, bool>>.Some(new global::System.Tuple<global::System.Guid, bool>(arrowId, false));
         }
@@ -444,7 +444,7 @@ namespace Callbacks
       {
         global::Microsoft.FSharp.Core.FSharpOption<global::System.Guid> systemId = global::Peltemex.Store.DsQuery.trySystemIdOfWork(id, store);
         // A work with no system id gives None and is left out.
-        if ((object)systemId == null)
+        if (systemId == null)
         {
           return null;
         }
