@@ -21,12 +21,10 @@ namespace Peltemex.Editor.Closures
             {
                 return null;
             }
-            string n = nOpt.Value;
-            string a = aOpt.Value;
             // Stores the values returned by toOpt, not the raw inputs.
             IOTag tag = new IOTag();
-            tag.Name = n;
-            tag.Address = a;
+            tag.Name = nOpt.Value;
+            tag.Address = aOpt.Value;
             return FSharpOption<IOTag>.Some(tag);
         }
 
@@ -190,16 +188,14 @@ namespace Peltemex.Editor.Closures
 
             public override Microsoft.FSharp.Core.Unit Invoke(Peltemex.Core.Call call)
             {
-                List<Peltemex.Core.ApiCall> apiCalls = call.ApiCalls;
                 // TryFind returns the first match, so if two entries share apiCallId only the
                 // first one is changed.
-                FSharpOption<Peltemex.Core.ApiCall> matchValue = SeqModule.TryFind(new Properties.ApiCallHasIdFilter(apiCallId), apiCalls);
+                FSharpOption<Peltemex.Core.ApiCall> matchValue = SeqModule.TryFind(new Properties.ApiCallHasIdFilter(apiCallId), call.ApiCalls);
                 // Throws before any assignment, so a missing apiCallId leaves the call unchanged;
                 // callId is used only in the message.
                 if (matchValue == null)
                 {
-                    string failMsg = $"ApiCall {apiCallId} not found in Call {callId}";
-                    throw new Exception(failMsg);
+                    throw new Exception($"ApiCall {apiCallId} not found in Call {callId}");
                 }
                 Peltemex.Core.ApiCall ac = matchValue.Value;
                 ac.OutTag = this.newOutTag;
