@@ -43,10 +43,10 @@ public static class PanelUserTagOps
                 var parsed = UserTagHelpers.parse(encoded);
                 // A null option is None, so this entry yields no row.
                 if (parsed == null) return null;          // unparseable row
-                var owner = parsed.Value;
+                var tag = parsed.Value;
                 return FSharpOption<ProjectUserTagRow>.Some(new ProjectUserTagRow(
-                    sys.Id, sys.Name, i, owner.Name, UserTagHelpers.logLevelToString(owner.LogLevel),
-                    owner.TagAddress, UserTagHelpers.valueTypeToString(owner.ValueType)));
+                    sys.Id, sys.Name, i, tag.Name, UserTagHelpers.logLevelToString(tag.LogLevel),
+                    tag.TagAddress, UserTagHelpers.valueTypeToString(tag.ValueType)));
             }), p.UserTags)));
     }
 
