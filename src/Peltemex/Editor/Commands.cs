@@ -17,20 +17,20 @@ namespace Peltemex.Editor;
 /// </summary>
 public static class EditorCommands
 {
-    // --- project and system properties, ApiCall IO tags (g.o.Properties) ---
+    // --- project and system properties, ApiCall IO tags (Peltemex.Editor.Closures.Properties) ---
 
     public static void updateProjectProperties(DsStore store, Project project, string iriPrefix, string globalAssetId, string author,
                                                string version, string description, bool splitDeviceAasx, string[] presetSystemTypes) =>
-        store.WithTransaction("Edit project properties", new g.o.Properties.MutateProjectPropertiesAction(
+        store.WithTransaction("Edit project properties", new Properties.MutateProjectPropertiesAction(
             store, iriPrefix, globalAssetId, author, version, description, splitDeviceAasx, presetSystemTypes, project));
 
     public static void updateSystemType(DsStore store, Guid systemId, string systemType) =>
-        store.WithTransaction("Edit system type", new g.o.Properties.MutateSystemTypeAction(store, systemId, systemType));
+        store.WithTransaction("Edit system type", new Properties.MutateSystemTypeAction(store, systemId, systemType));
 
     /// <summary>Set both IO tags of an ApiCall inside its Call; a blank name or address gives no tag.</summary>
     public static void updateApiCallIOTags(DsStore store, Guid callId, Guid apiCallId, string outName, string outAddress, string inName, string inAddress) =>
         store.WithTransaction("Edit ApiCall IO tags", FuncConvert.FromAction(() => StoreAuthoring.trackMutate(store, store.Calls, callId,
-            new g.o.Properties.ApplyCallApiCallTag(callId, apiCallId, g.o.Properties.TryCreateIOTag(outName, outAddress), g.o.Properties.TryCreateIOTag(inName, inAddress)))));
+            new Properties.ApplyCallApiCallTag(callId, apiCallId, Properties.TryCreateIOTag(outName, outAddress), Properties.TryCreateIOTag(inName, inAddress)))));
 
     // --- ApiDef / ApiCall panel (Closures.PanelClosures) ---
 
@@ -184,7 +184,7 @@ public static class EditorCommands
 
     /// <summary>Toggle a token-role flag on the original of each work. Returns the changed work ids.</summary>
     public static FSharpList<Guid> toggleWorkTokenRoleFlag(DsStore store, IEnumerable<Guid> workIds, TokenRole flag) =>
-        applyChanged(store, "Toggle token role", ListModule.Choose(new QueryClosures.AddTokenRoleFlag(store, flag),
+        applyChanged(store, "Toggle token role", ListModule.Choose(new QueryClosures.ToggleTokenRoleFlag(store, flag),
             ListModule.Map(new QueryClosures.ResolveWorkId(store), ListModule.OfSeq(workIds))),
             l => new QueryClosures.ApplyTokenRoleAssignments(store, l), QueryClosures.TupleFirstGuidRole.Instance);
 
@@ -208,11 +208,11 @@ public static class EditorCSharpHelpers
 {
     /// <summary>The original work ids of the selected works (other kinds are skipped).</summary>
     public static FSharpList<Guid> originalWorkIds(DsStore store, IEnumerable<SelectionKey> keys) =>
-        ListModule.Map(new SelectionKeyFunctions.ResolveWorkIdFunc(store), ListModule.Filter(SelectionKeyFunctions.IsEntityKindThreeFunc.Instance, ListModule.OfSeq(keys)));
+        ListModule.Map(new SelectionKeyFunctions.ResolveWorkIdFunc(store), ListModule.Filter(SelectionKeyFunctions.IsWorkKeyFunc.Instance, ListModule.OfSeq(keys)));
 
     /// <summary>The original call ids of the selected calls (other kinds are skipped).</summary>
     public static FSharpList<Guid> originalCallIds(DsStore store, IEnumerable<SelectionKey> keys) =>
-        ListModule.Map(new SelectionKeyFunctions.ResolveCallIdFunc(store), ListModule.Filter(SelectionKeyFunctions.IsEntityKindFourFunc.Instance, ListModule.OfSeq(keys)));
+        ListModule.Map(new SelectionKeyFunctions.ResolveCallIdFunc(store), ListModule.Filter(SelectionKeyFunctions.IsCallKeyFunc.Instance, ListModule.OfSeq(keys)));
 
     /// <summary>Set (turnOn) or clear a token-role flag on the works; returns the changed work ids.</summary>
     public static FSharpList<Guid> setTokenRoleFlag(DsStore store, IEnumerable<Guid> workIds, TokenRole flag, bool turnOn) =>
