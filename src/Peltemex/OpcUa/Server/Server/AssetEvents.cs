@@ -61,7 +61,7 @@ namespace Peltemex.OpcUa.Server.Server
     {
       get
       {
-        return global::KeySelectors.ServerSettings.eh;
+        return global::KeySelectors.ServerSettings.ForbiddenTimestampFields;
       }
     }
 
@@ -82,8 +82,8 @@ namespace Peltemex.OpcUa.Server.Server
 
     static AssetEvents()
     {
-      global::KeySelectors.ServerSettings.ei = 0;
-      _ = global::KeySelectors.ServerSettings.ei;
+      global::KeySelectors.ServerSettings.AssetEventsInitMarker = 0;
+      _ = global::KeySelectors.ServerSettings.AssetEventsInitMarker;
     }
   }
 }

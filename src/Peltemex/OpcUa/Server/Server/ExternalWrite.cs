@@ -8,7 +8,7 @@ namespace Peltemex.OpcUa.Server.Server
     {
       get
       {
-        return global::KeySelectors.ServerSettings.ef;
+        return global::KeySelectors.ServerSettings.ExternalWriteAllowed;
       }
     }
 
@@ -17,7 +17,7 @@ namespace Peltemex.OpcUa.Server.Server
     {
       get
       {
-        return global::KeySelectors.ServerSettings.eg;
+        return global::KeySelectors.ServerSettings.ExternalWriteTarget;
       }
     }
   }
