@@ -44,10 +44,10 @@ namespace KeySelectors
     static SignalCatalog()
     {
       Peltemex.OpcUa.Server.Server.EmbeddedUaServer.log = LogManager.GetLogger("EmbeddedUaServer");
-      Peltemex.OpcUa.Server.Server.EmbeddedUaServer.dj = 12;
+      Peltemex.OpcUa.Server.Server.EmbeddedUaServer.initMarker = 12;
     }
 
-    internal static FSharpOption<string> dq(FSharpOption<Guid> guid)
+    internal static FSharpOption<string> guidToString(FSharpOption<Guid> guid)
     {
       return guid != null ? FSharpOption<string>.Some(guid.Value.ToString()) : null;
     }
@@ -169,7 +169,7 @@ namespace KeySelectors
 
       public override string Invoke(FSharpOption<Guid> guid)
       {
-        FSharpOption<string> text = SignalCatalog.dq(guid);
+        FSharpOption<string> text = SignalCatalog.guidToString(guid);
         bool flag = text != null;
         string result;
         if (flag)

@@ -102,7 +102,7 @@ namespace Peltemex.OpcUa.Server.Server
         }
         else
         {
-          result = ed(target, value, invariantCulture, null);
+          result = coerceNonNull(target, value, invariantCulture, null);
         }
       }
       catch (Exception ex)
@@ -116,7 +116,7 @@ namespace Peltemex.OpcUa.Server.Server
     /// Converts a non-null value to the CLR type of the built-in type (the type of its defaultValue),
     /// reading strings with the given culture. Conversion failures throw; tryCoerce turns them into Error.
     /// </summary>
-    internal static FSharpResult<object, string> ed(BuiltInType target, object value, CultureInfo culture, Unit _arg)
+    internal static FSharpResult<object, string> coerceNonNull(BuiltInType target, object value, CultureInfo culture, Unit _arg)
     {
       object zero = defaultValue(target);
       if (zero == null)

@@ -15,7 +15,7 @@ namespace Peltemex.OpcUa.Server.Server
   {
     internal static ILog log;
 
-    internal static int dj;
+    internal static int initMarker;
 
     /// <summary>
     /// Adds a signal under the folder once per signal id; such signals carry no policy.
