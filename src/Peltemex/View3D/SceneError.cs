@@ -23,7 +23,7 @@ namespace Peltemex.View3D
         [DebuggerNonUserCode]
         internal SceneError(int _tag)
         {
-            this._tag = (int)_tag;
+            this._tag = _tag;
         }
 
         [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
@@ -179,8 +179,8 @@ namespace Peltemex.View3D
             {
                 if (obj != null)
                 {
-                    var objTag = (int)obj._tag;
-                    var thisTag = (int)this._tag;
+                    var objTag = obj._tag;
+                    var thisTag = this._tag;
                     if (thisTag == objTag)
                         switch (this.Tag)
                         {
