@@ -94,32 +94,32 @@ namespace Peltemex.LightHouse.Extractors
     /// whitespace, lowercase, no parenthesised text): one list per role, and the map of each role
     /// to its set of spellings.
     /// </summary>
-    internal sealed class IoListExtraction
+    internal sealed class GanttHeaderSynonyms
     {
-        internal static readonly IoListExtraction it = new IoListExtraction();
+        internal static readonly GanttHeaderSynonyms Instance = new GanttHeaderSynonyms();
 
-        internal readonly FSharpMap<XlsxSheetRole, FSharpSet<string>> abf;
-        internal readonly FSharpList<string> abg = ListModule.OfArray(new[] { "no", "no.", "번호", "순번" });
-        internal readonly FSharpList<string> abh = ListModule.OfArray(new[] { "sym", "symbol", "기호", "심볼" });
-        internal readonly FSharpList<string> abi = ListModule.OfArray(new[] { "task", "작업", "작업내역", "작업내용" });
-        internal readonly FSharpList<string> abj = ListModule.OfArray(new[] { "start", "시작", "시작시간", "시작초" });
-        internal readonly FSharpList<string> abk = ListModule.OfArray(new[] { "duration", "시간", "소요시간", "소요초" });
-        internal readonly FSharpList<string> abl = ListModule.OfArray(new[] { "cumulative", "누계", "누계시간", "누계초" });
-        internal readonly FSharpList<string> abm = ListModule.OfArray(new[] { "score", "점수" });
-        internal readonly FSharpList<string> abn = ListModule.OfArray(new[] { "grade", "등급" });
+        internal readonly FSharpMap<XlsxSheetRole, FSharpSet<string>> Synonyms;
+        internal readonly FSharpList<string> SequenceHeaders = ListModule.OfArray(new[] { "no", "no.", "번호", "순번" });
+        internal readonly FSharpList<string> SymbolHeaders = ListModule.OfArray(new[] { "sym", "symbol", "기호", "심볼" });
+        internal readonly FSharpList<string> TaskHeaders = ListModule.OfArray(new[] { "task", "작업", "작업내역", "작업내용" });
+        internal readonly FSharpList<string> StartHeaders = ListModule.OfArray(new[] { "start", "시작", "시작시간", "시작초" });
+        internal readonly FSharpList<string> DurationHeaders = ListModule.OfArray(new[] { "duration", "시간", "소요시간", "소요초" });
+        internal readonly FSharpList<string> CumulativeHeaders = ListModule.OfArray(new[] { "cumulative", "누계", "누계시간", "누계초" });
+        internal readonly FSharpList<string> ScoreHeaders = ListModule.OfArray(new[] { "score", "점수" });
+        internal readonly FSharpList<string> GradeHeaders = ListModule.OfArray(new[] { "grade", "등급" });
 
-        private IoListExtraction()
+        private GanttHeaderSynonyms()
         {
-            abf = MapModule.OfArray(new[]
+            Synonyms = MapModule.OfArray(new[]
             {
-                Tuple.Create(XlsxSheetRole.NO, SetModule.OfSeq(abg)),
-                Tuple.Create(XlsxSheetRole.SYM, SetModule.OfSeq(abh)),
-                Tuple.Create(XlsxSheetRole.TASK, SetModule.OfSeq(abi)),
-                Tuple.Create(XlsxSheetRole.START, SetModule.OfSeq(abj)),
-                Tuple.Create(XlsxSheetRole.DURATION, SetModule.OfSeq(abk)),
-                Tuple.Create(XlsxSheetRole.CUMULATIVE, SetModule.OfSeq(abl)),
-                Tuple.Create(XlsxSheetRole.SCORE, SetModule.OfSeq(abm)),
-                Tuple.Create(XlsxSheetRole.GRADE, SetModule.OfSeq(abn)),
+                Tuple.Create(XlsxSheetRole.NO, SetModule.OfSeq(SequenceHeaders)),
+                Tuple.Create(XlsxSheetRole.SYM, SetModule.OfSeq(SymbolHeaders)),
+                Tuple.Create(XlsxSheetRole.TASK, SetModule.OfSeq(TaskHeaders)),
+                Tuple.Create(XlsxSheetRole.START, SetModule.OfSeq(StartHeaders)),
+                Tuple.Create(XlsxSheetRole.DURATION, SetModule.OfSeq(DurationHeaders)),
+                Tuple.Create(XlsxSheetRole.CUMULATIVE, SetModule.OfSeq(CumulativeHeaders)),
+                Tuple.Create(XlsxSheetRole.SCORE, SetModule.OfSeq(ScoreHeaders)),
+                Tuple.Create(XlsxSheetRole.GRADE, SetModule.OfSeq(GradeHeaders)),
             });
         }
     }

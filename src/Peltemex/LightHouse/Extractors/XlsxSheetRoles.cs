@@ -23,18 +23,18 @@ namespace Peltemex.LightHouse.Extractors
         {
             get
             {
-                return IoListExtraction.it.abf;
+                return GanttHeaderSynonyms.Instance.Synonyms;
             }
         }
 
         /// <summary>
-        /// These header lists come from IoListExtraction.it, one list per role.
+        /// These header lists come from GanttHeaderSynonyms.Instance, one list per role.
         /// </summary>
         internal static FSharpList<string> SequenceHeaders
         {
             get
             {
-                return IoListExtraction.it.abg;
+                return GanttHeaderSynonyms.Instance.SequenceHeaders;
             }
         }
 
@@ -42,7 +42,7 @@ namespace Peltemex.LightHouse.Extractors
         {
             get
             {
-                return IoListExtraction.it.abh;
+                return GanttHeaderSynonyms.Instance.SymbolHeaders;
             }
         }
 
@@ -50,7 +50,7 @@ namespace Peltemex.LightHouse.Extractors
         {
             get
             {
-                return IoListExtraction.it.abi;
+                return GanttHeaderSynonyms.Instance.TaskHeaders;
             }
         }
 
@@ -58,7 +58,7 @@ namespace Peltemex.LightHouse.Extractors
         {
             get
             {
-                return IoListExtraction.it.abj;
+                return GanttHeaderSynonyms.Instance.StartHeaders;
             }
         }
 
@@ -66,7 +66,7 @@ namespace Peltemex.LightHouse.Extractors
         {
             get
             {
-                return IoListExtraction.it.abk;
+                return GanttHeaderSynonyms.Instance.DurationHeaders;
             }
         }
 
@@ -74,7 +74,7 @@ namespace Peltemex.LightHouse.Extractors
         {
             get
             {
-                return IoListExtraction.it.abl;
+                return GanttHeaderSynonyms.Instance.CumulativeHeaders;
             }
         }
 
@@ -82,7 +82,7 @@ namespace Peltemex.LightHouse.Extractors
         {
             get
             {
-                return IoListExtraction.it.abm;
+                return GanttHeaderSynonyms.Instance.ScoreHeaders;
             }
         }
 
@@ -90,7 +90,7 @@ namespace Peltemex.LightHouse.Extractors
         {
             get
             {
-                return IoListExtraction.it.abn;
+                return GanttHeaderSynonyms.Instance.GradeHeaders;
             }
         }
 
