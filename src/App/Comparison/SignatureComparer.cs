@@ -19,17 +19,16 @@ namespace App.Comparison
       {
         int num;
         int component1 = _this.matched ? 1 : 0;
-        bool wx = obj.matched;
-        int num1 = wx ? 1 : 0;
+        int num1 = obj.matched ? 1 : 0;
         num = component1 - num1;
         if (num < 0)
           return num;
         if (num > 0)
           return num;
-        int wy = _this.score;
+        int score = _this.score;
         int component2 = obj.score;
-        int num2 = wy > component2 ? 1 : 0;
-        num1 = wy < component2 ? 1 : 0;
+        int num2 = score > component2 ? 1 : 0;
+        num1 = score < component2 ? 1 : 0;
         int num3 = num2 - num1;
         if (num3 < 0)
           return num3;
