@@ -212,11 +212,11 @@ public class PdfControlSpecStrategy : IPdfStrategy
         int num14 = num3 + num5 + num8 + num11 + num13;
         // The reason string breaks down every term and its points, e.g. "...ioListKw=true(+1) = 8
         // / 9", so a score can be traced without rerunning.
-        string wq = string.Format(CultureInfo.InvariantCulture, "standardSymbolKw={0}(+{1}), namingRule={2}(+{3}), pageCnt={4}(+{5}), zoneOccurrences={6}(+{7}), ioListKw={8}(+{9}) = {10} / {11}", flag2 ? "true" : "false", num3, flag3 ? "true" : "false", num5, num6, num8, num9, num11, flag4 ? "true" : "false", num13, num14, signatureMaxScore);
+        string detail = string.Format(CultureInfo.InvariantCulture, "standardSymbolKw={0}(+{1}), namingRule={2}(+{3}), pageCnt={4}(+{5}), zoneOccurrences={6}(+{7}), ioListKw={8}(+{9}) = {10} / {11}", flag2 ? "true" : "false", num3, flag3 ? "true" : "false", num5, num6, num8, num9, num11, flag4 ? "true" : "false", num13, num14, signatureMaxScore);
         // The threshold is compared against the raw sum; signatureMaxScore only shows up in the
         // reason text.
         bool matched = num14 >= signatureThreshold;
-        return new SignatureResult(matched, num14, signatureThreshold, wq);
+        return new SignatureResult(matched, num14, signatureThreshold, detail);
     }
 
     internal static string inferDocTitle(string sourcePath, ExtractedDocument extracted)
