@@ -33,8 +33,8 @@ namespace App.Comparison
                             return 0;
                         case 0:
                             {
-                                Peltemex.LightHouse.Extractors.ClassificationResult.Matched matched = (Peltemex.LightHouse.Extractors.ClassificationResult.Matched)(object)@this;
-                                Peltemex.LightHouse.Extractors.ClassificationResult.Matched matched2 = (Peltemex.LightHouse.Extractors.ClassificationResult.Matched)(object)obj;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.Matched matched = (Peltemex.LightHouse.Extractors.ClassificationResult.Matched)@this;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.Matched matched2 = (Peltemex.LightHouse.Extractors.ClassificationResult.Matched)obj;
                                 int num2;
                                 // Ordinal comparison ignores culture, so the order does not change
                                 // with the machine's locale. The strategy name wins and markdown
@@ -47,8 +47,8 @@ namespace App.Comparison
                             }
                         case 1:
                             {
-                                Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy rejectedByStrategy = (Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy)(object)@this;
-                                Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy rejectedByStrategy2 = (Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy)(object)obj;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy rejectedByStrategy = (Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy)@this;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy rejectedByStrategy2 = (Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy)obj;
                                 // The F# generic comparer applies structural comparison to the
                                 // entry's fields, just as F# compare would.
                                 IComparer genericComparer = LanguagePrimitives.GenericComparer;
@@ -58,8 +58,8 @@ namespace App.Comparison
                             }
                         case 2:
                             {
-                                Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss nearMiss = (Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss)(object)@this;
-                                Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss nearMiss2 = (Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss)(object)obj;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss nearMiss = (Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss)@this;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss nearMiss2 = (Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss)obj;
                                 IComparer genericComparer = LanguagePrimitives.GenericComparer;
                                 FSharpList<Peltemex.LightHouse.Diagnostics.NearMissEntry> item2 = nearMiss.item;
                                 FSharpList<Peltemex.LightHouse.Diagnostics.NearMissEntry> other2 = nearMiss2.item;
@@ -96,8 +96,8 @@ namespace App.Comparison
                             return 0;
                         case 0:
                             {
-                                Peltemex.LightHouse.Extractors.ClassificationResult.Matched matched = (Peltemex.LightHouse.Extractors.ClassificationResult.Matched)(object)@this;
-                                Peltemex.LightHouse.Extractors.ClassificationResult.Matched matched2 = (Peltemex.LightHouse.Extractors.ClassificationResult.Matched)(object)objTemp;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.Matched matched = (Peltemex.LightHouse.Extractors.ClassificationResult.Matched)@this;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.Matched matched2 = (Peltemex.LightHouse.Extractors.ClassificationResult.Matched)objTemp;
                                 int num2;
                                 if ((num2 = string.CompareOrdinal(matched._strategyName, matched2._strategyName)) != 0)
                                 {
@@ -107,14 +107,14 @@ namespace App.Comparison
                             }
                         case 1:
                             {
-                                Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy rejectedByStrategy = (Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy)(object)@this;
-                                Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy rejectedByStrategy2 = (Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy)(object)objTemp;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy rejectedByStrategy = (Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy)@this;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy rejectedByStrategy2 = (Peltemex.LightHouse.Extractors.ClassificationResult.RejectedByStrategy)objTemp;
                                 return rejectedByStrategy.item.CompareTo(rejectedByStrategy2.item, comp);
                             }
                         case 2:
                             {
-                                Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss nearMiss = (Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss)(object)@this;
-                                Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss nearMiss2 = (Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss)(object)objTemp;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss nearMiss = (Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss)@this;
+                                Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss nearMiss2 = (Peltemex.LightHouse.Extractors.ClassificationResult.NearMiss)objTemp;
                                 return nearMiss.item.CompareTo(nearMiss2.item, comp);
                             }
                     }

@@ -223,7 +223,7 @@ namespace App.Comparison
             }
             else
             {
-                num3 = ((object)text).GetHashCode();
+                num3 = text.GetHashCode();
             }
             num = num2 + (num3 + ((num << 6) + (num >> 2)));
             num = -1640531527 + (@this.tokenCountValue + ((num << 6) + (num >> 2)));
@@ -237,7 +237,7 @@ namespace App.Comparison
             }
             else
             {
-                num5 = ((object)text).GetHashCode();
+                num5 = text.GetHashCode();
             }
             num = num4 + (num5 + ((num << 6) + (num >> 2)));
             // Option values are hashed by the F# generic hasher, which handles None without a null
@@ -823,7 +823,7 @@ namespace App.Comparison
             }
             else
             {
-                num3 = ((object)text).GetHashCode();
+                num3 = text.GetHashCode();
             }
 
             num = num2 + (num3 + ((num << 6) + (num >> 2)));
@@ -839,7 +839,7 @@ namespace App.Comparison
             }
             else
             {
-                num5 = ((object)text).GetHashCode();
+                num5 = text.GetHashCode();
             }
 
             num = num4 + (num5 + ((num << 6) + (num >> 2)));
@@ -852,7 +852,7 @@ namespace App.Comparison
             }
             else
             {
-                num7 = ((object)text).GetHashCode();
+                num7 = text.GetHashCode();
             }
 
             num = num6 + (num7 + ((num << 6) + (num >> 2)));
@@ -865,7 +865,7 @@ namespace App.Comparison
             }
             else
             {
-                num9 = ((object)text).GetHashCode();
+                num9 = text.GetHashCode();
             }
 
             num = num8 + (num9 + ((num << 6) + (num >> 2)));
@@ -878,7 +878,7 @@ namespace App.Comparison
             }
             else
             {
-                num11 = ((object)text).GetHashCode();
+                num11 = text.GetHashCode();
             }
 
             num = num10 + (num11 + ((num << 6) + (num >> 2)));
