@@ -47,7 +47,7 @@ namespace App.Comparison
       public override ExtractedOutlineNode Invoke(int i, Tuple<int, string> tupledArg)
       {
         string component2 = tupledArg.Item2;
-        return new ExtractedOutlineNode((FSharpOption<int>) null, i, OutlineNodeType.Heading, component2, Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<FSharpFunc<int, string>>((Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, string>, Unit, string, string>) new Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, string>, Unit, string, string, int>("p=%d")).Invoke(i + 1));
+        return new ExtractedOutlineNode(null, i, OutlineNodeType.Heading, component2, Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<FSharpFunc<int, string>>(new Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, string>, Unit, string, string, int>("p=%d")).Invoke(i + 1));
       }
 
       internal static readonly ExtractorClosures.HeadingNodeFactory Instance = new ExtractorClosures.HeadingNodeFactory();
@@ -82,7 +82,7 @@ namespace App.Comparison
         string paragraph)
       {
         // Uses the same numbering as headings: the paragraph at index 4 is labelled "p=5".
-        return new ExtractedSegment((FSharpOption<int>) null, Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<FSharpFunc<int, string>>((Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, string>, Unit, string, string>) new Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, string>, Unit, string, string, int>("p=%d")).Invoke(i + 1), paragraph);
+        return new ExtractedSegment(null, Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<FSharpFunc<int, string>>(new Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, string>, Unit, string, string, int>("p=%d")).Invoke(i + 1), paragraph);
       }
 
       internal static readonly ExtractorClosures.SegmentFactory Instance = new ExtractorClosures.SegmentFactory();
