@@ -302,7 +302,7 @@ namespace Peltemex.LightHouse.Extractors.XlsxStrategies
             {
                 if (seg.text != null && seg.text.Length > 0)
                 {
-                    fromFirstSegment = seg.text.Split('\n')[0].TrimEnd('\r').Trim();
+                    fromFirstSegment = seg.text.Split('\n')[0].Trim();
                     break;
                 }
             }
